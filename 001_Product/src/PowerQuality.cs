@@ -1,0 +1,10 @@
+namespace Product {
+    /// <summary>
+    /// Ok is the first member, so it is the default value.
+    /// </summary>
+    public enum PowerQuality {
+        Ok,
+        Low,
+        High,
+    }
+}
