@@ -32,7 +32,7 @@ namespace Renvaren.Controls.SmartGrid
 		internal ColumnCollection(SmartGrid parent)
 		{
 			Parent = parent;
-			m_HeaderColumn = new Column(Alignment.MiddleLeft, "", "");
+			m_HeaderColumn = new Column(SmartGrid.DefaultRowHeaderWidth, "", "");
 			// With no columns the table holds only the start offset.
 			if (Parent.RowHeadersVisible)
 				m_ColumnDistances = new int[] {m_HeaderColumn.Width};

@@ -326,7 +326,7 @@ namespace Renvaren.Controls.SmartGrid
         private void m_tb_KeyDown(object sender, KeyEventArgs e)
         {
             Cell selectedCell = this.SelectedCell;
-            if (selectedCell.Column.EditMode != EditMode.Off)
+            if (selectedCell.Column.EditMode != EditMode.None)
             {
                 bool moved = false;
                 switch (e.KeyData)
@@ -2296,7 +2296,7 @@ namespace Renvaren.Controls.SmartGrid
         {
             if (!this.m_bIsInit)
             {
-                if ((change != ChangeType.None) && (index <= this.m_activeColumnIndex))
+                if ((change != ChangeType.Other) && (index <= this.m_activeColumnIndex))
                 {
                     if (change == ChangeType.Insert)
                     {
@@ -2459,7 +2459,7 @@ namespace Renvaren.Controls.SmartGrid
         {
             if (!this.m_bIsInit)
             {
-                if ((change != ChangeType.None) && (index <= this.m_activeRowIndex))
+                if ((change != ChangeType.Other) && (index <= this.m_activeRowIndex))
                 {
                     if (change == ChangeType.Insert)
                     {

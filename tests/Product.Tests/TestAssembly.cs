@@ -1,0 +1,4 @@
+using Xunit;
+
+// Forms under Mono crash when two test classes open windows at once.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
