@@ -226,6 +226,12 @@ namespace Product
       private const string METERING_TYPE                   = "MeteringType";
       public const int METERING_TYPE_ANSI                = 0;
       public const int METERING_TYPE_IEC                 = 1;
+
+      /// <summary>
+      /// Names other files give the standard (ANSI watt-hour, non-AMI) metering type.
+      /// </summary>
+      public static class Metering_Types          { public const int NONAMI = METERING_TYPE_ANSI; }
+      public static class WHv_MeteringType_Values { public const int wattHour = METERING_TYPE_ANSI; }
       private const string STABILIZE_PHASES                    = "StabilizePhases";
       private const string CTA_RATIO                           = "CTA_Ratio";
       private const string CTB_RATIO                           = "CTB_Ratio";
@@ -1469,7 +1475,7 @@ namespace Product
         /// of the scale. The byte type keeps the value within 0 to 255, but nothing here clamps it
         /// to BACKLIGHT_LOW through BACKLIGHT_HIGH.
         /// </summary>
-        public static byte  Backlight                   { get { return GetByte( BACKLIGHT,             BACKLIGHT_HIGH ); }                              set { SetByte( BACKLIGHT, value ); Product.LowLevel.PowerMasterApiDll.SetBackLightLevel( value, Configuration.BACKLIGHT_HIGH ); } }
+        public static byte  Backlight                   { get { return GetByte( BACKLIGHT,             BACKLIGHT_HIGH ); }                              set { SetByte( BACKLIGHT, value ); Product.LowLevel.ObraTecApiDll.SetBackLightLevel( value, Configuration.BACKLIGHT_HIGH ); } }
         public static byte  MeterBeepVolumeSetting      { get { return GetByte( METER_BEEP_VOLUME,     SystemSounds.DEFAULT_HARDWARE_BEEP_VOLUME_LEVEL ); } set { SetByte( METER_BEEP_VOLUME, value ); } }
 
         public static int PhaseAColor { get { return GetInt(GRAPH_COLOR_PHASE_A, GRAPH_COLOR_RED); } set { SetInt(GRAPH_COLOR_PHASE_A, value); } }
@@ -1559,22 +1565,22 @@ namespace Product
         /// The stored integer is cast to the enum without checking, so an unknown number produces
         /// an enum value with no name.
         /// </summary>
-        public static TestConst.PhaseValues Phase1Output    { get { return (TestConst.PhaseValues)GetInt(PHASE_1_OUTPUT,    (int)TestConst.PhaseValues.BOTH);              } set { SetInt(PHASE_1_OUTPUT,    (int)value); } }
-        public static TestConst.PhaseValues Phase2Output    { get { return (TestConst.PhaseValues)GetInt(PHASE_2_OUTPUT,    (int)TestConst.PhaseValues.BOTH);              } set { SetInt(PHASE_2_OUTPUT,    (int)value); } }
-        public static TestConst.PhaseValues Phase3Output    { get { return (TestConst.PhaseValues)GetInt(PHASE_3_OUTPUT,    (int)TestConst.PhaseValues.BOTH);              } set { SetInt(PHASE_3_OUTPUT,    (int)value); } }
-        public static TestConst.PhaseValues Phase1Input     { get { return (TestConst.PhaseValues)GetInt(PHASE_1_INPUT,     (int)TestConst.PhaseValues.BOTH);              } set { SetInt(PHASE_1_INPUT,     (int)value); } }
-        public static TestConst.PhaseValues Phase2Input     { get { return (TestConst.PhaseValues)GetInt(PHASE_2_INPUT,     (int)TestConst.PhaseValues.BOTH);              } set { SetInt(PHASE_2_INPUT,     (int)value); } }
-        public static TestConst.PhaseValues Phase3Input     { get { return (TestConst.PhaseValues)GetInt(PHASE_3_INPUT,     (int)TestConst.PhaseValues.BOTH);              } set { SetInt(PHASE_3_INPUT,     (int)value); } }
+        public static TestConst.PhaseValues Phase1Output    { get { return (TestConst.PhaseValues)GetInt(PHASE_1_OUTPUT,    (int)TestConst.PhaseValues.All);              } set { SetInt(PHASE_1_OUTPUT,    (int)value); } }
+        public static TestConst.PhaseValues Phase2Output    { get { return (TestConst.PhaseValues)GetInt(PHASE_2_OUTPUT,    (int)TestConst.PhaseValues.All);              } set { SetInt(PHASE_2_OUTPUT,    (int)value); } }
+        public static TestConst.PhaseValues Phase3Output    { get { return (TestConst.PhaseValues)GetInt(PHASE_3_OUTPUT,    (int)TestConst.PhaseValues.All);              } set { SetInt(PHASE_3_OUTPUT,    (int)value); } }
+        public static TestConst.PhaseValues Phase1Input     { get { return (TestConst.PhaseValues)GetInt(PHASE_1_INPUT,     (int)TestConst.PhaseValues.All);              } set { SetInt(PHASE_1_INPUT,     (int)value); } }
+        public static TestConst.PhaseValues Phase2Input     { get { return (TestConst.PhaseValues)GetInt(PHASE_2_INPUT,     (int)TestConst.PhaseValues.All);              } set { SetInt(PHASE_2_INPUT,     (int)value); } }
+        public static TestConst.PhaseValues Phase3Input     { get { return (TestConst.PhaseValues)GetInt(PHASE_3_INPUT,     (int)TestConst.PhaseValues.All);              } set { SetInt(PHASE_3_INPUT,     (int)value); } }
         /// <summary>
         /// If Mode_1_Output has never been saved, it falls back to the value under
-        /// "PulseOutputMode", and only then to WATTHOUR_DEL. The other modes have no such fallback.
+        /// "PulseOutputMode", and only then to Wh. The other modes have no such fallback.
         /// </summary>
-        public static TestConst.EnergyTestMode Mode1Output  { get { return (TestConst.EnergyTestMode)GetInt(MODE_1_OUTPUT, (int)GetInt(PULSE_OUTPUT_MODE, (int)TestConst.EnergyTestMode.WATTHOUR_DEL)); } set { SetInt(MODE_1_OUTPUT,  (int)value); } }
-        public static TestConst.EnergyTestMode Mode2Output  { get { return (TestConst.EnergyTestMode)GetInt(MODE_2_OUTPUT,  (int)TestConst.EnergyTestMode.WATTHOUR_DEL);  } set { SetInt(MODE_2_OUTPUT,  (int)value); } }
-        public static TestConst.EnergyTestMode Mode3Output  { get { return (TestConst.EnergyTestMode)GetInt(MODE_3_OUTPUT,  (int)TestConst.EnergyTestMode.WATTHOUR_DEL);  } set { SetInt(MODE_3_OUTPUT,  (int)value); } }
-        public static TestConst.EnergyTestMode Mode1Input   { get { return (TestConst.EnergyTestMode)GetInt(MODE_1_INPUT,   (int)TestConst.EnergyTestMode.WATTHOUR_DEL);  } set { SetInt(MODE_1_INPUT,   (int)value); } }
-        public static TestConst.EnergyTestMode Mode2Input   { get { return (TestConst.EnergyTestMode)GetInt(MODE_2_INPUT,   (int)TestConst.EnergyTestMode.WATTHOUR_DEL);  } set { SetInt(MODE_2_INPUT,   (int)value); } }
-        public static TestConst.EnergyTestMode Mode3Input   { get { return (TestConst.EnergyTestMode)GetInt(MODE_3_INPUT,   (int)TestConst.EnergyTestMode.WATTHOUR_DEL);  } set { SetInt(MODE_3_INPUT,   (int)value); } }
+        public static TestConst.EnergyTestMode Mode1Output  { get { return (TestConst.EnergyTestMode)GetInt(MODE_1_OUTPUT, (int)GetInt(PULSE_OUTPUT_MODE, (int)TestConst.EnergyTestMode.Wh)); } set { SetInt(MODE_1_OUTPUT,  (int)value); } }
+        public static TestConst.EnergyTestMode Mode2Output  { get { return (TestConst.EnergyTestMode)GetInt(MODE_2_OUTPUT,  (int)TestConst.EnergyTestMode.Wh);  } set { SetInt(MODE_2_OUTPUT,  (int)value); } }
+        public static TestConst.EnergyTestMode Mode3Output  { get { return (TestConst.EnergyTestMode)GetInt(MODE_3_OUTPUT,  (int)TestConst.EnergyTestMode.Wh);  } set { SetInt(MODE_3_OUTPUT,  (int)value); } }
+        public static TestConst.EnergyTestMode Mode1Input   { get { return (TestConst.EnergyTestMode)GetInt(MODE_1_INPUT,   (int)TestConst.EnergyTestMode.Wh);  } set { SetInt(MODE_1_INPUT,   (int)value); } }
+        public static TestConst.EnergyTestMode Mode2Input   { get { return (TestConst.EnergyTestMode)GetInt(MODE_2_INPUT,   (int)TestConst.EnergyTestMode.Wh);  } set { SetInt(MODE_2_INPUT,   (int)value); } }
+        public static TestConst.EnergyTestMode Mode3Input   { get { return (TestConst.EnergyTestMode)GetInt(MODE_3_INPUT,   (int)TestConst.EnergyTestMode.Wh);  } set { SetInt(MODE_3_INPUT,   (int)value); } }
 
         /// <summary>
         /// If Kh_1_Output is absent it falls back to "OutputKh", then to BACKLIGHT_HIGH, which is

@@ -158,8 +158,41 @@ namespace Product
             TREND,
             CT,
             PT,
-            BURDEN_MEASURE
+            BURDEN_MEASURE,
+
+            // Names the test forms give these modes: the analyzer rests in normal acquisition, and
+            // every meter comparison runs as a meter test.
+            IDLE = NORMAL_TEST,
+            MidLoadMeterCompare = METER_TEST,
+            PeriodicTest = METER_TEST,
+            TestDemandPhantomLoad = METER_TEST,
+            Registration = METER_TEST,
+            Timed = METER_TEST,
+            Counted = METER_TEST
         };
+
+        /// <summary>
+        /// Result of TORDENIA_LoadBoxCheckConnections: a bit for the voltages and one for the
+        /// currents that are not wired as the configuration drives them.
+        /// </summary>
+        public enum CheckWiringStatusCode
+        {
+            Pass = 0,
+            VIncorrectlyWired = 1,
+            IIncorrectlyWired = 2,
+            VIIncorrectlyWired = 3,
+            UndefinedPhase = 4
+        }
+
+        /// <summary>
+        /// The same results under the names the boost test uses.
+        /// </summary>
+        public enum ConfigResult
+        {
+            Okay = (int)CheckWiringStatusCode.Pass,
+            VoltageConfigError = (int)CheckWiringStatusCode.VIncorrectlyWired,
+            UndefinedPhase = (int)CheckWiringStatusCode.UndefinedPhase
+        }
 
 		public enum WfgStatusCode
         {
@@ -1111,15 +1144,15 @@ namespace Product
             double maxAmps = 0.0;
             if (DataDll.TORDENIA_WfgHas50Amp())
             {
-                maxAmps = TestConst.WFG_50_AMPS;
+                maxAmps = TestConst.MAX_WFG_HI_CURRENT_AMPS;
             }
             else if (DataDll.TORDENIA_IsFourSeries())
             {
-                maxAmps = TestConst.WFG_30_AMPS;
+                maxAmps = TestConst.MAX_WFG_4100_LO_CURRENT_AMPS;
             }
             else
             {
-                maxAmps = TestConst.WFG_20_AMPS;
+                maxAmps = TestConst.MAX_WFG_LO_CURRENT_AMPS;
             }
             // With "prettyNumber = true" the exact nominal range is returned.
             // Otherwise an extra .99A is added to the range.

@@ -75,7 +75,7 @@ namespace Product
                     // fall back to ServiceType.Default.
                     if (!LowLevel.DataDll.TORDENIA_IsFourSeries())
                     {
-                        using (Product.Forms.frmProbeSelect dialog = new Product.Forms.frmProbeSelect(serviceType, false))
+                        using (Product.Forms.frmProbeSelectForComponentTest dialog = new Product.Forms.frmProbeSelectForComponentTest(serviceType))
                         {
                             result = dialog.ShowDialog();
                             if (result == System.Windows.Forms.DialogResult.OK)

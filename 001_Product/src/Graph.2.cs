@@ -140,7 +140,7 @@ namespace Product
 
             // In any mode other than Instantaneous, the power row titles use the hour
             // abbreviations, so the same rows show energy instead of power.
-            if (viewport.DataMode != DataMode.Instantaneous)
+            if (viewport.DataMode != GraphConst.DataMode.PMDM_INSTANTANEOUS)
             {
                 Watt = new StringBuilder(Resources.Strings.WattHourAbbrev);
                 VA = new StringBuilder(Resources.Strings.VaHourAbbrev);

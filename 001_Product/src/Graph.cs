@@ -4,7 +4,6 @@ using System.Drawing;
 
 using Product.LowLevel;
 using Product.Resources;
-using Product.HiggsGlobals;
 using Product.CustomControls;
 
 namespace Product

@@ -90,6 +90,15 @@ namespace Product {
 		public enum WaveformDisplay {
 			PMWD_SINGLE,
 			PMWD_PAIRS,
+			PMWD_ZOOM,
+		}
+		/// <summary>
+		/// Stroke widths, in pixels, of the voltage and current traces of the single waveform
+		/// view; current is drawn twice as thick as voltage.
+		/// </summary>
+		public enum WaveformColors {
+			PWSC_POWER = 2,
+			PWSC_PEM_CURR = 4,
 		}
 		public enum MeasurementView {
 			PMMV_METER_VIEW,

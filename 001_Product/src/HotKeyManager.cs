@@ -7,7 +7,6 @@ namespace Product {
 	using Product.LowLevel;
 	using Utility;
 	using Product.Forms;
-	using OpenNETCF.WindowsCE;
 
 	/// <summary>
 	/// A class to handle forms associated with hotkeys (F-Keys)

@@ -233,7 +233,7 @@ namespace Product
             m_primaryRms = primaryRms;
             // The phase difference is stored in relative-angle form, not as the raw value passed
             // in.
-            m_phaseDelta = Utility.Calculation.RelativeAngle(phaseDelta);
+            m_phaseDelta = Utility.Calculation.RelativeAngle((float)phaseDelta);
         }
 
         /// <summary>
@@ -407,6 +407,14 @@ namespace Product
             public float DefaultRatioErrorGraphScale
             {
                 get { return m_defaultRatioErrorGraphScale; }
+            }
+
+            /// <summary>
+            /// The transformer whose accuracy class and nameplate this phase is judged by.
+            /// </summary>
+            public TransformerInfo Transformer
+            {
+                get { return m_trInfo; }
             }
 
             public TransformerInfo.InputLevel InputCurrentLevel

@@ -15,7 +15,8 @@ namespace Product {
 			PVSI,
 			NEUTRALS,
 			USER,
-			EMPTY
+			EMPTY,
+			SVSIorS
 		}
 		#endregion
 

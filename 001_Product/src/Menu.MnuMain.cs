@@ -14,10 +14,10 @@ using Product.Forms;
 using Product.Resources;
 using Strings = Product.Resources.Strings;
 
-using ChinesePowerMaster6000 = Product.ChinesePowerMaster6000;
+using ChinesePowerMaster6000 = Product.LowLevel.ObraTecApiDll;
 using DataAcquisition = Product.DataAcquisition;
-using ElecDll = Product.ElecDll;
-using LowLevelIo = Product.LowLevelIo;
+using ElecDll = Product.LowLevel.DataDll;
+using LowLevelIo = Product.LowLevel.ObraTecApiDll;
 using Util = Utility;
 
 namespace Product

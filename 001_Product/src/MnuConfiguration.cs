@@ -11,7 +11,7 @@ using Product.Resources;
 using Utility;
 
 using Ui;
-using Ui.Constants;
+using static Ui.Constants;
 
 using Menu = Ui.Menu;
 
@@ -341,7 +341,7 @@ namespace Product
 
                 // Declining here returns before any server contact, and the progress dialog closes
                 // when the using block disposes it.
-                PromptForm.PromptResult ret = PromptFormEx.ExecuteYesNoPrompt(Strings.DeleteSiteAndTestData, Strings.ThisProcessWillDeleteAllSiteAndTestData);
+                PromptForm.PromptResult ret = PromptFormEx.ExecuteYesNoPrompt(Strings.DeleteSiteAndTestData, Strings.ThisProcessWillDeleteAllSiteAndTestData, false, false);
                 if (ret != PromptForm.PromptResult.Yes)
                 {
                     return;
@@ -514,7 +514,7 @@ namespace Product
 
                     // Deleting is offered only after a successful upload, and it removes test data
                     // only; site data stays.
-                    PromptForm.PromptResult ret = PromptFormEx.ExecuteYesNoPrompt(Strings.DeleteTestData, Strings.DoYouWantToDeleteTestDataCurrentlyOnTheAnalyzer);
+                    PromptForm.PromptResult ret = PromptFormEx.ExecuteYesNoPrompt(Strings.DeleteTestData, Strings.DoYouWantToDeleteTestDataCurrentlyOnTheAnalyzer, false, false);
                     if (ret == PromptForm.PromptResult.Yes)
                     {
                         TestData.DeleteTestData();

@@ -4,6 +4,8 @@ using System;
 using Ui;
 
 using System.Windows.Forms;
+using frmSiteEditor = Product.Forms.frmSiteEditor;
+using TestSessionInfoForm = Product.Forms.TestSessionInfoForm;
 
 namespace Product
 {

@@ -7,7 +7,6 @@ namespace Product
     using Product.CustomControls;
     using Product.Resources;
     using Product.LowLevel;
-    using InstrumentProcessing;
 
     using Ui;
 

@@ -6,9 +6,6 @@ namespace Product {
     ///Represents a strongly typed in-memory cache of data.
     ///</summary>
     [global::System.Serializable()]
-    [global::System.ComponentModel.DesignerCategoryAttribute("code")]
-    [global::System.Xml.Serialization.XmlSchemaProviderAttribute("GetTypedDataSetSchema")]
-    [global::System.Xml.Serialization.XmlRootAttribute("PowerMasterDataSet")]
     public partial class PowerMasterDataSet : global::System.Data.DataSet {
 
         /// <summary>

@@ -4,9 +4,6 @@ namespace Product {
     /// <summary>
     ///Represents a strongly typed in-memory cache of data.
     ///</summary>
-    [global::System.ComponentModel.DesignerCategoryAttribute("code")]
-    [global::System.Xml.Serialization.XmlSchemaProviderAttribute("GetTypedDataSetSchema")]
-    [global::System.Xml.Serialization.XmlRootAttribute("PowerMasterDataSet")]
     public partial class PowerMasterDataSet : global::System.Data.DataSet {
         
         /// <summary>

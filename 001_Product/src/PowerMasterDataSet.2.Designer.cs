@@ -4,9 +4,6 @@ namespace Product {
     /// <summary>
     ///Represents a strongly typed in-memory cache of data.
     ///</summary>
-    [global::System.ComponentModel.DesignerCategoryAttribute("code")]
-    [global::System.Xml.Serialization.XmlSchemaProviderAttribute("GetTypedDataSetSchema")]
-    [global::System.Xml.Serialization.XmlRootAttribute("PowerMasterDataSet")]
     public partial class PowerMasterDataSet : global::System.Data.DataSet {
         /// <summary>
         ///Represents the strongly named DataTable class.
@@ -425,32 +422,32 @@ namespace Product {
 			[global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowChanged(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowChanged(e);
-                if ((this.BasicTestDataRowChanged != null)) {
-                    this.BasicTestDataRowChanged(this, new BasicTestDataRowChangeEvent(((BasicTestDataRow)(e.Row)), e.Action));
+                if ((this.basicTestDataRowChanged != null)) {
+                    this.basicTestDataRowChanged(this, new BasicTestDataRowChangeEvent(((BasicTestDataRow)(e.Row)), e.Action));
                 }
             }
             
 			[global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowChanging(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowChanging(e);
-                if ((this.BasicTestDataRowChanging != null)) {
-                    this.BasicTestDataRowChanging(this, new BasicTestDataRowChangeEvent(((BasicTestDataRow)(e.Row)), e.Action));
+                if ((this.basicTestDataRowChanging != null)) {
+                    this.basicTestDataRowChanging(this, new BasicTestDataRowChangeEvent(((BasicTestDataRow)(e.Row)), e.Action));
                 }
             }
             
 			[global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowDeleted(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowDeleted(e);
-                if ((this.BasicTestDataRowDeleted != null)) {
-                    this.BasicTestDataRowDeleted(this, new BasicTestDataRowChangeEvent(((BasicTestDataRow)(e.Row)), e.Action));
+                if ((this.basicTestDataRowDeleted != null)) {
+                    this.basicTestDataRowDeleted(this, new BasicTestDataRowChangeEvent(((BasicTestDataRow)(e.Row)), e.Action));
                 }
             }
             
 			[global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowDeleting(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowDeleting(e);
-                if ((this.BasicTestDataRowDeleting != null)) {
-                    this.BasicTestDataRowDeleting(this, new BasicTestDataRowChangeEvent(((BasicTestDataRow)(e.Row)), e.Action));
+                if ((this.basicTestDataRowDeleting != null)) {
+                    this.basicTestDataRowDeleting(this, new BasicTestDataRowChangeEvent(((BasicTestDataRow)(e.Row)), e.Action));
                 }
             }
             

@@ -228,7 +228,6 @@ namespace Product {
         /// <summary>
         ///Represents the strongly named DataTable class.
         ///</summary>
-        [XmlSchemaProviderAttribute("GetTypedTableSchema")]
         public partial class BasicTestDataDataTable : global::System.Data.DataTable, global::System.Collections.IEnumerable {
             
             private global::System.Data.DataColumn columnBasicTestData_Key;

@@ -17,32 +17,32 @@ namespace Product {
             [global::System.Diagnostics.DebuggerNonUserCode()]
             protected override void OnRowChanged(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowChanged(e);
-                if ((this.eu != null)) {
-                    this.eu(this, new MeterTestMasterRowChangeEvent(((MeterTestMasterRow)(e.Row)), e.Action));
+                if ((this.meterTestMasterRowChanged != null)) {
+                    this.meterTestMasterRowChanged(this, new MeterTestMasterRowChangeEvent(((MeterTestMasterRow)(e.Row)), e.Action));
                 }
             }
             
             [global::System.Diagnostics.DebuggerNonUserCode()]
             protected override void OnRowChanging(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowChanging(e);
-                if ((this.et != null)) {
-                    this.et(this, new MeterTestMasterRowChangeEvent(((MeterTestMasterRow)(e.Row)), e.Action));
+                if ((this.meterTestMasterRowChanging != null)) {
+                    this.meterTestMasterRowChanging(this, new MeterTestMasterRowChangeEvent(((MeterTestMasterRow)(e.Row)), e.Action));
                 }
             }
             
             [global::System.Diagnostics.DebuggerNonUserCode()]
             protected override void OnRowDeleted(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowDeleted(e);
-                if ((this.ew != null)) {
-                    this.ew(this, new MeterTestMasterRowChangeEvent(((MeterTestMasterRow)(e.Row)), e.Action));
+                if ((this.meterTestMasterRowDeleted != null)) {
+                    this.meterTestMasterRowDeleted(this, new MeterTestMasterRowChangeEvent(((MeterTestMasterRow)(e.Row)), e.Action));
                 }
             }
             
             [global::System.Diagnostics.DebuggerNonUserCode()]
             protected override void OnRowDeleting(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowDeleting(e);
-                if ((this.ev != null)) {
-                    this.ev(this, new MeterTestMasterRowChangeEvent(((MeterTestMasterRow)(e.Row)), e.Action));
+                if ((this.meterTestMasterRowDeleting != null)) {
+                    this.meterTestMasterRowDeleting(this, new MeterTestMasterRowChangeEvent(((MeterTestMasterRow)(e.Row)), e.Action));
                 }
             }
             

@@ -1,8 +1,5 @@
 namespace Product {
 
-    [global::System.ComponentModel.DesignerCategoryAttribute("code")]
-    [global::System.Xml.Serialization.XmlSchemaProviderAttribute("GetTypedDataSetSchema")]
-    [global::System.Xml.Serialization.XmlRootAttribute("PowerMasterDataSet")]
     public partial class PowerMasterDataSet : global::System.Data.DataSet {
         public partial class MasterTestRecordRow : global::System.Data.DataRow {
 

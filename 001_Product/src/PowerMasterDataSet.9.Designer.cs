@@ -6,16 +6,11 @@ namespace Product {
     /// <summary>
     ///Represents a strongly typed in-memory cache of data.
     ///</summary>
-    [global::System.ComponentModel.DesignerCategoryAttribute("code")]
-    [global::System.Xml.Serialization.XmlSchemaProviderAttribute("GetTypedDataSetSchema")]
-    [global::System.Xml.Serialization.XmlRootAttribute("PowerMasterDataSet")]
     public partial class PowerMasterDataSet : global::System.Data.DataSet {
         /// <summary>
         ///Represents strongly named DataRow class.
         ///</summary>
         public partial class BasicTestDataRow : global::System.Data.DataRow {
-            
-            private BasicTestDataDataTable tableBasicTestData;
 
 		   [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public float VTHD_A {

@@ -18,15 +18,14 @@ using WinApi;
 using Ui;
 
 using Utility;
-using Utility.QuickFile;
+using static Utility.QuickFile;
 
 using Product.Forms; // ObnoxiousMessage
 using Product.Resources; // Strings
 using Product.LowLevel;
-using Product.Persistence;
-using P3QuickCustomReportApi;
 
 using File = System.IO.File;
+using FileSystem = WinApi.FileSystem;
 
 
 namespace Product {
@@ -187,6 +186,22 @@ namespace Product {
             }
         }
 
+        /// <summary>
+        /// Names the forms give the configured metering types (Configuration.MeteringType):
+        /// the ANSI watt-hour type, whose meter forms decide the services (DTS6000) and whose
+        /// bench-top CT test offers a burden choice (Autoranging), and the IEC type.
+        /// </summary>
+        public static class MeteringType
+        {
+            public const int ANSI = Configuration.METERING_TYPE_ANSI;
+            public const int IEC = Configuration.METERING_TYPE_IEC;
+            public const int DTS6000 = Configuration.METERING_TYPE_ANSI;
+            public const int Autoranging = Configuration.METERING_TYPE_ANSI;
+            // The types under which the CT tests offer no burden choice (ratio only).
+            public const int FourWire = Configuration.METERING_TYPE_IEC;
+            public const int TransformerRated = Configuration.METERING_TYPE_IEC;
+        }
+
         public static Version ProgramVersion
         {
             get { return Assembly.GetExecutingAssembly().GetName().Version; }
@@ -322,10 +337,10 @@ namespace Product {
 
             try
             {
-                // The exit code is written as ASCII digits. OpenWrite does not truncate, so a
-                // shorter code leaves the old file's remaining characters in place. Write failures
+                // The exit code is written as ASCII digits over any older file. Write failures
                 // are ignored.
-                FileStream fs = File.OpenWrite(@"\temp\ret.txt");
+                Directory.CreateDirectory(@"\temp");
+                FileStream fs = File.Create(@"\temp\ret.txt");
                 string exitcode = Convert.ToString(m_exitCode);
                 byte[] arr = new byte[exitcode.Length];
                 for (int i = 0; i < exitcode.Length; i++)
@@ -480,7 +495,7 @@ namespace Product {
                 new ObnoxiousMessage(Strings.ToCompleteTheTimeZoneCorrectionPleaseResetTheAnalyzerNow);
             }
 
-            PowerMasterApiDll.SetBackLightLevel(Configuration.Backlight, MAX_PHANTOM_LOAD_TEST_COUNT);
+            ObraTecApiDll.SetBackLightLevel(Configuration.Backlight, MAX_PHANTOM_LOAD_TEST_COUNT);
 
             // The culture must be set before the status messages below are read from Strings.
             Strings.Culture = new System.Globalization.CultureInfo(Configuration.Language);
@@ -521,7 +536,7 @@ namespace Product {
                 // We don't really need to do this unless something crashed
                 // while running an 8350 test, which would leave the 1-Wire
                 // line turned ON.
-                PowerMasterApiDll.OneW_PWROffForThreeSeries();
+                ObraTecApiDll.OneW_PWROffForThreeSeries();
             }
 
             DataDll.TORDENIA_SetIntervalTimeBase(Configuration.MeasurementIntervalTimeBase);

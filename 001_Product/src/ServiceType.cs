@@ -51,7 +51,7 @@ namespace Product
         #region Constants
 
         public const string SERVICE_TYPE_DIRECTORY = @"\Flash\PowerMaster\ServiceTypes";
-        const string SERVICE_TYPE_EXTENSION = ".srv";
+        const string SERVICE_TYPE_EXTENSION = ".SRV";
         const string DIAGRAM_EXTENSION = ".bmp";
 
         const byte UNUSED_CHANNEL = 255; // see TordeniaLowLevel.h

@@ -3,7 +3,7 @@ using System.Data.SqlServerCe;
 using System.IO;
 using System.Windows.Forms;
 using Product.Forms;
-using Renvaren.Controls.CommonControls;
+using Renvaren.Controls.SmartGrid;
 using WinApi;
 
 namespace Product
@@ -302,7 +302,7 @@ namespace Product
 
 			using ( Janitor j = new Janitor() )
 			{
-				if (Configuration.MeteringType == MeteringType.ANSI)
+				if (Configuration.MeteringType == Program.MeteringType.ANSI)
 				{
 					var ta = j.Add(Program.Database.MeterServiceDefinitionTableAdapter);
 					var rows = j.Add(new PowerMasterDataSet.MeterServiceDefinitionDataTable());

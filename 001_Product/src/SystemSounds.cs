@@ -142,14 +142,14 @@ namespace Product
 				{
 					// 3-series units get only the raw volume setting. Frequency and duration are
 					// not passed, and no table lookup is applied here.
-					LowLevel.PowerMasterApiDll.Play3SeriesMeterBeep( volumeSetting );
+					LowLevel.ObraTecApiDll.Play3SeriesMeterBeep( volumeSetting );
 				}
 				else
 				{
 					// The setting maps through the 2-series table. For example, setting 3 gives
 					// level 3, and anything past the end gives 7.
 					int volume = GetVolume( HARDWARE_BEEP_VOLUME_SETTINGS, volumeSetting );
-					LowLevel.PowerMasterApiDll.PlayHardwareBeep( frequency, duration, volume );
+					LowLevel.ObraTecApiDll.PlayHardwareBeep( frequency, duration, volume );
 				}
 			}
 		}
@@ -165,7 +165,7 @@ namespace Product
 				// The unchecked cast keeps the 32-bit pattern, so entries above Int32.MaxValue
 				// arrive as negative ints. For example, 0xFFFFFFFF becomes -1.
 				int volume = (int) GetVolume( AUDIO_FILE_VOLUME_SETTINGS, volumeSetting );
-				LowLevel.PowerMasterApiDll.PlayAudioFile( fileSpec, volume );
+				LowLevel.ObraTecApiDll.PlayAudioFile( fileSpec, volume );
 			}
 		}
 

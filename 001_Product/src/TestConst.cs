@@ -18,6 +18,14 @@ namespace Product
       public const int NUM_MAIN_PHASES = 3;
       public const int NUM_LEGAL_PHASES = 4;
 
+      /// <summary>
+      /// Indexes of the main phases in per-phase arrays; MAX_PHASE_INDEX stands for all of them.
+      /// </summary>
+      public const int PHASE_INDEX_A = 0;
+      public const int PHASE_INDEX_B = 1;
+      public const int PHASE_INDEX_C = 2;
+      public const int MAX_PHASE_INDEX = NUM_MAIN_PHASES;
+
       public const int MAX_WFG_HI_CURRENT_AMPS = 50;
       public const int MAX_WFG_LO_CURRENT_AMPS = 20;
       public const int MAX_WFG_4100_LO_CURRENT_AMPS = 30;
@@ -107,14 +115,75 @@ namespace Product
          A, B, C, All
       }
 
+      /// <summary>
+      /// The phase values under the name the option lists use.
+      /// </summary>
+      public enum Phase
+      {
+         A = (int)PhaseValues.A, B = (int)PhaseValues.B, C = (int)PhaseValues.C, All = (int)PhaseValues.All
+      }
+
       public enum TransformerTestMode
       {
-         BurdenOnly, BurdenPlusRatio, RatioOnly
+         BurdenOnly, BurdenPlusRatio, RatioOnly,
+         // The primary is measured through a Radian loop.
+         RADIAN,
+         // Names the option list and the integrated site test editor give these modes.
+         Burden = BurdenOnly,
+         BurdenIphase = BurdenOnly,
+         Ratio = RatioOnly,
+         Burden_Plus_Ratio = BurdenPlusRatio
       }
 
       public enum TransformerRatioTestMethod
       {
          Unavailable, Stepped, Automatic
+      }
+
+      public enum PowerPhase
+      {
+         A = PHASE_INDEX_A, B = PHASE_INDEX_B, C = PHASE_INDEX_C
+      }
+
+      /// <summary>
+      /// The option lists' values of the Configuration settings of the same meaning.
+      /// </summary>
+      public enum MeterStandard
+      {
+         ANSI = Configuration.METERING_TYPE_ANSI, IEC = Configuration.METERING_TYPE_IEC
+      }
+
+      public enum BurdenClass
+      {
+         Ohms = Configuration.BURDEN_CLASS_OHM, VoltAmps = Configuration.BURDEN_CLASS_VA
+      }
+
+      public enum MeterPulseMode
+      {
+         Kt = Configuration.KT_VALUE, ImpPerKwh = Configuration.IMP_PER_KWH_VALUE
+      }
+
+      public enum PercentAccuracyMode
+      {
+         Error = Configuration.PERCENT_ERROR, Register = Configuration.REGISTRATION_ERROR
+      }
+
+      public enum DataMode
+      {
+         Instant = (int)GraphConst.DataMode.PMDM_INSTANTANEOUS,
+         Integrated = (int)GraphConst.DataMode.PMDM_INTERVAL,
+         Test = (int)GraphConst.DataMode.PMDM_TEST_PERIOD
+      }
+
+      /// <summary>
+      /// Error limits as multiples of the specification accuracy.
+      /// </summary>
+      public static class ErrorLimitOption
+      {
+         public const float x1 = 1.0f;
+         public const float x1_5 = 1.5f;
+         public const float x2 = 2.0f;
+         public const float x3 = 3.0f;
       }
 
       public static string GetString(EnergyTestMode m)

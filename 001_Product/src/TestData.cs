@@ -5,6 +5,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Windows.Forms;
 using WinApi;
+using File = System.IO.File;
 using Product.LowLevel;
 using Product.Resources;
 using System.Data.SqlServerCe;

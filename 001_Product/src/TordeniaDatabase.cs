@@ -326,11 +326,14 @@ namespace Product
         }
 
         /// <summary>
-        /// Unlike PerformNonQuery, this does not open the connection, so the caller must pass an
-        /// open one.
+        /// Like PerformNonQuery, this opens the connection when it is closed: the upgrader runs
+        /// its steps on a connection that setting the version closes in between.
         /// </summary>
         public static Object PerformScalarQuery(SqlCeConnection conn, String query)
         {
+            if (conn.State == ConnectionState.Closed)
+                conn.Open();
+
             SqlCeCommand cmd = conn.CreateCommand();
             cmd.CommandText = query;
             return cmd.ExecuteScalar();
@@ -352,6 +355,11 @@ namespace Product
         /// </summary>
         public void UpgradeSqlCeDatabaseFormatIfNecessary()
         {
+            if (!System.IO.File.Exists(m_databasePath))
+            {
+                CreateDatabaseFromBaseSchema();
+            }
+
             try
             {
                 UnlockDatabaseFile();
@@ -374,6 +382,48 @@ namespace Product
             using (SqlCeEngine db = new SqlCeEngine(m_connectionString))
             {
                 db.Upgrade();
+            }
+        }
+
+        /// <summary>
+        /// Name of the file beside the program that holds the base schema: the tables as at version
+        /// 1.1, the version row and the rows the program needs at start.
+        /// </summary>
+        public const String BASE_SCHEMA_FILE_NAME = "BaseSchema.sql";
+
+        /// <summary>
+        /// Makes the absent database file from the base schema; EnsureDatabaseIsCurrentVersion then
+        /// carries it from version 1.1 to the newest. The statements are separated by GO lines. A
+        /// file left half made by a failure is removed, so the next start makes it again.
+        /// </summary>
+        private void CreateDatabaseFromBaseSchema()
+        {
+            String schemaPath = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, BASE_SCHEMA_FILE_NAME);
+            String[] statements = System.Text.RegularExpressions.Regex.Split(System.IO.File.ReadAllText(schemaPath), @"^\s*GO\s*$", System.Text.RegularExpressions.RegexOptions.Multiline | System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+
+            System.IO.Directory.CreateDirectory(System.IO.Path.GetDirectoryName(m_databasePath));
+            using (SqlCeEngine engine = new SqlCeEngine(m_connectionString))
+            {
+                engine.CreateDatabase();
+            }
+            try
+            {
+                using (SqlCeConnection conn = new SqlCeConnection(m_connectionString))
+                {
+                    conn.Open();
+                    foreach (String statement in statements)
+                    {
+                        if (statement.Trim().Length > 0)
+                        {
+                            PerformNonQuery(conn, statement);
+                        }
+                    }
+                }
+            }
+            catch
+            {
+                System.IO.File.Delete(m_databasePath);
+                throw;
             }
         }
 

@@ -59,7 +59,7 @@ namespace Product
 					sb = new QueryStringBuilder(
 						"UPDATE PhantomLoadTest",
 						"SET",
-						string.Format( "EnergyTestMode = {0},", (int)EnergyTestMode.Dynamic ),
+						string.Format( "EnergyTestMode = {0},", (int)TestConst.EnergyTestMode.Wh ),
 						"Pulses = 10,",
 						"Time = 30,",
 						"Voltage = '120',",
@@ -1357,7 +1357,7 @@ namespace Product
                         foreach (DataRow row in compDataTable.Rows)
                         {
                             var ctrRow = (PowerMasterDataSet.ComponentTestRecordRow) row;
-                            ctrRow.ComponentType = (int) ComponentType.Meter;
+                            ctrRow.ComponentType = ComponentTestRecordInfo.METER;
                             var ctrInfo = ComponentTestRecordInfo.Load(ctrRow);
                             // The row's type is changed before Load, so the info object is built,
                             // and saved, as a Meter record.
@@ -1531,7 +1531,7 @@ namespace Product
                             !ZifSocket.MeterFormIsZMeterForm(formName)) 
                         {
                             // load serviceDef into the database
-                            lineBuf = "VALUES (" + serviceInc + ", '" + EscapeSqlValue(filename) + "', '" + EscapeSqlValue(service) + "' ,'" + EscapeSqlValue(formName) + "')";
+                            lineBuf = "VALUES (" + serviceInc + ", '" + EscapeSqlValue(service) + "', '" + EscapeSqlValue(filename) + "' ,'" + EscapeSqlValue(formName) + "')";
                             // Each accepted line takes the next key, so the first row gets 442000,
                             // the second 442001, and so on. Skipped lines (fewer than three
                             // fields, or a Z form on a non-four-series unit) do not use up a key.
@@ -1617,7 +1617,7 @@ namespace Product
                             (formName == "5z" || formName == "9z" || formName == "16z")) continue;
 
                         // load serviceDef into the database
-                        lineBuf = "VALUES (" + serviceInc + ", '" + EscapeSqlValue(filename) + "', '" + EscapeSqlValue(service) + "' ,'" + EscapeSqlValue(formName) + "')";
+                        lineBuf = "VALUES (" + serviceInc + ", '" + EscapeSqlValue(service) + "', '" + EscapeSqlValue(filename) + "' ,'" + EscapeSqlValue(formName) + "')";
                         // Same numbering as the regular table: the keys start at 442000 and go up
                         // by one for each row actually inserted. The two tables reuse the same key
                         // range, which is fine because they are separate tables.

@@ -1,5 +1,6 @@
 namespace Product {
 	using System;
+	using Utility;
 
 	/// <summary>
 	/// A class for converting floating point voltage values to human-readable

@@ -350,14 +350,14 @@ namespace Product.CustomControls
 			m_harmViewMaxCountList.FillComboBoxSelectInternalValue(this.cboHarmViewMax, Configuration.HarmonicsViewMaxCount);
             SelectedDemandTestIntervals = Configuration.DemandTestIntervals;
             DemandTestViewDemand = Configuration.DemandTestView;
-			this.chkSaveWaveformData.Checked = this.Configuration.SaveWaveformsAfterMeterTest;
-			this.chkSaveMeterTrendData.Checked = this.Configuration.SaveMeterTrendAfterMeterTest;
+			this.chkSaveWaveformData.Checked = Configuration.SaveWaveformsAfterMeterTest;
+			this.chkSaveMeterTrendData.Checked = Configuration.SaveMeterTrendAfterMeterTest;
 			// Setting this checkbox runs UpdateHarmonicsSaveLimits through CheckStateChanged. That
 			// needs m_harmViewMaxCountList and m_harmSaveControls, which are both created above.
-			this.chkSaveSignificantHarmonics.Checked = this.Configuration.SaveHarmonicsAfterMeterTest;
+			this.chkSaveSignificantHarmonics.Checked = Configuration.SaveHarmonicsAfterMeterTest;
 			// Configuration keeps the threshold as a ratio and the text box shows a percentage.
 			// For example, 0.05 is shown as "5.000".
-			this.SelectedHarmMinPercent = this.Configuration.HarmonicsMinThresholdRatio * 100;
+			this.SelectedHarmMinPercent = Configuration.HarmonicsMinThresholdRatio * 100;
             Control[][] anchorLeftRowGroups = new Control[][] 
 			{
 				new Control[] { this.lblHarmViewMax, this.cboHarmViewMax, this.lblHarmSaveMax, this.cboHarmSaveMax },
@@ -419,23 +419,23 @@ namespace Product.CustomControls
         /// </summary>
         public void UpdateConfigurationInMemory()
 		{
-			this.Configuration.SaveWaveformsAfterMeterTest = this.chkSaveWaveformData.Checked;
-			this.Configuration.SaveMeterTrendAfterMeterTest = this.chkSaveMeterTrendData.Checked;
-			this.Configuration.SaveHarmonicsAfterMeterTest = this.chkSaveSignificantHarmonics.Checked;
+			Configuration.SaveWaveformsAfterMeterTest = this.chkSaveWaveformData.Checked;
+			Configuration.SaveMeterTrendAfterMeterTest = this.chkSaveMeterTrendData.Checked;
+			Configuration.SaveHarmonicsAfterMeterTest = this.chkSaveSignificantHarmonics.Checked;
 
-            this.Configuration.DemandTestIntervals = SelectedDemandTestIntervals;
-            this.Configuration.DemandTestView = DemandTestViewDemand;
+            Configuration.DemandTestIntervals = SelectedDemandTestIntervals;
+            Configuration.DemandTestView = DemandTestViewDemand;
 
-			this.Configuration.HarmonicsViewMaxCount = this.SelectedHarmViewMaxCount;
+			Configuration.HarmonicsViewMaxCount = this.SelectedHarmViewMaxCount;
 			// The save count is written only while its controls are shown. Otherwise the
 			// configured value stays as it was and is reused on the next first build.
 			if (ShouldShowHarmSaveLimits)
 			{
-				this.Configuration.HarmonicsSaveMaxCount = this.SelectedHarmSaveMaxCount;
+				Configuration.HarmonicsSaveMaxCount = this.SelectedHarmSaveMaxCount;
 			}
 			// This turns the percentage back into a ratio. For example, "2.500" is stored as
 			// 0.025.
-			this.Configuration.HarmonicsMinThresholdRatio = this.SelectedHarmMinPercent / 100;
+			Configuration.HarmonicsMinThresholdRatio = this.SelectedHarmMinPercent / 100;
 			Configuration.EnableAudioFeedback = chkEnableAudioFeedback.Checked;
             Configuration.GeneralVolumeSetting = SelectedGeneralVolume;
             Configuration.MeterBeepVolumeSetting = SelectedMeterBeepVolume;
@@ -511,7 +511,7 @@ namespace Product.CustomControls
 						// On the first build the stored save count is clamped to the view maximum.
 						// For example, a stored 50 with view maximum 30 selects 30.
 						oldSelectedSaveMaxCount =
-							Math.Min(this.Configuration.HarmonicsSaveMaxCount, viewMaxCount);
+							Math.Min(Configuration.HarmonicsSaveMaxCount, viewMaxCount);
 					}
 					else
 					{

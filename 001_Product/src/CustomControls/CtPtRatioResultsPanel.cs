@@ -236,7 +236,7 @@ namespace Product.CustomControls
             {
                 m_phase = char.ToUpper(value);
                 int phaseIndex = TestConst.GetPhaseIndex(value);
-                if (Configuration.MeteringType == Configuration.METERING_TYPE.ANSI)
+                if (Configuration.MeteringType == Configuration.METERING_TYPE_ANSI)
                     lblPhase.Text = (phaseIndex + 1).ToString();
                 else
                     lblPhase.Text = m_phase.ToString();

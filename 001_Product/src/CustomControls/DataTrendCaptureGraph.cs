@@ -131,7 +131,7 @@ namespace Product.CustomControls
         protected override void OnPaint(PaintEventArgs e)
         {
             Bitmap bitmap = Bitmap;
-            using (Utility.Janitor janitor = new Utility.Janitor())
+            using (Janitor janitor = new Janitor())
             {
                 Graphics g = janitor.Add(Graphics.FromImage(bitmap));
                 Pen outlinePen = janitor.Add(new Pen(Color.Black));

@@ -310,7 +310,7 @@ namespace Product.CustomControls
 				++m_paintCount;
 
 			TestData td = Program.TestData;
-			OverallMeterTestData omts = MeterTestInterval.AcquireTestOverall(td, true);
+			MeterTestInterval omts = MeterTestInterval.AcquireTestOverall(td, true, null);
 
 			// Guards against re-entrant painting and allows callers to freeze painting without
 			// hiding the control.
@@ -536,7 +536,7 @@ namespace Product.CustomControls
 			}
 			set
 			{
-				GraphConst.MeasurementView view = (value ? GraphConst.MeasurementView.PMMV_CONNECTION_VIEW : GraphConst.MeasurementView.PMMV_REFERENCE_VIEW);
+				GraphConst.MeasurementView view = (value ? GraphConst.MeasurementView.PMMV_CONNECTION_VIEW : GraphConst.MeasurementView.PMMV_METER_VIEW);
 				SendMsg(531, (nint) (int) view);
 			}
 		}

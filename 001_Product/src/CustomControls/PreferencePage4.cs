@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using Product.Resources;
 using Microsoft.Win32;
-using Product.DataAccess;
 
 namespace Product.CustomControls
 {

@@ -167,20 +167,20 @@ namespace Product.CustomControls
             DataColumnCollection columns = m_loadTypeCodesTable.Columns;
             // Codes are validated as strings of at most 8 characters.
             Utility.StringValidator codeValidator = new Utility.StringValidator(8);
-            Product.Ui.Grid.GridColumnDefinition[] gridColumns =
-                new Product.Ui.Grid.GridColumnDefinition[]
+            Ui.Grid.GridColumnDefinition[] gridColumns =
+                new Ui.Grid.GridColumnDefinition[]
                     {
-                        new Product.Ui.Grid.GridColumnDefinition(
-                            Product.Ui.Grid.CellEditorType.TextBox,
+                        new Ui.Grid.GridColumnDefinition(
+                            Ui.Grid.CellEditorType.TextBox,
                             70, typeof(string).ToString(),
                             columns[0].ColumnName, Resources.Strings.Code, codeValidator),
-                        new Product.Ui.Grid.GridColumnDefinition(
-                            Product.Ui.Grid.CellEditorType.TextBox,
+                        new Ui.Grid.GridColumnDefinition(
+                            Ui.Grid.CellEditorType.TextBox,
                             50, typeof(string).ToString(),
                             columns[1].ColumnName, Resources.Strings.Description) };
 
-            m_loadTypeCodesGridManager = new Product.Ui.Grid.GridManager(grdLoadTypes, this);
-            foreach (Product.Ui.Grid.GridColumnDefinition colDefn in gridColumns)
+            m_loadTypeCodesGridManager = new Ui.Grid.GridManager(grdLoadTypes, this);
+            foreach (Ui.Grid.GridColumnDefinition colDefn in gridColumns)
             {
                 m_loadTypeCodesGridManager.AddColumnDefinition(colDefn);
             }
@@ -199,7 +199,7 @@ namespace Product.CustomControls
 
         #region IGridEditAdapter Implementation
 
-        public Product.Ui.Grid.CellEditorType GetCellEditorType(int rowIndex, int columnIndex, Product.Ui.Grid.CellEditorType suggestion)
+        public Ui.Grid.CellEditorType GetCellEditorType(int rowIndex, int columnIndex, Ui.Grid.CellEditorType suggestion)
         {
             return suggestion;
         }

@@ -5,11 +5,11 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using Product.LowLevel;
-using Product.SpecialLists;
-using Product.SpecialLists.Types;
+using static Product.SpecialLists;
+using static Product.SpecialLists.Types;
 using Utility;
 using Ui;
-using Product.Measurements;
+using Analyzer = Product;
 
 
 namespace Product.CustomControls

@@ -496,7 +496,7 @@ namespace Product.Forms
 			}
 
 			SiteTestSetupInfo sts = Program.EditedSiteTestSetup;
-			int currentTestMode = sts.GetTransformerTestMode(IsCTBurdenMeasurement);
+			int currentTestMode = (int)sts.GetTransformerTestMode(IsCTBurdenMeasurement);
 			// Create softkeys
 			SoftKeyPanel softKeys = SoftKeys;
 

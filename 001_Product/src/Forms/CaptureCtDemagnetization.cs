@@ -455,13 +455,14 @@ namespace Product.Forms {
 			bcCurrent.Refresh();
 
 			b = bcOverall.Bitmap;
+			m_testResults[0][TestCount - 1] = phase.PercentChangeAtBurdenClass;
 			MeterTrendData.Measurements.PercentDeviation averageDevations = new MeterTrendData.Measurements.PercentDeviation(m_testResults, 1, TestCount);
 			Graph.DrawThreePhaseMeterTrendGraph(ref b, averageDevations, 5, "");
 			bcOverall.Refresh();
 
 			// Success needs both an Ideal input current and a Good ratio error. Anything else
 			// counts as a failed attempt.
-			m_success = phase.InputCurrentLevel == TransformerInfo.InputLevel.Ideal && phase.RatioErrorLevel == TransformerInfo.InputLevel.Good;
+			m_success = phase.InputCurrentLevel == TransformerInfo.InputLevel.Good && phase.RatioErrorLevel == TransformerInfo.InputLevel.Good;
 			// TestCount starts at 1, so attempts 1 to 5 run and the stage goes to After once a
 			// sixth would be needed.
 			int testCount = TestCount + 1;

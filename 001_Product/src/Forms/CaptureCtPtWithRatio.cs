@@ -7,6 +7,7 @@ using System.Threading;
 using WinApi;
 using Ui;
 using OpenNETCF.Windows.Forms;
+using SendKeys = OpenNETCF.Windows.Forms.SendKeys;
 using Product.Resources;
 using Product.CustomControls;
 using Product.LowLevel;
@@ -350,7 +351,7 @@ namespace Product.Forms
                 else
                 {
                     Refresh();
-                    SendKeys.Send("^N");
+                    OpenNETCF.Windows.Forms.SendKeys.Send("^N");
                 }
             }
             catch
@@ -487,7 +488,7 @@ namespace Product.Forms
 
                                     if (DataDll.TORDENIA_IsSmallScreen())
                                     {
-                                        using (Product.SmallForms.PulseForm pulseForm = new Product.SmallForms.PulseForm(Strings.CtTestFinalCheck, TestAutomation.TestMode.BENCH_TOP_CT_TEST, m_wfgStarter))
+                                        using (PulseForm pulseForm = new PulseForm(Strings.CtTestFinalCheck, TestAutomation.TestMode.BENCH_TOP_CT_TEST, m_wfgStarter))
                                         {
                                             DialogResult result = pulseForm.ShowDialog();
                                             if (result != DialogResult.OK)

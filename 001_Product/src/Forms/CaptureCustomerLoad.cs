@@ -440,7 +440,7 @@ namespace Product.Forms
 		{
             TestData td = Program.TestData;
 
-            EditedSiteTestSetup editedSiteTestSetup = Program.EditedSiteTestSetup;
+            SiteTestSetupInfo editedSiteTestSetup = Program.EditedSiteTestSetup;
 
             MeterTestInterval testOverall = MeterTestInterval.AcquireTestOverall(td, true, null);
             m_latestInterval = testOverall;

@@ -7,7 +7,7 @@ using System.Windows.Forms;
 using Product.CustomControls;
 using Product.LowLevel;
 using Product.Resources;
-using TestConst;
+using static Product.TestConst;
 using Ui;
 using Utility;
 using WinApi;

@@ -8,7 +8,6 @@ using Product;
 using Product.LowLevel;
 using Product.CustomControls;
 using Product.Resources;
-using Product.Supervisor;
 using Ui;
 using WinApi;
 using Utility;

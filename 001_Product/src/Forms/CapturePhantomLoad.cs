@@ -9,8 +9,9 @@ using Product.LowLevel;
 using Product.CustomControls;
 using Product.Resources;
 using FormsPanelBase = Ui.SelectablePanelForm;
-using AdbEntry = Product.ServiceType.AdbEntry;
+using AdbEntry = Product.AdbEntry;
 using WinApi;
+using File = System.IO.File;
 
 namespace Product.Forms
 {
@@ -1548,7 +1549,7 @@ namespace Product.Forms
             PhaseCollection specPhases = new PhaseCollection("abc");
             tcfg.Apply();
 
-            ServiceType.LoadBoxPhaseSetup[] lbsetup = svcType.LoadBoxPhaseSetups;
+            List<ServiceType.LoadBoxPhaseSetup> lbsetup = svcType.LoadBoxPhaseSetups;
 
             // The first phase setup is the reference. Every phase is scaled relative to its
             // voltage and current values.

@@ -518,7 +518,7 @@ namespace Product.Forms
         {
             // Acquire the data - don't detect anomalies here.
             TestData td = Program.TestData;
-            SiteTestSetup sts = Program.EditedSiteTestSetup;
+            SiteTestSetupInfo sts = Program.EditedSiteTestSetup;
             // The interval is re-acquired on every data-ready signal. The latest one is kept so
             // that closing with OK can store it.
             MeterTestInterval mti = MeterTestInterval.AcquireTestOverall(td, false, null);

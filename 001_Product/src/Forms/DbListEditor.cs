@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 
-using Renvaren.SmartGrid;
+using Renvaren.Controls.SmartGrid;
 using Ui;
 using Utility;
 
@@ -495,16 +495,16 @@ namespace Product.Forms
 					switch (PromptFormEx.ExecuteSavePrompt(false, true))
 					{
 						case PromptForm.PromptResult.Cancel: break;
-						case PromptForm.PromptResult.OK: SaveChanges(true); break;
+						case PromptForm.PromptResult.SaveAndExit: SaveChanges(true); break;
 						// Saves but stays in the editor. Taking a fresh snapshot clears
 						// FieldDataChanged, so the next close returns to the list without asking
 						// again.
-						case PromptForm.PromptResult.Yes:
+						case PromptForm.PromptResult.SaveAndKeepEditing:
 							if (SaveChanges(false))
 								SnapshotFieldData(); // avoids second prompt for save
 							break;
 						// Discards the edits by going back to the list without saving.
-						case PromptForm.PromptResult.No: SetViewMode(ViewMode.List); break;
+						case PromptForm.PromptResult.ExitWithoutSaving: SetViewMode(ViewMode.List); break;
 						default: break;
 					}
 				}

@@ -44,7 +44,7 @@ namespace Product.Forms
 
 			// There are three panels, one per phase a, b and c; index i matches the column in the
 			// test arrays and the phase letter.
-			this.m_graphArray = new Product.Ui.BitmapControl[]
+			this.m_graphArray = new Ui.BitmapControl[]
 			                    {
 			                    	new Ui.BitmapControl(),
 			                    	new Ui.BitmapControl(),

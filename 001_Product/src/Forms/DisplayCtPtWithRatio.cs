@@ -129,7 +129,7 @@ namespace Product.Forms
 					ctPtPanel = m_panelArray[i];
 					// Associate each panel with a designated phase.
 					ctPtPanel.Phase = "abc"[i];
-					ctPtPanel.BackColor = Product.Ui.NamedColors.FORM_COLORS.BackColor;
+					ctPtPanel.BackColor = Ui.NamedColors.FORM_COLORS.BackColor;
 					ctPtPanel.ShowCtResults = showCtMode;
 					ctPtPanel.ShouldTest = false;
 

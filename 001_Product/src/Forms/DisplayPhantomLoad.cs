@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using Ui;
@@ -101,6 +102,90 @@ namespace Product.Forms
 		private Panel[] m_panelArray;
 
 		private System.Random m_random;
+
+		#endregion
+
+		#region Construction
+
+		/// <summary>
+		/// Shows the saved results of one run of a phantom load setup: every meter test saved under
+		/// the test group key, in test order, with the phase of its test in the setup. The
+		/// registration is shown as percent error (registration - 100) unless the configuration asks
+		/// for percent registration, as the capture form shows it.
+		/// </summary>
+		public DisplayPhantomLoad(DatabaseKey phantomLoadSetupKey, DatabaseKey meterTestGroupKey)
+			: base(Strings.PhantomLoadResults, Product.LowLevel.DataDll.TORDENIA_IsSmallScreen())
+		{
+			InitializeComponent();
+
+			m_panelArray = new Panel[] { pnlInner1, pnlInner2, pnlInner3 };
+			m_lblTestLabels = new Control[] { lblTest1Label, lblTest2Label, lblTest3Label };
+			m_lblTestRegistrations = new Control[] { lblReg1, lblReg2, lblReg3 };
+			m_lvTestListViews = new ListView[] { lvTest1, lvTest2, lvTest3 };
+
+			// Each list view gets one column per m_lvColumns entry and the single row that
+			// ClearDisplay and UpdateDisplay write into.
+			string[] columnTitles = new string[LV_COLUMNS] { Strings.Phase, Strings.Voltage, Strings.Current,
+				Strings.PowerFactorAbbrev, Strings.Time, Strings.Pulses };
+			foreach (ListView lv in m_lvTestListViews)
+			{
+				foreach (string title in columnTitles)
+					lv.Columns.Add(title, lv.Width / LV_COLUMNS, HorizontalAlignment.Center);
+				lv.Items.Add(new ListViewItem(new string[LV_COLUMNS]));
+			}
+			foreach (Panel panel in m_panelArray)
+				panel.Paint += new PaintEventHandler(Panel_Paint);
+			ConfigurePanels(m_panelArray);
+			Resize += new EventHandler(Form_Resize);
+
+			m_testTable = new PowerMasterDataSet.PhantomLoadTestDataTable();
+			using (Janitor janitor = new Janitor())
+			{
+				TordeniaPhantomLoadTestTableAdapter testAdapter = janitor.Add(Program.Database.PhantomLoadTestTableAdapter);
+				TordeniaMeterTestMasterTableAdapter masterAdapter = janitor.Add(Program.Database.MeterTestMasterTableAdapter);
+				TordeniaMeterTestIntervalDetailTableAdapter intervalAdapter = janitor.Add(Program.Database.MeterTestIntervalDetailAdapter);
+				PowerMasterDataSet.MeterTestMasterDataTable masterTable = janitor.Add(new PowerMasterDataSet.MeterTestMasterDataTable());
+				PowerMasterDataSet.MeterTestIntervalDetailDataTable intervalTable = janitor.Add(new PowerMasterDataSet.MeterTestIntervalDetailDataTable());
+
+				testAdapter.FillBySetupKey(m_testTable, phantomLoadSetupKey);
+				masterAdapter.FillByMeterTestGroup(masterTable, meterTestGroupKey);
+
+				// The group is read in TestIndex order; each saved test holds a single interval.
+				List<TestResults> results = new List<TestResults>(masterTable.Rows.Count);
+				foreach (PowerMasterDataSet.MeterTestMasterRow masterRow in masterTable.Rows)
+				{
+					intervalTable.Clear();
+					intervalAdapter.FillByMeterTestMasterKey(intervalTable, new DatabaseKey(masterRow.MeterTestMaster_Key));
+					if (intervalTable.Rows.Count == 0)
+						continue;
+					PowerMasterDataSet.MeterTestIntervalDetailRow interval = (PowerMasterDataSet.MeterTestIntervalDetailRow)intervalTable.Rows[0];
+					string phase = (masterRow.TestIndex < m_testTable.Rows.Count)
+						? ((PowerMasterDataSet.PhantomLoadTestRow)m_testTable.Rows[masterRow.TestIndex]).Phase : "";
+					float registration = interval.PercentRegistration;
+					if (Configuration.PercentErrorOrRegistration == 0)
+						registration -= 100.0f;
+					TestResults testResults = new TestResults();
+					testResults.Set(interval.Label, registration, phase, interval.Voltage, interval.Current, interval.PF,
+						interval.TimeSeconds, (int)interval.MeasuredPulses);
+					results.Add(testResults);
+				}
+				m_testData = results.ToArray();
+			}
+			m_testCount = m_testData.Length;
+			// The page count rounds up, so 4 tests on 3 panels take 2 pages.
+			m_pageCount = Math.Max(1, (m_testCount + MAX_TEST_DISPLAY - 1) / MAX_TEST_DISPLAY);
+
+			SoftKeyPanel softKeys = SoftKeys;
+			if (m_pageCount > 1)
+			{
+				softKeys.CreateKey(0, SK_PAGE_UP, Strings.PageUp, Keys.F2, new EventHandler(skPageUp_Press));
+				softKeys.CreateKey(0, SK_PAGE_DOWN, Strings.NextPage, Keys.F3, new EventHandler(skPageDown_Press));
+			}
+			softKeys.CreateKey(0, SK_CONTINUE, Strings.Exit, Keys.F6, new EventHandler(skContinue_Press), NamedColors.SOFTKEY_LEGEND_BRIGHT_COLORS);
+
+			AllowNavigation = true;
+			UpdateDisplays(false);
+		}
 
 		#endregion
 

@@ -1611,8 +1611,8 @@ namespace Product.Forms
                 Context context = Program.Current;
                 ServiceType serviceType = context.ServiceType;
 
-                using (frmProbeSelect form_probeSelect = new frmProbeSelect
-                    (serviceType, false))
+                using (frmProbeSelectForComponentTest form_probeSelect = new frmProbeSelectForComponentTest
+                    (serviceType))
                 {
                     DialogResult dr = form_probeSelect.ShowDialog();
 

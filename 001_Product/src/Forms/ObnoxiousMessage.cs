@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using Utility;
 
 using NamedColors = Ui.NamedColors;
-using Product.Controls;
 using OpenNETCF.Windows.Forms;
 
 namespace Product.Forms

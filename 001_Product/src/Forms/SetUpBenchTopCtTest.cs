@@ -7,7 +7,6 @@ namespace Product.Forms
     using System.Threading;
     using System.Windows.Forms;
     using Product.LowLevel;
-    using Product.Remoting;
     using Ui;
 
     using Strings = Product.Resources.Strings;
@@ -626,7 +625,7 @@ namespace Product.Forms
                     SiteTestSetupInfo siteTestSetupCopy = Program.EditedSiteTestSetup;
                     double calcPower = siteTestSetupCopy.GetMeasuredQuantity(dDuplicateAppPower[3], dDuplicateReactivePower[3], dDMDRaw[3]);
                     double ctRatio = calcPower / kh;
-                    int kt = Program.Current.Site.Kt;
+                    float kt = Program.Current.Site.Kt;
                     double ct =(int)(kt / ctRatio);
                     double ctMinSeconds = 2 * ct;
                     double seconds = Math.Min(siteTestSetupCopy.TestSeconds, siteTestSetupCopy.TestRevs * ct);
@@ -864,7 +863,7 @@ namespace Product.Forms
             // The key is read straight from the combo box, like the Ct property.
             comp.ComponentKey = m_ctDbkList.GetSelectedValue(cboCt, DatabaseKey.Empty);
             comp.TestDate = DateTime.Now;
-            comp.ComponentType = (int)ComponentTestRecordInfo.ComponentTypeCode.CurrentTransformer;
+            comp.ComponentType = ComponentTestRecordInfo.CT;
             // Only the manufacturer serial number is entered on this screen, so the customer
             // serial number is blanked.
             comp.CompCustSN = "";

@@ -386,8 +386,8 @@ namespace Product.Forms
             }
 
             /// <summary>
-            /// The key is opened for writing and must already exist. The flags are set to 1 so Load
-            /// applies these values later.
+            /// The key is opened for writing (created when the system has none). The flags are set
+            /// to 1 so Load applies these values later.
             /// </summary>
             public static void Save(DateTimeFormatInfo dtfi)
             {
@@ -395,7 +395,7 @@ namespace Product.Forms
                 // ITLZr is 1 when the long time pattern has a two-digit hour, "HH" or "hh".
                 bool makeZeroes = (longTimePattern.IndexOf("HH") > -1) || (longTimePattern.IndexOf("hh") > -1);
 
-                Microsoft.Win32.RegistryKey regkey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(REG_KEY, true);
+                Microsoft.Win32.RegistryKey regkey = Microsoft.Win32.Registry.LocalMachine.CreateSubKey(REG_KEY);
 
                 regkey.SetValue(DSHORT, dtfi.ShortDatePattern);
                 regkey.SetValue(DLONG, dtfi.LongDatePattern);

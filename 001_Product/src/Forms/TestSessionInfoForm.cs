@@ -169,7 +169,7 @@ namespace Product.Forms
 
             Rectangle WorkingArea = this.WorkingArea;
 
-            CustomControlBase control = m_testSessionInfoPageArray[0];
+            UserControl control = m_testSessionInfoPageArray[0];
             // Centers the first page horizontally and reuses the same margin as the top offset,
             // e.g. an 80-pixel side gap also gives an 80-pixel top gap.
             int left = (WorkingArea.Width - control.Width) / 2;
@@ -237,7 +237,7 @@ namespace Product.Forms
                         }
                         break;
 
-                    case PromptForm.PromptResult.SaveOnly:
+                    case PromptForm.PromptResult.SaveAndKeepEditing:
                         if (this.UpdateSettings())
                         {
                             if (m_mtr != null)

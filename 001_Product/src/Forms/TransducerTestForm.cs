@@ -457,7 +457,7 @@ namespace Product.Forms
 
                 MeasurementPairList pairs = null;
 
-                int site = Program.Current.Site;
+                SiteInfo site = Program.Current.Site;
                 bool log = true;
                 bool ctSaturation = false;
                 m_session = new DataAcquisitionSession(default(DataAcquisition.Mode), pairs, log, ctSaturation, false);

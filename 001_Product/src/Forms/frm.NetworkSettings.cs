@@ -6,8 +6,6 @@ using Utility;
 using Product.LowLevel;
 using Product.Forms;
 using Product.Resources;
-using Product.Controls;
-using Product.Panels;
 using System.Net;
 
 
@@ -357,16 +355,15 @@ namespace Product.Forms
         private void skTestTcpConnection_Press(object sender, EventArgs e) 
         {
 
-            // Fixed public host used as a general internet check, apart from the configured web
-            // host.
-            string host = "www.google.com";
-
-      
-
-            string url = "http://" + host;
+            // The connection is checked with the machine of the web host on screen (its address
+            // and port), apart from the Meter Site Manager test.
+            string host;
+            string url;
             try
             {
-                
+                Uri webHost = new Uri(Configuration.GetWebHostString(WebHostType, WebHostName, WebHostType));
+                host = webHost.Host;
+                url = webHost.GetLeftPart(UriPartial.Authority);
                 // Resolves the name first so a DNS failure is reported through the catch block
                 // before any HTTP attempt.
                 IPHostEntry ipHostEntry = Dns.GetHostEntry(host);

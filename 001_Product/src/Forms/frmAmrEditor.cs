@@ -2,10 +2,8 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 
-using PowerFormsClassLibrary;
 using WinApi;
 using Utility;
-using PowerMasterDataSetTableAdapters;
 
 namespace Product.Forms
 {
@@ -193,7 +191,7 @@ namespace Product.Forms
 		protected override bool SaveChanges(bool returnToListViewAfterSave)
 		{
 			// Display mode has nothing to save, and false reports that no save took place.
-			if (this.Mode == ViewMode.Display) return false;
+			if (this.Mode == ViewMode.List) return false;
 
 			switch (this.Mode)
 			{
@@ -261,7 +259,7 @@ namespace Product.Forms
 
 			// After a save, the form returns to the list only when asked to. Otherwise it stays in
 			// Edit mode, which also turns a saved new entry into one being edited.
-			ViewMode newMode = returnToListViewAfterSave ? ViewMode.Display : ViewMode.Edit;
+			ViewMode newMode = returnToListViewAfterSave ? ViewMode.List : ViewMode.Edit;
 			if (newMode != Mode)
 				this.SetViewMode(newMode);
 

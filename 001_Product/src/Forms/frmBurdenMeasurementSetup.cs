@@ -3,9 +3,7 @@ using System.Drawing;
 using System.Text;
 using System.ComponentModel;
 using System.Windows.Forms;
-using Resources;
-using Ports;
-using DeviceWrapper;
+using Product.Resources;
 
 namespace Product.Forms
 {

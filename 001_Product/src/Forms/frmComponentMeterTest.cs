@@ -6,7 +6,7 @@ using Product.LowLevel;
 using Product.Resources;
 using Ui;
 using Utility;
-using SpecialLists.Types;
+using static Product.SpecialLists.Types;
 
 namespace Product.Forms
 {

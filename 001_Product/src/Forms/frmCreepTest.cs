@@ -2,10 +2,10 @@ using System;
 using System.Windows.Forms;
 using System.Collections.Generic;
 using System.IO;
-using Renvaren.Controls.CommonControls;
+using Renvaren.Controls.SmartGrid;
 
 using Ui;
-using DataAcquisition;
+using Power = Product.DataAcquisition.Power;
 using Product.LowLevel;
 
 namespace Product.Forms
@@ -506,7 +506,7 @@ private void SetActiveVoltagesAndPhases(string newServiceTypeFileName, float vol
                 record.Kt = 1.0f;
                 record.CompSN = "";
                 record.ComponentKey = DatabaseKey.Empty;
-                record.ComponentType = ComponentType.ComponentTestMeter;
+                record.ComponentType = ComponentTestRecordInfo.METER;
                 record.ServiceTypeFileName = serviceTypeFileName;
                 Program.Current.Component = record;
 

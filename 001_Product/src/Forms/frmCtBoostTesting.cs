@@ -10,7 +10,6 @@ using Utility;
 using Ui;
 using WinApi;
 using Product.LowLevel;
-using Product.Data;
 using Product.Resources;
 
 namespace Product.Forms
@@ -49,7 +48,7 @@ namespace Product.Forms
         {
             get
             {
-                if (Configuration.MeteringType == (int)MeterConst.ZoomAero.Type.TransformerRated)
+                if (Configuration.MeteringType == Program.MeteringType.TransformerRated)
                 {
                     return TestConst.TransformerTestMode.RatioOnly;
                 }
@@ -175,7 +174,7 @@ namespace Product.Forms
 
             // Hides the burden choice for transformer-rated metering, matching SelectedCtTestMode,
             // which then returns RatioOnly.
-            if (Configuration.MeteringType == (int)MeterConst.ZoomAero.Type.TransformerRated)
+            if (Configuration.MeteringType == Program.MeteringType.TransformerRated)
             {
                 cboMaxBurden.Visible = false;
                 lblMaximumBurden.Visible = false;

@@ -140,7 +140,7 @@ namespace Product.Forms
 			get
 			{
                 short minimumNpr = 5;
-				if(Configuration.MeteringType == Metering.Transmission)
+				if(Configuration.MeteringType == Program.MeteringType.IEC)
 				{
 					minimumNpr = 1;
 				}
@@ -373,7 +373,7 @@ namespace Product.Forms
 		protected override bool SaveChanges(bool returnToListViewAfterSave)
 		{
 			#region Verify current mode
-			if(Mode == ViewMode.ListView)
+			if(Mode == ViewMode.List)
 			{
 				// There is nothing to save while the list is showing rather than the editor.
 				return false;
@@ -482,7 +482,7 @@ namespace Product.Forms
 
 			#region Update mode if necessary
 			ViewMode newMode = returnToListViewAfterSave
-				? ViewMode.ListView
+				? ViewMode.List
 				: ViewMode.Edit;
 			if(newMode != Mode)
 			{

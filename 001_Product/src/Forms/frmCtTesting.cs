@@ -3,8 +3,8 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using Ui;
 using Utility;
-using TestConst;
-using Product.Properties;
+using static Product.TestConst;
+using static Product.Program;
 using Product.LowLevel;
 using Product.Resources;
 

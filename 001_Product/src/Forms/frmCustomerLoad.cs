@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using Ui;
-using TestConst = Galrivan.Metering.Constants;
 using Utility;
 using Product.LowLevel;
 

@@ -69,8 +69,8 @@ namespace Product.Forms
 
         protected TestConst.EnergyTestMode SelectedEnergyTestMode
         {
-            // FiveDegrees is returned when nothing valid is selected.
-            get { return (TestConst.EnergyTestMode)SpecialLists.EnergyTestModeOptions.GetSelectedValue(cboEnergyTestMode, (int)TestConst.EnergyTestMode.FiveDegrees); }
+            // Wh is returned when nothing valid is selected.
+            get { return (TestConst.EnergyTestMode)SpecialLists.EnergyTestModeOptions.GetSelectedValue(cboEnergyTestMode, (int)TestConst.EnergyTestMode.Wh); }
             set { SpecialLists.EnergyTestModeOptions.SetSelectedValue(cboEnergyTestMode, (int)value); }
         }
 

@@ -1,14 +1,11 @@
 using System;
 using System.Windows.Forms;
 
-using Database;
 using Ui;
 using Utility;
-using CommandProcessor;
 
 using NamedColors = Ui.NamedColors;
-using Resources;
-using Product.Controls;
+using Product.Resources;
 using ErrorLogger = Utility.ErrorLog;
 
 namespace Product.Forms

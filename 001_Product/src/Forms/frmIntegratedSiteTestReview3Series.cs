@@ -8,7 +8,6 @@ using Utility;
 using Product.LowLevel;
 using Product.Resources;
 
-using PQDIF.Domain;
 
 
 namespace Product.Forms
@@ -47,7 +46,7 @@ namespace Product.Forms
         protected override void EnableAppropriateFields()
         {
             // sitename is not used in this method.
-            string sitename = Program.Current.Site.OriginalSiteTestSetup;
+            string sitename = Program.Current.Site.OriginalSiteTestSetup.Name;
             ServiceType dut = Program.Current.ServiceType;
             // Only meter type 'T' counts as three-phase, and only three-phase enables the CT/PT
             // ratio and burden controls.

@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 using System.ComponentModel;
-using Renvaren.SmartGrid.CF2;
+using Renvaren.Controls.SmartGrid;
 
 using Ui;
 using Product.LowLevel;
@@ -232,7 +232,7 @@ namespace Product.Forms
             // Editing shows the name as a text box and viewing shows it as the combo. Create
             // starts with prompt text, which ValidateFields rejects as a name.
             SetSiteTestSetupNamePersonality(notViewMode ? 
-					FieldPersonality.AsTextBox : FieldPersonality.AsComboBox,
+					FieldPersonality.AsText : FieldPersonality.AsComboBox,
 					creatingSite ? Product.Resources.Strings.EnterTestSetupNameHere : cboSiteTestSetup.Text);
 
             EnableAppropriateFields();

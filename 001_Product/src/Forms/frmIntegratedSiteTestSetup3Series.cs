@@ -6,7 +6,7 @@ namespace Product.Forms
     using Ui;
     using Utility;
 
-    using Renvaren.Controls.CommonControls;
+    using Renvaren.Controls.SmartGrid;
 
     using Product;
     using Product.LowLevel;
@@ -272,7 +272,7 @@ namespace Product.Forms
             // Create mode shows placeholder text, which validation rejects as a name; the other
             // modes show the selected setup's name.
             this.SetSiteTestSetupNamePersonality(
-                isEditorViewMode ? FieldPersonality.TextView : FieldPersonality.TextEdit,
+                isEditorViewMode ? FieldPersonality.AsComboBox : FieldPersonality.AsText,
                 isEditorCreateMode ? Strings.EnterTestSetupNameHere : this.cboSiteTestSetup.Text);
 
             this.EnableAppropriateFields();

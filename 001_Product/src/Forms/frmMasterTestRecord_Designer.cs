@@ -130,11 +130,11 @@ namespace Product.Forms {
             if (FieldDataChanged) {
                 Ui.PromptForm.PromptResult res = PromptFormEx.ExecuteSavePrompt(true, true);
                 switch (res) {
-                    case Ui.PromptForm.PromptResult.Yes:
+                    case Ui.PromptForm.PromptResult.SaveAndExit:
                         KeepChanges();
                         break;
 
-                    case Ui.PromptForm.PromptResult.No:
+                    case Ui.PromptForm.PromptResult.SaveAndKeepEditing:
                         KeepChanges();
                         e.Cancel = true;
                         break;

@@ -6,11 +6,8 @@ using System.Windows.Forms;
 using Product.LowLevel;
 using Product.Resources;
 using Ui;
-using Ui.SmartGrid;
-using Ui.SmartGrid.CellRenderers;
+using Renvaren.Controls.SmartGrid;
 using Utility;
-using Utility.Constants;
-using Utility.Extensions;
 using WinApi;
 
 #endregion
@@ -405,7 +402,7 @@ namespace Product.Forms
         protected override bool SaveChanges(bool returnToListViewAfterSave)
         {            
             // A save has meaning only while the editor is open, so nothing happens in Normal mode.
-            if ( Mode == ViewMode.Normal )
+            if ( Mode == ViewMode.List )
                 return false;
 
             // An empty or unparsable entry parses to 0 and is rejected by the check below, just
@@ -514,7 +511,7 @@ namespace Product.Forms
             // SetViewMode is called only when the mode actually changes. After a save from New
             // mode without returning to the list, the form switches to Edit, so the next save
             // updates the row instead of inserting a second one.
-            ViewMode newMode = returnToListViewAfterSave ? ViewMode.Normal : ViewMode.Edit;
+            ViewMode newMode = returnToListViewAfterSave ? ViewMode.List : ViewMode.Edit;
             if (newMode != Mode)
                 SetViewMode(newMode);
 

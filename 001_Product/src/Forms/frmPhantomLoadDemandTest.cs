@@ -4,9 +4,8 @@ using System.Drawing;
 using System.Windows.Forms;
 using Product;
 using Ui;
-using DataAcquisition;
+using Power = Product.DataAcquisition.Power;
 using Utility;
-using FlagHandling;
 using Product.Resources;
 using Product.LowLevel;
 

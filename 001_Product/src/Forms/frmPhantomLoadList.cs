@@ -300,7 +300,7 @@ namespace Product.Forms
 
                 var result = PromptForm.ExecuteOkCancelPrompt(
                                     Resources.Strings.DeletePromptCaption, msg, 
-                                    Resources.Strings.DeleteSetup, Resources.Strings.KeepSetup, PromptForm.PromptResult.None, PromptForm.PromptResult.Cancel,
+                                    Resources.Strings.DeleteSetup, Resources.Strings.KeepSetup, PromptForm.PromptResult.Ok, PromptForm.PromptResult.Cancel,
                                     LowLevel.DataDll.TORDENIA_IsSmallScreen());
                 // Only an explicit Ok deletes the setup; Cancel and any other result keep it.
                 if (result == PromptForm.PromptResult.Ok)

@@ -1134,14 +1134,14 @@ namespace Product.Forms
                     PromptForm.PromptResult result = PromptFormEx.ExecuteSavePrompt(true, true);
                     switch (result)
                     {
-                        case PromptForm.PromptResult.Yes:
+                        case PromptForm.PromptResult.SaveAndExit:
                             if (!SaveSetup())
                             {
                                 e.Cancel = true;
                             }
                             break;
                         // Answering No still saves and then keeps the form open.
-                        case PromptForm.PromptResult.No:
+                        case PromptForm.PromptResult.SaveAndKeepEditing:
                             SaveSetup();
                             e.Cancel = true;
                             break;

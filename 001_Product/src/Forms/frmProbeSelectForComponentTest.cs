@@ -788,6 +788,19 @@ namespace Product.Forms
             }
         }
 
+        private bool m_serviceTypeChanged;
+
+        /// <summary>
+        /// True once Continue has written the chosen probe roles into the service type's table.
+        /// </summary>
+        public bool ServiceTypeChanged
+        {
+            get
+            {
+                return m_serviceTypeChanged;
+            }
+        }
+
         private List<RadioButton> m_noProbeRadioButtons = new List<RadioButton>();
         private List<RadioButton> m_siRadioButtons = new List<RadioButton>();
         private List<RadioButton> m_piRadioButtons = new List<RadioButton>();
@@ -1220,6 +1233,7 @@ namespace Product.Forms
 
             // Closing with OK tells the caller the table in m_serviceType now holds the chosen
             // roles.
+            m_serviceTypeChanged = true;
             DialogResult = DialogResult.OK;
         }
 

@@ -326,7 +326,7 @@ namespace Product.Forms
         /// </summary>
         protected override bool SaveChanges(bool returnToListViewAfterSave)
         {
-            if (Mode == ViewMode.ListView)
+            if (Mode == ViewMode.List)
                 return false;
 
             DatabaseKey dbKey;
@@ -400,7 +400,7 @@ namespace Product.Forms
             }
 
             // update the view mode only if saving from the editor
-            ViewMode modeAfterSave = returnToListViewAfterSave ? ViewMode.ListView : ViewMode.Edit;
+            ViewMode modeAfterSave = returnToListViewAfterSave ? ViewMode.List : ViewMode.Edit;
             if (modeAfterSave != Mode)
             {
                 SetViewMode(modeAfterSave);

@@ -2,9 +2,6 @@ using System;
 using System.Windows.Forms;
 
 using Product.LowLevel;
-using Product.DataModel;
-using Product.BusinessRules;
-using Product.DataModel.Base;
 using Product.Resources;
 
 namespace Product.Forms

@@ -17,65 +17,65 @@ namespace Product.Forms
             get { return m_savedSite; }
         }
 
-        private Database.DatabaseKey SelectedMeter
+        private DatabaseKey SelectedMeter
         {
-            get { return m_meterList.GetSelectedValue(this.cboMeter, Database.DatabaseKey.Empty); }
+            get { return m_meterList.GetSelectedValue(this.cboMeter, DatabaseKey.Empty); }
 
             set { m_meterList.SetSelectedValue(this.cboMeter, value); }
         }
 
-        private Database.DatabaseKey SelectedAmr
+        private DatabaseKey SelectedAmr
         {
-            get { return m_amrList.GetSelectedValue(this.cboAmr, Database.DatabaseKey.Empty); }
+            get { return m_amrList.GetSelectedValue(this.cboAmr, DatabaseKey.Empty); }
 
             set { m_amrList.SetSelectedValue(this.cboAmr, value); }
         }
 
-        private Database.DatabaseKey SelectedCtA
+        private DatabaseKey SelectedCtA
         {
-            get { return m_ctDbkList.GetSelectedValue(this.cboCtA, Database.DatabaseKey.Empty); }
+            get { return m_ctDbkList.GetSelectedValue(this.cboCtA, DatabaseKey.Empty); }
 
             set { m_ctDbkList.SetSelectedValue(this.cboCtA, value); }
         }
 
-        private Database.DatabaseKey SelectedCtB
+        private DatabaseKey SelectedCtB
         {
-            get { return m_ctDbkList.GetSelectedValue(this.cboCtB, Database.DatabaseKey.Empty); }
+            get { return m_ctDbkList.GetSelectedValue(this.cboCtB, DatabaseKey.Empty); }
 
             set { m_ctDbkList.SetSelectedValue(this.cboCtB, value); }
         }
 
-        private Database.DatabaseKey SelectedCtC
+        private DatabaseKey SelectedCtC
         {
-            get { return m_ctDbkList.GetSelectedValue(this.cboCtC, Database.DatabaseKey.Empty); }
+            get { return m_ctDbkList.GetSelectedValue(this.cboCtC, DatabaseKey.Empty); }
 
             set { m_ctDbkList.SetSelectedValue(this.cboCtC, value); }
         }
 
-        private Database.DatabaseKey SelectedPtA
+        private DatabaseKey SelectedPtA
         {
-            get { return m_ptDbkList.GetSelectedValue(this.cboPtA, Database.DatabaseKey.Empty); }
+            get { return m_ptDbkList.GetSelectedValue(this.cboPtA, DatabaseKey.Empty); }
 
             set { m_ptDbkList.SetSelectedValue(this.cboPtA, value); }
         }
 
-        private Database.DatabaseKey SelectedPtB
+        private DatabaseKey SelectedPtB
         {
-            get { return m_ptDbkList.GetSelectedValue(this.cboPtB, Database.DatabaseKey.Empty); }
+            get { return m_ptDbkList.GetSelectedValue(this.cboPtB, DatabaseKey.Empty); }
 
             set { m_ptDbkList.SetSelectedValue(this.cboPtB, value); }
         }
 
-        private Database.DatabaseKey SelectedPtC
+        private DatabaseKey SelectedPtC
         {
-            get { return m_ptDbkList.GetSelectedValue(this.cboPtC, Database.DatabaseKey.Empty); }
+            get { return m_ptDbkList.GetSelectedValue(this.cboPtC, DatabaseKey.Empty); }
 
             set { m_ptDbkList.SetSelectedValue(this.cboPtC, value); }
         }
 
-        private Database.DatabaseKey SelectedSiteTestSetup
+        private DatabaseKey SelectedSiteTestSetup
         {
-            get { return m_testSetupList.GetSelectedValue(this.cboTestSetup, Database.DatabaseKey.Empty); }
+            get { return m_testSetupList.GetSelectedValue(this.cboTestSetup, DatabaseKey.Empty); }
 
             set { m_testSetupList.SetSelectedValue(this.cboTestSetup, value); }
         }
@@ -87,9 +87,9 @@ namespace Product.Forms
             set { m_serviceTypeList.SetSelectedValue(this.cboServiceType, value); }
         }
 
-        private Database.DatabaseKey MeterForm
+        private DatabaseKey MeterForm
         {
-            get { return m_meterFormList.GetSelectedValue(this.cboMeterForm, Database.DatabaseKey.Empty); }
+            get { return m_meterFormList.GetSelectedValue(this.cboMeterForm, DatabaseKey.Empty); }
 
             set { m_meterFormList.SetSelectedValue(this.cboMeterForm, value); }
         }
@@ -143,7 +143,7 @@ namespace Product.Forms
         {
             get
             {
-                return (SelectedMeter == Database.DatabaseKey.Empty && Utility.ConvertString.ToSingle(this.txtKt.Text, 0) < 0);
+                return (SelectedMeter == DatabaseKey.Empty && Utility.ConvertString.ToSingle(this.txtKt.Text, 0) < 0);
             }
         }
 
@@ -336,7 +336,7 @@ namespace Product.Forms
                 (this.SelectedServiceType.Trim().Length < 1)))
                 reqFieldCount++;
             if (this.UpdateRequiredFieldColor(this.cboTestSetup,
-                this.SelectedSiteTestSetup == Database.DatabaseKey.Empty))
+                this.SelectedSiteTestSetup == DatabaseKey.Empty))
                 reqFieldCount++;
             if (this.UpdateRequiredFieldColor(this.cboMeter, kvalue))
                 reqFieldCount++;
@@ -369,7 +369,7 @@ namespace Product.Forms
             }
             else
             {
-                Database.ServiceType srvType = new Product.Database.ServiceType();
+                ServiceType srvType = new ServiceType();
                 srvType.Load(this.SelectedServiceType);
                 
                 foreach (char phase in "abc")
@@ -500,23 +500,23 @@ namespace Product.Forms
 
                 switch (result)
                 {
-                    case Ui.PromptForm.PromptResult.No:
+                    case Ui.PromptForm.PromptResult.ExitWithoutSaving:
                         break;
                     // A plain Yes saves and closes, but if the save throws, the close is cancelled
                     // so the edits are kept.
-                    case Ui.PromptForm.PromptResult.Yes:
+                    case Ui.PromptForm.PromptResult.SaveAndExit:
                         try { SaveSite(); }
                         catch { e.Cancel = true; }
                         break;
                     // The Yes button of the Yes/No/Cancel prompt saves but always cancels the
                     // close, even when the save succeeds; a save failure is swallowed here.
-                    case Ui.PromptForm.PromptResult.YesNoCancel_YesButton:
+                    case Ui.PromptForm.PromptResult.SaveAndKeepEditing:
                         try { SaveSite(); }
                         catch { }
                         e.Cancel = true;
                         break;
                     // Cancel keeps the form open without saving.
-                    case Ui.PromptForm.PromptResult.YesNoCancel_CancelButton:
+                    case Ui.PromptForm.PromptResult.Cancel:
                         e.Cancel = true;
                         break;
                     default:
@@ -563,17 +563,17 @@ namespace Product.Forms
             if (m_newSite)
             {
                 ClearAllEntries(this.Controls);
-                this.SelectedMeter = Database.DatabaseKey.Empty;
-                this.SelectedAmr = Database.DatabaseKey.Empty;
-                this.SelectedCtA = Database.DatabaseKey.Empty;
-                this.SelectedCtB = Database.DatabaseKey.Empty;
-                this.SelectedCtC = Database.DatabaseKey.Empty;
-                this.SelectedPtA = Database.DatabaseKey.Empty;
-                this.SelectedPtB = Database.DatabaseKey.Empty;
-                this.SelectedPtC = Database.DatabaseKey.Empty;
+                this.SelectedMeter = DatabaseKey.Empty;
+                this.SelectedAmr = DatabaseKey.Empty;
+                this.SelectedCtA = DatabaseKey.Empty;
+                this.SelectedCtB = DatabaseKey.Empty;
+                this.SelectedCtC = DatabaseKey.Empty;
+                this.SelectedPtA = DatabaseKey.Empty;
+                this.SelectedPtB = DatabaseKey.Empty;
+                this.SelectedPtC = DatabaseKey.Empty;
                 // A new site defaults to test setup key 1 rather than Empty, so the test setup
                 // starts out filled in.
-                this.SelectedSiteTestSetup = new Database.DatabaseKey(1);
+                this.SelectedSiteTestSetup = new DatabaseKey(1);
                 this.SelectedServiceType = String.Empty;
                 // DateTime.MinValue is passed here as the empty date for a new site.
                 FillNextTestDateComboBox(DateTime.MinValue);

@@ -2,17 +2,9 @@ using System;
 using System.Data;
 using System.Windows.Forms;
 using WinApi;
-using OpenNETCF.WindowsCE;
-using PowerMaster.ExtendedPropertiesDatabase;
-using PowerMaster;
-using PowerMaster.Temp;
 using System.Text;
-using Microsoft.WindowsMobile.Status;
-using PowerMaster.To.IceTea;
-using PowerMaster.Helpers;
 using Ui;
 using Utility;
-using LowLevel;
 using System.Collections.Generic;
 using Product.LowLevel;
 

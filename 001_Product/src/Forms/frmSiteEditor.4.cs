@@ -10,7 +10,6 @@ using Product.LowLevel;
 using Product.CustomControls;
 
 using S = Product.Resources.Strings;
-using Product.SetupMenu;
 
 namespace Product.Forms
 {
@@ -267,7 +266,7 @@ namespace Product.Forms
 		{
 			// The service, meter and service-type lists are refilled only for this metering type.
 			// For other types a meter form change has no effect here.
-			if (Configuration.MeteringType == MeteringType.DTS6000)
+			if (Configuration.MeteringType == Program.MeteringType.DTS6000)
 			{
 				FillServiceComboBox();
 				FillMeterComboBox();
@@ -280,7 +279,7 @@ namespace Product.Forms
 			FillServiceTypeComboBox();
 			// The service type list is always refilled; the IEC case also rebuilds the meter form
 			// list before the meter list, since the meter list is filled after it.
-			if (Configuration.MeteringType == MeteringType.IEC)
+			if (Configuration.MeteringType == Program.MeteringType.IEC)
 			{
 				FillMeterFormComboBoxForIEC();
 				FillMeterComboBox();

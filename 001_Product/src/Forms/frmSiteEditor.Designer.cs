@@ -2167,6 +2167,7 @@ namespace Product.Forms
 			// 
 			this.chkIdenticalCts.Location = new System.Drawing.Point(593, 79);
 			this.chkIdenticalCts.Name = "chkIdenticalCts";
+			this.chkIdenticalCts.CheckStateChanged += new System.EventHandler(this.chkIdenticalCts_CheckStateChanged);
 			this.chkIdenticalCts.Size = new System.Drawing.Size(20, 18);
 			this.chkIdenticalCts.TabIndex = 1;
 			// 
@@ -2174,6 +2175,7 @@ namespace Product.Forms
 			// 
 			this.chkIdenticalPts.Location = new System.Drawing.Point(593, 238);
 			this.chkIdenticalPts.Name = "chkIdenticalPts";
+			this.chkIdenticalPts.CheckStateChanged += new System.EventHandler(this.chkIdenticalPts_CheckStateChanged);
 			this.chkIdenticalPts.Size = new System.Drawing.Size(20, 18);
 			this.chkIdenticalPts.TabIndex = 8;
 			// 

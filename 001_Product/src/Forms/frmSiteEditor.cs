@@ -4,8 +4,7 @@ using System.ComponentModel;
 using System.Data.SqlServerCe;
 using System.Drawing;
 using System.Windows.Forms;
-using Renvaren.SmartGrid;
-using Renvaren.SmartGrid.StandardColumnTypes;
+using Renvaren.Controls.SmartGrid;
 using Utility;
 
 namespace Product.Forms
@@ -289,8 +288,8 @@ namespace Product.Forms
 		/// successful pass.
 		/// </summary>
 		bool m_disposed;
-		Dictionary<Control, int> m_relatedSoftKeyDict;
-		PowerMasterDataSet.SiteDescriptionDataTable m_siteTable;
+		Dictionary<Control, int> m_relatedSoftKeyDict = new Dictionary<Control, int>();
+		PowerMasterDataSet.SiteDescriptionDataTable m_siteTable = new PowerMasterDataSet.SiteDescriptionDataTable();
 		TextBox[] m_quadsIp4;
 		bool m_newSite;
 		bool m_savedSite;
@@ -302,8 +301,8 @@ namespace Product.Forms
 		bool m_updatingLinkedControls;
 		CtPtControlList m_allCtControls;
 		CtPtControlList m_allPtControls;
-		CtPtControlList m_ctCtlList;
-		CtPtControlList m_ptCtlList;
+		CtPtControlList m_ctCtlList = new CtPtControlList();
+		CtPtControlList m_ptCtlList = new CtPtControlList();
 		DatabaseKeyList m_ctDbkList;
 		DatabaseKeyList m_ptDbkList;
 		DatabaseKeyList m_meterList;

@@ -304,7 +304,7 @@ using System.Drawing.Drawing2D;
                     if (PromptForm.ExecuteOkCancelPrompt(
                         Strings.DeletePromptCaption, msg,
                         "Delete Site", "Keep Site",
-                        primaryButton, tertiaryButton,
+                        tertiaryButton, primaryButton,
                         DataDll.TORDENIA_IsSmallScreen())
                         == PromptForm.PromptResult.Yes) {
 

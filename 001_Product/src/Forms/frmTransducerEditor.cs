@@ -304,16 +304,16 @@ namespace Product.Forms
         /// </summary>
         protected override bool SaveChanges(bool returnToListViewAfterSave)
         {
-            if (Mode == ViewMode.ViewAll)
+            if (Mode == ViewMode.List)
             {
                 return false;
             }
 
+            ListViewItem lvItem;
             using (var tbl = new PowerMasterDataSet.TransducerDataTable())
             {
                 // setup some variables depending on what the ViewMode is
                 DatabaseKey dbk;
-                ListViewItem lvItem;
                 PowerMasterDataSet.TransducerRow row;
                 bool newRow;
 
@@ -416,7 +416,7 @@ namespace Product.Forms
             }
 
             // restore the listview if required
-            ViewMode viewMode = returnToListViewAfterSave ? ViewMode.ViewAll : ViewMode.Edit;
+            ViewMode viewMode = returnToListViewAfterSave ? ViewMode.List : ViewMode.Edit;
             // Switching only when needed avoids redrawing the editor when it stays in edit mode.
             if (viewMode != Mode)
             {

@@ -15,6 +15,12 @@ namespace Product.LowLevel {
     /// </summary>
     private const string DATA_DLL = "RenderTest.dll";
 
+    /// <summary>
+    /// Message sent through Renderer.Message when a graph viewport closes, so the renderer drops
+    /// its instance for that window (WM_DESTROY).
+    /// </summary>
+    public const int TORDENIA_FormViewportClosed = 0x0002;
+
     #region Logging Utilities
     [DllImport(DATA_DLL)]
     public static extern void TORDENIA_InitLogger();
@@ -561,23 +567,24 @@ namespace Product.LowLevel {
     /// <summary>
     /// Each StringBuilder is filled by native code in place. Its Capacity must be large enough for
     /// the text written, since the native side is given no buffer length. Each double array is an
-    /// output of MAX_PHASES elements.
+    /// output of MAX_PHASES elements. The arrays carry no [Out]: being blittable they are pinned,
+    /// so the native writes land in them, and Mono refuses [Out] arrays in this signature.
     /// </summary>
     [DllImport( DATA_DLL, CharSet = CharSet.Unicode )]
     public static extern bool TORDENIA_GetBasicTestData(
 					out double frequency,
 					[MarshalAs( UnmanagedType.LPWStr )][Out]StringBuilder vDesignator_a, [MarshalAs( UnmanagedType.LPWStr )][Out]StringBuilder vDesignator_b, [MarshalAs( UnmanagedType.LPWStr )][Out]StringBuilder vDesignator_c,
 					[MarshalAs( UnmanagedType.LPWStr )][Out]StringBuilder iDesignator_a, [MarshalAs( UnmanagedType.LPWStr )][Out]StringBuilder iDesignator_b, [MarshalAs( UnmanagedType.LPWStr )][Out]StringBuilder iDesignator_c,
-					[MarshalAs( UnmanagedType.LPArray, ArraySubType = UnmanagedType.R8, SizeConst = TORDENIA_ApplicationLogic.MAX_PHASES ), Out]double[] vRms,
-					[MarshalAs( UnmanagedType.LPArray, ArraySubType = UnmanagedType.R8, SizeConst = TORDENIA_ApplicationLogic.MAX_PHASES ), Out]double[] iRms,
-					[MarshalAs( UnmanagedType.LPArray, ArraySubType = UnmanagedType.R8, SizeConst = TORDENIA_ApplicationLogic.MAX_PHASES ), Out]double[] vPhase,
-					[MarshalAs( UnmanagedType.LPArray, ArraySubType = UnmanagedType.R8, SizeConst = TORDENIA_ApplicationLogic.MAX_PHASES ), Out]double[] iPhase,
-					[MarshalAs( UnmanagedType.LPArray, ArraySubType = UnmanagedType.R8, SizeConst = TORDENIA_ApplicationLogic.MAX_PHASES ), Out]double[] pf,
-					[MarshalAs( UnmanagedType.LPArray, ArraySubType = UnmanagedType.R8, SizeConst = TORDENIA_ApplicationLogic.MAX_PHASES ), Out]double[] watts,
-					[MarshalAs( UnmanagedType.LPArray, ArraySubType = UnmanagedType.R8, SizeConst = TORDENIA_ApplicationLogic.MAX_PHASES ), Out]double[] va,
-					[MarshalAs( UnmanagedType.LPArray, ArraySubType = UnmanagedType.R8, SizeConst = TORDENIA_ApplicationLogic.MAX_PHASES ), Out]double[] var,
-					[MarshalAs( UnmanagedType.LPArray, ArraySubType = UnmanagedType.R8, SizeConst = TORDENIA_ApplicationLogic.MAX_PHASES ), Out]double[] vThd,
-					[MarshalAs( UnmanagedType.LPArray, ArraySubType = UnmanagedType.R8, SizeConst = TORDENIA_ApplicationLogic.MAX_PHASES ), Out]double[] iThd,
+					[MarshalAs( UnmanagedType.LPArray, ArraySubType = UnmanagedType.R8, SizeConst = TORDENIA_ApplicationLogic.MAX_PHASES )]double[] vRms,
+					[MarshalAs( UnmanagedType.LPArray, ArraySubType = UnmanagedType.R8, SizeConst = TORDENIA_ApplicationLogic.MAX_PHASES )]double[] iRms,
+					[MarshalAs( UnmanagedType.LPArray, ArraySubType = UnmanagedType.R8, SizeConst = TORDENIA_ApplicationLogic.MAX_PHASES )]double[] vPhase,
+					[MarshalAs( UnmanagedType.LPArray, ArraySubType = UnmanagedType.R8, SizeConst = TORDENIA_ApplicationLogic.MAX_PHASES )]double[] iPhase,
+					[MarshalAs( UnmanagedType.LPArray, ArraySubType = UnmanagedType.R8, SizeConst = TORDENIA_ApplicationLogic.MAX_PHASES )]double[] pf,
+					[MarshalAs( UnmanagedType.LPArray, ArraySubType = UnmanagedType.R8, SizeConst = TORDENIA_ApplicationLogic.MAX_PHASES )]double[] watts,
+					[MarshalAs( UnmanagedType.LPArray, ArraySubType = UnmanagedType.R8, SizeConst = TORDENIA_ApplicationLogic.MAX_PHASES )]double[] va,
+					[MarshalAs( UnmanagedType.LPArray, ArraySubType = UnmanagedType.R8, SizeConst = TORDENIA_ApplicationLogic.MAX_PHASES )]double[] var,
+					[MarshalAs( UnmanagedType.LPArray, ArraySubType = UnmanagedType.R8, SizeConst = TORDENIA_ApplicationLogic.MAX_PHASES )]double[] vThd,
+					[MarshalAs( UnmanagedType.LPArray, ArraySubType = UnmanagedType.R8, SizeConst = TORDENIA_ApplicationLogic.MAX_PHASES )]double[] iThd,
 					out double vSys, out double iSys,
 					out double wattsSys,
 					out double vaSys,

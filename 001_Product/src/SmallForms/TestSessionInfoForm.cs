@@ -251,7 +251,7 @@ namespace Product.SmallForms
 				switch( result )
 				{
 				// A successful save returns without setting e.Cancel, so the form closes.
-				case PromptForm.PromptResult.Save:
+				case PromptForm.PromptResult.SaveAndExit:
 					// If pushing fields fails, break leaves e.Cancel set, so the form stays open
 					// with the edits intact.
 					if( UpdateSettings() )
@@ -268,7 +268,7 @@ namespace Product.SmallForms
 					}
 					break;
 
-				case PromptForm.PromptResult.SaveLeave:
+				case PromptForm.PromptResult.SaveAndKeepEditing:
 					if( UpdateSettings() )
 					{
 						if( m_mtr != null )
@@ -286,7 +286,7 @@ namespace Product.SmallForms
 					break;
 
 				// Leave closes without saving. The edits are discarded.
-				case PromptForm.PromptResult.Leave:
+				case PromptForm.PromptResult.ExitWithoutSaving:
 					return;
 
 				default:

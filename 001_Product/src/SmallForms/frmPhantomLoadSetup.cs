@@ -8,11 +8,10 @@ using Product;
 using Product.Resources;
 using Product.Forms;
 using Product.LowLevel;
-using Product.DatabaseClient;
 using Ui;
 using Ui.Grid;
 using Utility;
-using Utility.Crc32;
+using static Utility.Crc32;
 using WinApi;
 
 namespace Product.SmallForms {
@@ -853,15 +852,15 @@ namespace Product.SmallForms {
 
                 PromptForm.PromptResult r = PromptFormEx.ExecuteSavePrompt(true, true);
                 switch (r) {
-                case PromptForm.PromptResult.No:
+                case PromptForm.PromptResult.ExitWithoutSaving:
                     break;
-                case PromptForm.PromptResult.Yes:
+                case PromptForm.PromptResult.SaveAndExit:
                     if (!SaveSetup()) {
                         e.Cancel = true;
                     }
                     break;
                 // Save As saves and then stays open, whatever the result of the save.
-                case PromptForm.PromptResult.SaveAs:
+                case PromptForm.PromptResult.SaveAndKeepEditing:
                     SaveSetup();
                     e.Cancel = true;
                     break;

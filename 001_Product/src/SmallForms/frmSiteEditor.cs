@@ -38,7 +38,7 @@ namespace Product.SmallForms {
         private StringAndValueList<DateTime> m_nextTestDateList = null;
         private bool m_disposed = false;
         private Dictionary<Control, int> m_relatedSoftKeyDict = new Dictionary<Control, int>();
-        private PowerMasterDataSet.SiteDescriptionDataTable m_siteTable = null;
+        private PowerMasterDataSet.SiteDescriptionDataTable m_siteTable = new PowerMasterDataSet.SiteDescriptionDataTable();
         private bool m_newSite = false;
         private bool m_savedSite = false;
         private String m_siteToEdit = null;
@@ -306,6 +306,9 @@ namespace Product.SmallForms {
         }
 
         private void ControlGotFocus(Object sender, EventArgs e) {
+            Control ctrl = sender as Control;
+            if (ctrl != null && m_relatedSoftKeyDict.ContainsKey(ctrl))
+                SoftKeys.EnableKey(m_relatedSoftKeyDict[ctrl]);
         }
 
         /// <summary>
@@ -334,7 +337,7 @@ namespace Product.SmallForms {
 
                 switch (result) {
                     /* ON EXIT - Save the data... and continue the close operation*/
-                    case PromptForm.PromptResult.YES:
+                    case PromptForm.PromptResult.SaveAndExit:
                         try {
                             SaveSite();
                         } catch {
@@ -343,7 +346,7 @@ namespace Product.SmallForms {
                         break;
 
                     /* ON EXIT - Save the data... but cancel the close operation */
-                    case PromptForm.PromptResult.SAVE_AND_STAY:
+                    case PromptForm.PromptResult.SaveAndKeepEditing:
                         // A failed save here is ignored because the form stays open anyway.
                         // SaveSite has already shown the error.
                         try {
@@ -353,7 +356,7 @@ namespace Product.SmallForms {
                         break;
 
                     /* ON EXIT - Don't save the data, but cancel the close operation */
-                    case PromptForm.PromptResult.NO_AND_STAY:
+                    case PromptForm.PromptResult.Cancel:
                         e.Cancel = true;
                         break;
 

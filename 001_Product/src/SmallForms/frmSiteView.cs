@@ -238,7 +238,7 @@ namespace Product.SmallForms
                     sb.ToString(),
                     "Delete Site",
                     "Keep Site",
-                    PromptForm.PromptResult.None,
+                    PromptForm.PromptResult.Yes,
                     PromptForm.PromptResult.No,
                     LowLevel.DataDll.TORDENIA_IsSmallScreen());
 

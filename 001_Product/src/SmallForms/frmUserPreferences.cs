@@ -10,7 +10,6 @@ namespace Product.SmallForms
     using Product.CustomControls;
     using Product.Forms;
     using Product.LowLevel;
-    using OpenNETCF.WindowsCE;
 
     /// <summary>
     /// Represents the user preferences page.

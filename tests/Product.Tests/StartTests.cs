@@ -1,0 +1,178 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using Microsoft.Win32;
+using Xunit;
+
+namespace Product.Tests
+{
+    /// <summary>
+    /// The program's start: the main menu it builds for the analyzer it runs on, the time check
+    /// and the time zone correction.
+    /// </summary>
+    public class StartTests
+    {
+        private static readonly Type StringsType =
+            typeof(Program).Assembly.GetType("Product.Resources.Strings", true);
+
+        private static string Text(string name)
+        {
+            return (string)StringsType.GetProperty(name, BindingFlags.Static | BindingFlags.NonPublic).GetValue(null, null);
+        }
+
+        /// <summary>
+        /// The texts of a menu's items, in order (Ui.Menu keeps them in its private item list).
+        /// </summary>
+        private static List<string> ItemTexts(Ui.Menu menu)
+        {
+            List<string> texts = new List<string>();
+            IEnumerable items = (IEnumerable)typeof(Ui.Menu).GetField("m_items", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(menu);
+            foreach (object item in items)
+            {
+                texts.Add((string)item.GetType().GetField("Text").GetValue(item));
+            }
+            return texts;
+        }
+
+        /// <summary>
+        /// Runs the start's steps before the main menu (configuration, low level) on an analyzer
+        /// described by the device stand-in's settings, then builds the main menu.
+        /// </summary>
+        private static List<string> MainMenuOf(string settings)
+        {
+            string file = Path.Combine(Path.GetTempPath(), "StartTests." + Guid.NewGuid().ToString("N") + ".settings");
+            string saved = Environment.GetEnvironmentVariable("ANALYZER_DEVICE_SETTINGS");
+            File.WriteAllText(file, settings);
+            Environment.SetEnvironmentVariable("ANALYZER_DEVICE_SETTINGS", file);
+            try
+            {
+                Configuration.Read();
+                DataAcquisition.Init();
+                Program.Database.UpgradeSqlCeDatabaseFormatIfNecessary();
+                TordeniaDatabaseUpgrader.EnsureDatabaseIsCurrentVersion(Program.Database, WinApi.SystemTime.GetTimeZone().Bias,
+                    DataAcquisition.AnalyzerSerialNumber);
+                Program.Current.Site = null;
+                using (MnuMain menu = new MnuMain())
+                {
+                    return ItemTexts(menu);
+                }
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("ANALYZER_DEVICE_SETTINGS", saved);
+                File.Delete(file);
+            }
+        }
+
+        [Fact]
+        public void MainMenuOffersTheItemsOfTheAnalyzerSeries()
+        {
+            // A four-series analyzer without a site tests meters on their own.
+            Assert.Equal(new[] { Text("TestMeterNoSite"), Text("DemandTestNoSite"), Text("CreepTest"), Text("Utilities"), Text("RecallData") },
+                MainMenuOf("IsFourSeries=1\nIsEightSeries=0\nHasWfg=1\n"));
+
+            // An eight-series analyzer measures and tests, and configures instead of utilities.
+            Assert.Equal(new[] { Text("Measure"), Text("Test"), Text("Remote"), Text("Configure"), Text("RecallData") },
+                MainMenuOf("IsFourSeries=0\nIsEightSeries=1\nHasWfg=0\n"));
+        }
+
+        [Fact]
+        public void TimeCheckPassesOnAFirstStartAndFindsTheZoneOnceSet()
+        {
+            // The start compares the configured zone with the clock's; with neither set (a first
+            // start) they agree, and once a zone is set its display name is what gets configured.
+            object saved;
+            using (RegistryKey time = Registry.LocalMachine.CreateSubKey("Time"))
+            {
+                saved = time.GetValue("TimeZoneInformation");
+                time.DeleteValue("TimeZoneInformation", false);
+            }
+            WinApi.TimeZoneList list = WinApi.SystemTime.GetTimeZoneList();
+            try
+            {
+                Assert.Equal("", WinApi.SystemTime.GetTimeZoneDisplayName(list, WinApi.SystemTime.GetTimeZone()));
+
+                WinApi.TimeZoneList.TimeZoneListItem berlin = list.FindTimeZone("(UTC+01:00) Europe/Berlin");
+                WinApi.SystemTime.SetTimeZone(berlin.Info);
+                Assert.Equal(berlin.DisplayName, WinApi.SystemTime.GetTimeZoneDisplayName(list, WinApi.SystemTime.GetTimeZone()));
+                // Berlin keeps daylight time from the last Sunday of March to that of October.
+                Assert.Equal(new[] { 3, 5, 10, 5 }, new int[] { berlin.Info.DaylightDate.Month, berlin.Info.DaylightDate.Day,
+                    berlin.Info.StandardDate.Month, berlin.Info.StandardDate.Day });
+                TimeSpan offset = WinApi.SystemTime.GetLocalTime() - DateTime.UtcNow;
+                Assert.InRange(offset.TotalMinutes, 59, 121);
+            }
+            finally
+            {
+                using (RegistryKey time = Registry.LocalMachine.CreateSubKey("Time"))
+                {
+                    if (saved == null)
+                    {
+                        time.DeleteValue("TimeZoneInformation", false);
+                    }
+                    else
+                    {
+                        time.SetValue("TimeZoneInformation", saved, RegistryValueKind.Binary);
+                    }
+                }
+            }
+        }
+
+        [Fact]
+        public void EasternZoneWithRulesBefore2007IsCorrectedFromTheUpdateFile()
+        {
+            // TZI: Bias, StandardBias, DaylightBias, then StandardDate and DaylightDate
+            // (year, month, day of week, week, hour, minute, second, ms).
+            short[] before2007 = { 0, 10, 0, 5, 2, 0, 0, 0, 0, 4, 0, 1, 2, 0, 0, 0 };
+            short[] since2007 = { 0, 11, 0, 1, 2, 0, 0, 0, 0, 3, 0, 2, 2, 0, 0, 0 };
+            string updateFile = @"\Flash\PowerMaster\timezones.xml";
+            string savedUpdate = File.Exists(updateFile) ? File.ReadAllText(updateFile) : null;
+            Assert.Null(Registry.LocalMachine.OpenSubKey(@"Time Zones\Eastern Standard Time"));
+            try
+            {
+                using (RegistryKey eastern = Registry.LocalMachine.CreateSubKey(@"Time Zones\Eastern Standard Time"))
+                {
+                    eastern.SetValue("TZI", Tzi(300, before2007), RegistryValueKind.Binary);
+                }
+                Assert.True(TimeZoneFix.EasternTimeZoneIncorrect());
+
+                Directory.CreateDirectory(Path.GetDirectoryName(updateFile));
+                File.WriteAllText(updateFile, "<configuration><appSettings><add key=\"Eastern Standard Time\" value=\""
+                    + BitConverter.ToString(Tzi(300, since2007)).Replace("-", "") + "\" /></appSettings></configuration>");
+                TimeZoneUpdates.UpdateTimeZoneRegistry();
+
+                Assert.False(TimeZoneFix.EasternTimeZoneIncorrect());
+            }
+            finally
+            {
+                using (RegistryKey zones = Registry.LocalMachine.OpenSubKey("Time Zones", true))
+                {
+                    zones.DeleteSubKeyTree("Eastern Standard Time", false);
+                }
+                if (savedUpdate == null)
+                {
+                    File.Delete(updateFile);
+                }
+                else
+                {
+                    File.WriteAllText(updateFile, savedUpdate);
+                }
+            }
+        }
+
+        private static byte[] Tzi(int bias, short[] dates)
+        {
+            MemoryStream ms = new MemoryStream();
+            BinaryWriter w = new BinaryWriter(ms);
+            w.Write(bias);
+            w.Write(0);
+            w.Write(-60);
+            foreach (short s in dates)
+            {
+                w.Write(s);
+            }
+            return ms.ToArray();
+        }
+    }
+}
