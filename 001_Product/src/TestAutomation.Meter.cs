@@ -19,6 +19,7 @@ namespace Product
         public static DialogResult RunMeterTest(DatabaseKey phantomLoadSetupKey, bool lastInSequence)
         {
             DialogResult result;
+            DatabaseKey testGroupKey;
             Program.TestData.Clear(Program.EditedSiteTestSetup);
             // The capture drives the load box through the program's session, as the other load
             // box forms do, opening one when none is open yet.
@@ -39,11 +40,10 @@ namespace Product
                     return result;
                 }
                 result = capture.ShowDialog();
+                testGroupKey = capture.TestGroupKey;
             }
             if (result == DialogResult.OK)
             {
-                // The capture saved its tests under the group key made from the test's end time.
-                DatabaseKey testGroupKey = DatabaseKey.FromDateTime(Program.TestData.EndTestTime);
                 using (DisplayPhantomLoad display = new DisplayPhantomLoad(phantomLoadSetupKey, testGroupKey))
                 {
                     display.ShowDialog();

@@ -208,7 +208,7 @@ namespace Product {
 			};
 			foreach (string filetype in fileTypes) {
 				// Only files matching these two patterns are removed, so .metertrend files stay.
-				string[] filepaths = Directory.GetFiles(@"\flash\PowerMaster", filetype);
+				string[] filepaths = Directory.GetFiles(@"\Flash\PowerMaster", filetype);
 				foreach (string filepath in filepaths) {
 					File.Delete(filepath);
 				}

@@ -798,21 +798,38 @@ int TORDENIA_GetNumOfGraphs(void)
     return n > 0 ? (n > PHASES ? PHASES : n) : PHASES;
 }
 
-/* Bit 10 of the power register is analog power; other registers read 0. */
+/* The power status register: bit 10 is set while no mains (auxiliary AC) power comes in, bit 11
+ * while the LCD is supplied, bit 12 while the auxiliary 12 V output is on. */
 int TORDENIA_GetFPGAVal(int reg, short shift)
 {
+    int value = (!cfg_flag("PluggedIntoAC", 1) << 10) | (1 << 11) | (cfg_flag("AuxPowerIsOn", 1) << 12);
     (void)reg;
-    return shift == 0x0A ? (S.powered || cfg_flag("AuxPowerIsOn", 1)) : 0;
+    return shift >= 0 && shift < 31 ? (value >> shift) & 1 : 0;
 }
 
-/* GPIO 114: the 13 V, 5 V and VREF rails; GPIO 54: the 3.3 V rail. */
+/* Charger state of the battery: charging, topping off (full) or paused, on mains power. */
+static int charger_state(int which)
+{
+    int plugged = cfg_flag("PluggedIntoAC", 1), full = cfg_num("BatteryPercent", 100.0) >= 100;
+    int charging = plugged && !full && cfg_flag("Charging", 1);
+    return which == 0 ? charging : which == 1 ? plugged && full : plugged && !full && !charging;
+}
+
+/* GPIO lines: 114 the 13 V, 5 V and VREF rails, 54 the 3.3 V rail (high while on); the charger's
+ * lines are low while true: 55 ready (mains power), 15 charging, 19 topping off, 12 fault; 91 is
+ * high while charging is paused. */
 int TORDENIA_GetGPIOVal(unsigned int pin)
 {
-    if (pin == 114)
-        return cfg_num("Supply13Volts", 13.1) > 0 && cfg_num("Supply5Volts", 5.0) > 0;
-    if (pin == 54)
-        return cfg_num("Supply3Point3Volts", 3.3) > 0;
-    return 0;
+    switch (pin) {
+    case 114: return cfg_num("Supply13Volts", 13.1) > 0 && cfg_num("Supply5Volts", 5.0) > 0;
+    case 54: return cfg_num("Supply3Point3Volts", 3.3) > 0;
+    case 55: return !cfg_flag("PluggedIntoAC", 1);
+    case 15: return !charger_state(0);
+    case 19: return !charger_state(1);
+    case 91: return charger_state(2);
+    case 12: return !cfg_flag("ChargerFault", 0);
+    default: return 0;
+    }
 }
 
 int TORDENIA_WFGGetLastError(void) { return W.lastError; }
@@ -822,7 +839,7 @@ int TORDENIA_GetBatteryPercentValue(void) { return (int)cfg_num("BatteryPercent"
 void TORDENIA_PIC16ChargingAndFaultAndBatteryPercent(BOOL *charging, BOOL *fault, int *percent)
 {
     *percent = (int)cfg_num("BatteryPercent", 100.0);
-    *charging = cfg_flag("PluggedIntoAC", 1) && *percent < 100 && cfg_flag("Charging", 1);
+    *charging = charger_state(0);
     *fault = cfg_flag("ChargerFault", 0);
 }
 
@@ -972,10 +989,10 @@ void TORDENIA_GetReferenceVectorData(float *Va, float *ThetaVa, float *Ia, float
     }
 }
 
-/* Fills a text output of at most cap characters from a setting. */
+/* Fills a text output from a setting: the caller's capacity cap holds the terminator too. */
 static void cfg_w(WCHAR *dst, size_t cap, const char *key, const char *def)
 {
-    put_w(dst, cap + 1, cfg_str(key, def));
+    put_w(dst, cap, cfg_str(key, def));
 }
 
 void TORDENIA_GetSystemConfigurationStrings(WCHAR *sysSerNo, WCHAR *SysModel, WCHAR *WFASerNo, WCHAR *WFARev,
@@ -1670,11 +1687,25 @@ BOOL TORDENIA_GetMeterQtyPerPulse(double *qtyPerPulse)
     return *qtyPerPulse > 0;
 }
 
-/* True when every phase has a signal: fundamental RMS values and phase angles are given. */
-BOOL TORDENIA_TestForValidSignals(const double *fdrms, const double *phase)
+/* The RMS value and phase angle at each of the ADB_SLOTS inputs, as the program reads them
+ * (indexed by ADB entry); true when a phase has a signal. */
+BOOL TORDENIA_TestForValidSignals(double *fdrms, double *phase)
 {
-    (void)phase;
-    return fdrms[0] > 0 || fdrms[1] > 0 || fdrms[2] > 0;
+    Reading r;
+    int slot, k, isCurrent = 0, isPrimary = 0, found = 0;
+    pthread_mutex_lock(&g_lock);
+    for (slot = 0; slot < ADB_SLOTS; slot++) {
+        fdrms[slot] = phase[slot] = 0;
+        k = channel_signal_full(slot, &isCurrent, &isPrimary);
+        if (k < 0)
+            continue;
+        measure(&r, isPrimary ? 3 : 0);
+        fdrms[slot] = isCurrent ? r.i[k] : r.v[k];
+        phase[slot] = isCurrent ? r.iang[k] : r.vang[k];
+        found |= fdrms[slot] > 0;
+    }
+    pthread_mutex_unlock(&g_lock);
+    return found;
 }
 
 BOOL TORDENIA_GetBasicTestData(double *frequency, WCHAR *vDesignator_a, WCHAR *vDesignator_b, WCHAR *vDesignator_c,

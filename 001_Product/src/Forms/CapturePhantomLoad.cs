@@ -284,6 +284,7 @@ namespace Product.Forms
         private NamedEvent m_dataReadyEvent = NamedEvent.CreateDataReadyEvent();
         private DataAcquisitionSession m_testSession;
         private string m_wfgStartupErrorText = string.Empty;
+        private DatabaseKey m_testGroupKey = DatabaseKey.Empty;
 
         #endregion
         #region Constructors
@@ -453,6 +454,17 @@ namespace Product.Forms
             get
             {
                 return m_wfgStartupErrorText;
+            }
+        }
+
+        /// <summary>
+        /// The key the tests were saved under when the form closed with OK.
+        /// </summary>
+        public DatabaseKey TestGroupKey
+        {
+            get
+            {
+                return m_testGroupKey;
             }
         }
 
@@ -1314,6 +1326,7 @@ namespace Product.Forms
             {
                 TestData td = Program.TestData;
                 DatabaseKey testKey = DatabaseKey.FromDateTime(Program.TestData.EndTestTime);
+                m_testGroupKey = testKey;
 
                 using (PopupMessageForm pop = new PopupMessageForm(Strings.PleaseWaitSavingTestData, DataDll.TORDENIA_IsSmallScreen()))
                 {

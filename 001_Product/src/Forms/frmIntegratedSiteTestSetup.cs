@@ -754,7 +754,7 @@ namespace Product.Forms
                 switch (result)
                 {
                     case PromptForm.PromptResult.Cancel:
-                    case PromptForm.PromptResult.No:
+                    case PromptForm.PromptResult.SaveAndKeepEditing:
                         e.Cancel = true;
                         break;
                 }
@@ -766,7 +766,7 @@ namespace Product.Forms
             PromptForm.PromptResult result = PromptFormEx.ExecuteSavePrompt(false, true);
             switch (result)
             {
-                case PromptForm.PromptResult.Yes:
+                case PromptForm.PromptResult.SaveAndExit:
                     // A failed save turns Yes into Cancel, so the form does not close and lose the
                     // edit.
                     if (!SaveSiteTestSetup())
@@ -775,12 +775,12 @@ namespace Product.Forms
                     }
                     break;
 
-                case PromptForm.PromptResult.No:
+                case PromptForm.PromptResult.SaveAndKeepEditing:
                     SaveSiteTestSetup();
                     break;
 
                 // Ignore closes without saving.
-                case PromptForm.PromptResult.Ignore:
+                case PromptForm.PromptResult.ExitWithoutSaving:
                     break;
 
                 default:

@@ -677,7 +677,7 @@ namespace Product.Forms
                 switch (res)
                 {
                     case Ui.PromptForm.PromptResult.Cancel:
-                    case Ui.PromptForm.PromptResult.No:
+                    case Ui.PromptForm.PromptResult.SaveAndKeepEditing:
                         e.Cancel = true;
                         break;
                 }
@@ -691,18 +691,18 @@ namespace Product.Forms
             Ui.PromptForm.PromptResult res = PromptFormEx.ExecuteSavePrompt(false, true);
             switch (res)
             {
-                case Ui.PromptForm.PromptResult.Yes:
+                case Ui.PromptForm.PromptResult.SaveAndExit:
                     if (!this.SaveSiteTestSetup())
                     {
                         res = Ui.PromptForm.PromptResult.Cancel;
                     }
                     break;
 
-                case Ui.PromptForm.PromptResult.No:
+                case Ui.PromptForm.PromptResult.SaveAndKeepEditing:
                     this.SaveSiteTestSetup();
                     break;
 
-                case Ui.PromptForm.PromptResult.Discard:
+                case Ui.PromptForm.PromptResult.ExitWithoutSaving:
                     break;
 
                 default:

@@ -202,12 +202,12 @@ namespace Product.SmallForms {
         private float m_wfgMaxAmps;
         private bool m_hasVoltage;
         private float m_maxCurrent;
-        private DataTable m_gridTable;
+        private DataTable m_gridTable = new DataTable();
         private DisplayMode m_displayMode;
         private Ui.Grid.GridManager m_gridManager;
         private DatabaseKeyList m_setupList;
-        private PowerMasterDataSet.PhantomLoadSetupDataTable m_setupTable;
-        private PowerMasterDataSet.PhantomLoadTestDataTable m_testTable;
+        private PowerMasterDataSet.PhantomLoadSetupDataTable m_setupTable = new PowerMasterDataSet.PhantomLoadSetupDataTable();
+        private PowerMasterDataSet.PhantomLoadTestDataTable m_testTable = new PowerMasterDataSet.PhantomLoadTestDataTable();
 
         private bool m_disposed = false;
 

@@ -8,7 +8,7 @@ namespace Ui
     /// A control that shows a bitmap as large as itself. Whoever draws draws into Bitmap and then
     /// refreshes the control; a new, blank bitmap comes with every change of size.
     /// </summary>
-    public class BitmapControl : Control
+    public class BitmapControl : Control, System.ComponentModel.ISupportInitialize
     {
         private Bitmap m_bitmap;
 
@@ -52,6 +52,17 @@ namespace Ui
                 g.Clear(BackColor);
             }
             Invalidate();
+        }
+
+        /// <summary>
+        /// The designer code brackets the control's setup with these; there is nothing to defer.
+        /// </summary>
+        public void BeginInit()
+        {
+        }
+
+        public void EndInit()
+        {
         }
 
         protected override void OnPaint(PaintEventArgs e)
