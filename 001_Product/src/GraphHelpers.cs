@@ -251,7 +251,15 @@ namespace Product
                 g.DrawLine(pen, head[0], head[2]);
             }
 
+            // The label sits beyond the tip but is kept within half a head's length of the
+            // circle's square, so a full-length vector's label stays inside the diagram's frame.
             Point labelAt = CalcVectorPoint(originX, originY, length + scaleDetails, angle);
+            SizeF size = g.MeasureString(designator, font);
+            int reach = radius + scaleDetails / 2;
+            int halfWidth = (int)(size.Width / 2);
+            int halfHeight = (int)(size.Height / 2);
+            labelAt.X = Math.Max(originX - reach + halfWidth, Math.Min(originX + reach - halfWidth, labelAt.X));
+            labelAt.Y = Math.Max(originY - reach + halfHeight, Math.Min(originY + reach - halfHeight, labelAt.Y));
             myDrawCenteredText(g, font, brush, designator, labelAt.X, labelAt.Y);
         }
 

@@ -668,19 +668,24 @@ static double data_ready_period(void) { return cfg_num("DataReadySeconds", 1.0);
 static void data_ready_tick(void) { signal_event("CreateDataReadyEvent"); }
 static Ticker g_dataReady = { .period = data_ready_period, .tick = data_ready_tick };
 
-static int g_lastPulses;
+/* While the pulses are monitored, the meter under test, being energized, sends a pulse per MeterKt
+ * of its energy (pulse input 1's mode) whether a test runs or not; each one sets the event. */
+static double g_monitorEnergy, g_monitorLast;
 static double pulse_poll_period(void) { return 0.1; }
 static void pulse_tick(void)
 {
-    int n;
+    Reading r;
+    double now = mono_now(), kt = cfg_num("MeterKt", 1.8), err = cfg_num("MeterErrorPercent", 0.0), before;
     pthread_mutex_lock(&g_lock);
-    accumulate();
-    n = meter_pulses();
+    measure(&r, 0);
+    before = g_monitorEnergy;
+    if (g_monitorLast > 0)
+        g_monitorEnergy += fabs(mode_qty(S.pulseMode[3], r.p[3], r.s[3], r.q[3])) * (1 + err / 100.0) *
+                           scaled(now - g_monitorLast) / 3600.0;
+    g_monitorLast = now;
     pthread_mutex_unlock(&g_lock);
-    if (n != g_lastPulses) {
-        g_lastPulses = n;
+    if (kt > 0 && floor(g_monitorEnergy / kt) > floor(before / kt))
         signal_event("CreateMeterPulseEvent");
-    }
 }
 static Ticker g_pulses = { .period = pulse_poll_period, .tick = pulse_tick };
 
@@ -1557,7 +1562,6 @@ BOOL TORDENIA_StartMeterTest(int32_t useInternalMeterPulsers)
     (void)useInternalMeterPulsers;
     pthread_mutex_lock(&g_lock);
     start_acquisition(ACQ_METER_TEST);
-    g_lastPulses = 0;
     pthread_mutex_unlock(&g_lock);
     return 1;
 }
@@ -1643,6 +1647,12 @@ BOOL TORDENIA_MonitorMeterPulses(BOOL on, BOOL needExternalPulse)
 {
     (void)needExternalPulse;
     note_caller();
+    if (on && !g_pulses.on) {
+        pthread_mutex_lock(&g_lock);
+        g_monitorEnergy = 0;
+        g_monitorLast = mono_now();
+        pthread_mutex_unlock(&g_lock);
+    }
     ticker_switch(&g_pulses, on);
     return 1;
 }

@@ -104,8 +104,8 @@ namespace Product.Tests
         /// <summary>
         /// Runs show (which opens a dialog and waits for it) while the steps are done, one at a
         /// time, each once a form of its class is in front; asserts every step was done. When a
-        /// step's form does not come, the open forms are left with Escape and then closed, so the
-        /// test fails instead of hanging.
+        /// step fails or its form does not come, the forms in front are answered or closed one by
+        /// one, so the test fails instead of hanging.
         /// </summary>
         private static T Run<T>(Func<T> show, params Step[] steps)
         {
@@ -145,8 +145,7 @@ namespace Product.Tests
                     }
                     else if ((++idleTicks > 100 || failure != null) && front != null)
                     {
-                        // A prompt is answered with F1 (Cancel or No), other forms are closed
-                        // (from the message queue too, as closing may prompt).
+                        // Done from the message queue too, as closing may prompt.
                         idleTicks = 0;
                         front.BeginInvoke((MethodInvoker)delegate
                         {
@@ -690,7 +689,7 @@ namespace Product.Tests
                 On("frmPhantomLoadSetup", delegate(Form f) { shownNew = GridRows(f); }),
                 Key("frmPhantomLoadSetup", Keys.F6));
 
-            Assert.Equal(new[] { Text("PleaseEnterValueForItem") }, prompts.ToArray());
+            Assert.Equal(new[] { string.Format(Text("PleaseEnterValueForItem"), Text("SetupName")) }, prompts.ToArray());
             PowerMasterDataSet.PhantomLoadSetupRow defaultSetup;
             using (TordeniaPhantomLoadSetupTableAdapter adapter = Program.Database.PhantomLoadSetupTableAdapter)
             {
@@ -870,6 +869,42 @@ namespace Product.Tests
                 Key("frmIntegratedSiteTestSetup", RightKey));
             Assert.True(shownCustomerLoad);
             Assert.Equal("5", shownRevs);
+        }
+
+        [Fact]
+        public void ThreeSeriesSiteTestEditorSavesANamedSetupAndAsksBeforeLeavingAChange()
+        {
+            UseDevice("HasWfg=1\nIsSmallScreen=0\nIsThreeSeries=1\n");
+            List<string> prompts = new List<string>();
+
+            // The three series' own editor: a setup saved first without a name (refused), then
+            // named; edited and left with Escape, Save and Exit stores the change.
+            QuickEdit("IntegratedSiteTest",
+                On("frmIntegratedSiteTestSetup3Series", delegate(Form f) { Assert.IsType<Forms.frmIntegratedSiteTestSetup3Series>(f); }),
+                Key("frmIntegratedSiteTestSetup3Series", Keys.F2),
+                On("frmIntegratedSiteTestSetup3Series", delegate(Form f)
+                {
+                    Field<CheckBox>(f, "chkCustomerLoad").Checked = true;
+                    Field<TextBox>(f, "txtTestRevs").Text = "4";
+                }),
+                Key("frmIntegratedSiteTestSetup3Series", Keys.F6),
+                Answer(prompts, Keys.F6),
+                On("frmIntegratedSiteTestSetup3Series", delegate(Form f) { Field<TextBox>(f, "txtSiteTestSetup").Text = "Three A"; }),
+                Key("frmIntegratedSiteTestSetup3Series", Keys.F6),
+                Key("frmIntegratedSiteTestSetup3Series", Keys.F1),
+                On("frmIntegratedSiteTestSetup3Series", delegate(Form f) { Field<TextBox>(f, "txtTestRevs").Text = "6"; }),
+                Key("frmIntegratedSiteTestSetup3Series", Keys.Escape),
+                Answer(prompts, Keys.F6));
+
+            Assert.Equal(new[] { string.Format(Text("PleaseEnterValueForItem"), Text("SetupName")), Text("SavePromptMessage") }, prompts.ToArray());
+            using (PowerMasterDataSet.TestSetupDataTable table = new PowerMasterDataSet.TestSetupDataTable())
+            using (TordeniaTestSetupTableAdapter adapter = Program.Database.TestSetupTableAdapter)
+            {
+                adapter.FillAll(table);
+                PowerMasterDataSet.TestSetupRow row = (PowerMasterDataSet.TestSetupRow)table.Select("Name = 'Three A'")[0];
+                Assert.True(row.HasCustomerLoadTest);
+                Assert.Equal(6, row.TestRevs);
+            }
         }
     }
 }

@@ -217,7 +217,11 @@ namespace Product.CustomControls
 
 
                         }
-                        g.DrawLines(pens[signalIx], points);
+                        // GDI+ draws no line through fewer than two points; it throws instead.
+                        if (points.Length > 1)
+                        {
+                            g.DrawLines(pens[signalIx], points);
+                        }
                     }
 
                     // The green strip marks the cursor just past the newest reading and covers the

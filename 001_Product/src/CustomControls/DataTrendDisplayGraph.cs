@@ -223,7 +223,11 @@ namespace Product.CustomControls
 					{
 						using (Pen tracePen = new Pen(TraceColors[trace]))
 						{
-							bg.DrawLines(tracePen, traces[trace]);
+							// GDI+ draws no line through fewer than two points; it throws instead.
+							if (traces[trace].Length > 1)
+							{
+								bg.DrawLines(tracePen, traces[trace]);
+							}
 						}
 					}
 				}

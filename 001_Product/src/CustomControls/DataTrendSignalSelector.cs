@@ -1156,9 +1156,16 @@ namespace Product.CustomControls
             this.UpdateCheckBoxBackgrounds();
         }
 
+        /// <summary>
+        /// The box can lose the focus after the selector is disposed, when the next form takes
+        /// it; there is nothing left to recolour then.
+        /// </summary>
         private void chk_LostFocus(object sender, EventArgs e)
         {
-            this.UpdateCheckBoxBackgrounds();
+            if (!this.m_disposed)
+            {
+                this.UpdateCheckBoxBackgrounds();
+            }
         }
 
         /// <summary>

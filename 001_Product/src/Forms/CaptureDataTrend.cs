@@ -188,6 +188,9 @@ namespace Product.Forms
             }
             else
             {
+                // The data-ready event stays set until reset; reset before reading, so each new
+                // interval is handled once and one set while this runs is not lost.
+                m_dataEvent.Reset();
                 DataDll.TORDENIA_GetDataTrendPoint(out m_lastDataTrendInterval);
                 float[] signalValues = m_lastDataTrendInterval.PluckSignals(m_signals);
                 float elapsedSec;

@@ -201,62 +201,39 @@ namespace Product.Forms
             base.SuspendLayout();
             Font labelFont = new Font("Tahoma", 10f, FontStyle.Bold);
             Font boxFont = new Font("Tahoma", 10f, FontStyle.Regular);
-            this.lblInterval.Font = labelFont;
-            this.lblInterval.Bounds = new Rectangle(4, 30, 150, 20);
-            this.lblInterval.TextAlign = ContentAlignment.TopRight;
-            this.txtInterval.Font = boxFont;
-            this.txtInterval.Bounds = new Rectangle(158, 28, 44, 22);
-            this.txtInterval.TabIndex = 0;
+            // Left: the fields, one per row; right: the signals to view.
+            Label[] rowLabels = { this.lblInterval, this.lblTestTime, null, null, this.lblEventHigh, this.lblEventLow };
+            TextBox[] rowBoxes = { this.txtInterval, this.txtHours, this.txtMinutes, this.txtSeconds, this.txtEventHi, this.txtEventLo };
+            Label[] rowUnits = { this.lblIntervalUnits, this.lblHours, this.lblMinutes, this.lblSeconds, this.lblPercent1, this.lblPercent2 };
+            for (int row = 0; row < rowBoxes.Length; row++)
+            {
+                int top = 30 + row * 28;
+                if (rowLabels[row] != null)
+                {
+                    rowLabels[row].Font = labelFont;
+                    rowLabels[row].Bounds = new Rectangle(4, top + 2, 176, 20);
+                    rowLabels[row].TextAlign = ContentAlignment.TopRight;
+                }
+                rowBoxes[row].Font = boxFont;
+                rowBoxes[row].Bounds = new Rectangle(184, top, 44, 22);
+                rowBoxes[row].TabIndex = row;
+                rowUnits[row].Font = labelFont;
+                rowUnits[row].Bounds = new Rectangle(232, top + 2, 90, 20);
+            }
             this.txtInterval.TextChanged += new EventHandler(this.UpdateDisplay);
-            this.lblIntervalUnits.Font = labelFont;
-            this.lblIntervalUnits.Bounds = new Rectangle(206, 30, 40, 20);
-            this.chkPulseMode.Font = labelFont;
-            this.chkPulseMode.Bounds = new Rectangle(250, 28, 160, 22);
-            this.chkPulseMode.TabIndex = 1;
-            this.lblTestTime.Font = labelFont;
-            this.lblTestTime.Bounds = new Rectangle(4, 58, 150, 20);
-            this.lblTestTime.TextAlign = ContentAlignment.TopRight;
-            this.txtHours.Font = boxFont;
-            this.txtHours.Bounds = new Rectangle(158, 56, 36, 22);
-            this.txtHours.TabIndex = 2;
             this.txtHours.TextChanged += new EventHandler(this.UpdateDisplay);
-            this.lblHours.Font = labelFont;
-            this.lblHours.Bounds = new Rectangle(196, 58, 50, 20);
-            this.txtMinutes.Font = boxFont;
-            this.txtMinutes.Bounds = new Rectangle(250, 56, 36, 22);
-            this.txtMinutes.TabIndex = 3;
             this.txtMinutes.TextChanged += new EventHandler(this.UpdateDisplay);
-            this.lblMinutes.Font = labelFont;
-            this.lblMinutes.Bounds = new Rectangle(288, 58, 64, 20);
-            this.txtSeconds.Font = boxFont;
-            this.txtSeconds.Bounds = new Rectangle(356, 56, 36, 22);
-            this.txtSeconds.TabIndex = 4;
             this.txtSeconds.TextChanged += new EventHandler(this.UpdateDisplay);
-            this.lblSeconds.Font = labelFont;
-            this.lblSeconds.Bounds = new Rectangle(394, 58, 70, 20);
-            this.lblEventHigh.Font = labelFont;
-            this.lblEventHigh.Bounds = new Rectangle(4, 86, 150, 20);
-            this.lblEventHigh.TextAlign = ContentAlignment.TopRight;
-            this.txtEventHi.Font = boxFont;
-            this.txtEventHi.Bounds = new Rectangle(158, 84, 36, 22);
-            this.txtEventHi.TabIndex = 5;
-            this.lblPercent1.Font = labelFont;
-            this.lblPercent1.Bounds = new Rectangle(196, 86, 20, 20);
-            this.lblEventLow.Font = labelFont;
-            this.lblEventLow.Bounds = new Rectangle(220, 86, 60, 20);
-            this.lblEventLow.TextAlign = ContentAlignment.TopRight;
-            this.txtEventLo.Font = boxFont;
-            this.txtEventLo.Bounds = new Rectangle(284, 84, 36, 22);
-            this.txtEventLo.TabIndex = 6;
-            this.lblPercent2.Font = labelFont;
-            this.lblPercent2.Bounds = new Rectangle(322, 86, 20, 20);
+            this.chkPulseMode.Font = labelFont;
+            this.chkPulseMode.Bounds = new Rectangle(184, 30 + 6 * 28, 150, 22);
+            this.chkPulseMode.TabIndex = 6;
             this.lblSelectUpToSix.Font = labelFont;
-            this.lblSelectUpToSix.Bounds = new Rectangle(4, 112, 300, 20);
-            this.signalSelector.Location = new Point(4, 134);
+            this.lblSelectUpToSix.Bounds = new Rectangle(330, 30, 300, 20);
+            this.signalSelector.Location = new Point(330, 52);
+            this.signalSelector.Size = new Size(117, 150);
             this.signalSelector.TabIndex = 7;
             base.AutoScaleDimensions = new SizeF(96f, 96f);
             base.AutoScaleMode = AutoScaleMode.Dpi;
-            base.AutoScroll = true;
             this.ClientSize = new Size(638, 455);
             base.Controls.Add(this.lblInterval);
             base.Controls.Add(this.txtInterval);

@@ -1463,7 +1463,7 @@ namespace Product.Forms
             {
                 if (string.IsNullOrEmpty(setupName))
                 {
-                    prompt = Product.Resources.Strings.PleaseEnterValueForItem;
+                    prompt = string.Format(Product.Resources.Strings.PleaseEnterValueForItem, Product.Resources.Strings.SetupName);
                     PromptFormEx.ExecuteMessagePrompt(Product.Resources.Strings.Problem, prompt, true);
                     return false;
                 }

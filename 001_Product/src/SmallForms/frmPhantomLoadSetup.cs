@@ -1106,7 +1106,7 @@ namespace Product.SmallForms {
             if (txtSetupName.Enabled) {
 
                 if (string.IsNullOrEmpty(setupName)) {
-                    errorTitle = Strings.PleaseEnterValueForItem;
+                    errorTitle = string.Format(Strings.PleaseEnterValueForItem, Strings.SetupName);
                     PromptFormEx.ExecuteMessagePrompt(errorTitle, errorTitle, true);
                     return false;
                 }

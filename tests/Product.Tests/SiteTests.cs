@@ -1,0 +1,729 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using System.Runtime.CompilerServices;
+using System.Windows.Forms;
+using Xunit;
+
+namespace Product.Tests
+{
+    /// <summary>
+    /// The site jobs through the program's own forms and menus: a new site and its edit (service
+    /// type, meter, CTs, PTs) in the site editor, selecting and deselecting it, the test session
+    /// notes and recalling stored test data. Each test works on its own database, put in place of
+    /// Program.Database, with the service type files of 001_Product/ServiceTypes in the folder the
+    /// program reads them from.
+    /// </summary>
+    public class SiteTests : IDisposable
+    {
+        private static readonly FieldInfo DatabaseField = typeof(Program).GetField("m_database", BindingFlags.NonPublic | BindingFlags.Static);
+
+        private readonly string m_folder;
+        private readonly object m_programDatabase;
+        private readonly TordeniaDatabase m_database;
+
+        public SiteTests()
+        {
+            InstallServiceTypes();
+            m_folder = Path.Combine(Path.GetTempPath(), "SiteTests" + Guid.NewGuid().ToString("N"));
+            m_programDatabase = DatabaseField.GetValue(null);
+            m_database = new TordeniaDatabase(Path.Combine(m_folder, "PowerMasterDatabase.sdf"));
+            DatabaseField.SetValue(null, m_database);
+            m_database.UpgradeSqlCeDatabaseFormatIfNecessary();
+            TordeniaDatabaseUpgrader.EnsureDatabaseIsCurrentVersion(m_database, 300, "SN0001");
+            // The start's check of the test setup table puts the default setups (keys 1 and 2) in.
+            typeof(Program).GetMethod("CheckDatabaseTables", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
+            Program.Current.Site = null;
+            Program.Current.Component = null;
+        }
+
+        public void Dispose()
+        {
+            Program.Current.Site = null;
+            Program.Current.Component = null;
+            if (File.Exists(m_database.DatabasePath))
+            {
+                m_database.Close();
+            }
+            DatabaseField.SetValue(null, m_programDatabase);
+            if (Directory.Exists(m_folder))
+            {
+                Directory.Delete(m_folder, true);
+            }
+        }
+
+        private static string RepositoryFile(string relative, [CallerFilePath] string thisFile = "")
+        {
+            return Path.Combine(Path.GetDirectoryName(Path.GetDirectoryName(Path.GetDirectoryName(thisFile))), relative);
+        }
+
+        /// <summary>
+        /// The service type files the program ships, where ServiceType and the database upgrader
+        /// look for them; the cached list of them is dropped so it is read again.
+        /// </summary>
+        private static void InstallServiceTypes()
+        {
+            Directory.CreateDirectory(ServiceType.SERVICE_TYPE_DIRECTORY);
+            foreach (string file in Directory.GetFiles(RepositoryFile(Path.Combine("001_Product", "ServiceTypes"))))
+            {
+                File.Copy(file, Path.Combine(ServiceType.SERVICE_TYPE_DIRECTORY, Path.GetFileName(file)), true);
+            }
+            SpecialLists.ServiceTypeOptions.Clear();
+        }
+
+        #region Keypad
+
+        private const int WM_KEYDOWN = 0x100;
+
+        /// <summary>
+        /// One step of a user's work: what to do on the form of the given class once it is in
+        /// front.
+        /// </summary>
+        private sealed class Step
+        {
+            public readonly string FormName;
+            public readonly Action<Form> Act;
+
+            public Step(string formName, Action<Form> act)
+            {
+                FormName = formName;
+                Act = act;
+            }
+        }
+
+        private static Step On(string formName, Action<Form> act)
+        {
+            return new Step(formName, act);
+        }
+
+        private static Step Key(string formName, Keys key)
+        {
+            // A key that runs its handler at once (a soft key, a menu choice) is handed over
+            // after the keypad's tick, as the message loop would, so a dialog it opens does not
+            // hold up the keypad; Escape only asks the dialog to close, which the dialog's own
+            // loop then does.
+            return new Step(formName, delegate(Form form)
+            {
+                MethodInvoker press = delegate
+                {
+                    Message message = Message.Create(form.Handle, WM_KEYDOWN, (IntPtr)(int)key, IntPtr.Zero);
+                    form.PreProcessMessage(ref message);
+                };
+                form.BeginInvoke(press);
+            });
+        }
+
+        /// <summary>
+        /// Runs show (which opens a dialog and waits for it) while the steps are done, one at a
+        /// time, each once a form of its class is in front; asserts every step was done. Forms
+        /// still open long after the last step (or a step whose form never comes) are disposed,
+        /// so the test fails instead of hanging.
+        /// </summary>
+        private static T Run<T>(Func<T> show, params Step[] steps)
+        {
+            Queue<Step> queue = new Queue<Step>(steps);
+            int idleTicks = 0;
+            Exception failure = null;
+            string stuckOn = null;
+            T result;
+            using (Timer keypad = new Timer())
+            {
+                keypad.Interval = 50;
+                keypad.Tick += delegate
+                {
+                    FormCollection open = Application.OpenForms;
+                    Form front = (open.Count > 0) ? open[open.Count - 1] : null;
+                    if (failure == null && front != null && front.Visible && queue.Count > 0 && front.GetType().Name == queue.Peek().FormName)
+                    {
+                        idleTicks = 0;
+                        try
+                        {
+                            queue.Peek().Act(front);
+                            queue.Dequeue();
+                        }
+                        catch (Exception ex)
+                        {
+                            failure = ex;
+                        }
+                    }
+                    else if (++idleTicks > 100 || failure != null)
+                    {
+                        // Closing could ask something (a save prompt), so the dialogs are
+                        // disposed instead, after the tick.
+                        if (front != null)
+                        {
+                            stuckOn = stuckOn ?? front.GetType().Name;
+                            Form stuck = front;
+                            stuck.BeginInvoke((MethodInvoker)delegate { stuck.Dispose(); });
+                        }
+                    }
+                };
+                keypad.Start();
+                result = show();
+            }
+            if (failure != null)
+            {
+                throw new InvalidOperationException("Step on " + queue.Peek().FormName + " failed", failure);
+            }
+            Assert.True(queue.Count == 0 && stuckOn == null, queue.Count == 0 ? "Left open: " + stuckOn : "Waited for " + queue.Peek().FormName + " in front of " + stuckOn);
+            return result;
+        }
+
+        private static T Find<T>(Control parent, string name) where T : Control
+        {
+            foreach (Control child in parent.Controls)
+            {
+                if (child.Name == name && child is T)
+                {
+                    return (T)child;
+                }
+                T found = Find<T>(child, name);
+                if (found != null)
+                {
+                    return found;
+                }
+            }
+            return null;
+        }
+
+        private static Action<Form> Write(string name, string text)
+        {
+            return delegate(Form form) { Find<TextBox>(form, name).Text = text; };
+        }
+
+        /// <summary>
+        /// Picks the entry of a combo box whose text is part, or else the first that contains it.
+        /// </summary>
+        private static Action<Form> Pick(string name, string part)
+        {
+            return delegate(Form form)
+            {
+                ComboBox cbo = Find<ComboBox>(form, name);
+                int exact = cbo.FindStringExact(part);
+                if (exact >= 0)
+                {
+                    cbo.SelectedIndex = exact;
+                    return;
+                }
+                for (int i = 0; i < cbo.Items.Count; i++)
+                {
+                    if (cbo.GetItemText(cbo.Items[i]).Contains(part))
+                    {
+                        cbo.SelectedIndex = i;
+                        return;
+                    }
+                }
+                throw new InvalidOperationException(part + " is not in " + name);
+            };
+        }
+
+        private static Keys RightKey
+        {
+            get { return Program.SmallScreen ? Keys.F4 : Keys.F6; }
+        }
+
+        #endregion
+
+        #region Records
+
+        private static DatabaseKey AddCt(string manufacturer, short ratio)
+        {
+            using (PowerMasterDataSet.CTDataTable table = new PowerMasterDataSet.CTDataTable())
+            using (TordeniaCtTableAdapter adapter = Program.Database.CtTableAdapter)
+            {
+                PowerMasterDataSet.CTRow row = (PowerMasterDataSet.CTRow)table.NewRow();
+                DatabaseKey key = DatabaseKey.Generate();
+                row.CT_Key = key.Value;
+                row.Manufacturer = manufacturer;
+                row.Model = "M" + ratio;
+                row.CatalogNumber = "C" + ratio;
+                row.AccuracyClass = "0.3";
+                row.BurdenClass = 0.5f;
+                row.NameplateRatio = ratio;
+                row.RatingFactor = 1;
+                row.Enabled = true;
+                row.LastModified = DateTime.Now;
+                table.Rows.Add(row);
+                adapter.AdoTableAdapter.Update(table);
+                return key;
+            }
+        }
+
+        private static DatabaseKey AddPt(string manufacturer, float ratio)
+        {
+            using (PowerMasterDataSet.PTDataTable table = new PowerMasterDataSet.PTDataTable())
+            using (TordeniaPtTableAdapter adapter = Program.Database.PtTableAdapter)
+            {
+                PowerMasterDataSet.PTRow row = (PowerMasterDataSet.PTRow)table.NewRow();
+                DatabaseKey key = DatabaseKey.Generate();
+                row.PT_Key = key.Value;
+                row.Manufacturer = manufacturer;
+                row.Model = "P" + ratio;
+                row.CatalogNumber = "Q" + ratio;
+                row.AccuracyClass = "0.3";
+                row.BurdenClass = "W";
+                row.NameplateRatio = ratio;
+                row.RatedVoltage = 120;
+                row.Enabled = true;
+                row.LastModified = DateTime.Now;
+                table.Rows.Add(row);
+                adapter.AdoTableAdapter.Update(table);
+                return key;
+            }
+        }
+
+        private static DatabaseKey AddMeter(string manufacturer, string type, float kt)
+        {
+            using (PowerMasterDataSet.MeterDataTable table = new PowerMasterDataSet.MeterDataTable())
+            using (TordeniaMeterTableAdapter adapter = Program.Database.MeterTableAdapter)
+            {
+                PowerMasterDataSet.MeterRow row = (PowerMasterDataSet.MeterRow)table.NewRow();
+                DatabaseKey key = DatabaseKey.Generate();
+                row.Meter_Key = key.Value;
+                row.Manufacturer = manufacturer;
+                row.Model = "Model" + type;
+                row.CatalogNumber = "Cat" + type;
+                row.AccuracyClass = 0.2f;
+                row.Type = type;
+                row.Class = 20;
+                row.TestAmpsHi = 2.5f;
+                row.TestAmpsLo = 0.25f;
+                row.MeterForm = "9S";
+                row.Voltage = 120;
+                row.Frequency = 60;
+                row.DemandPeriod = 15;
+                row.Enabled = true;
+                row.LastModified = DateTime.Now;
+                row.Kt = kt;
+                row.Imax = 20;
+                row.I_n = 2.5f;
+                row.Ist = 0.01f;
+                row.Style = 0;
+                table.Rows.Add(row);
+                adapter.AdoTableAdapter.Update(table);
+                return key;
+            }
+        }
+
+        /// <summary>
+        /// The newest revision of a site, as the editor and the site list read it.
+        /// </summary>
+        private static PowerMasterDataSet.SiteDescriptionRow LatestSite(string siteId, out int revisions)
+        {
+            using (TordeniaSiteDescriptionTableAdapter adapter = Program.Database.SiteDescriptionTableAdapter)
+            {
+                PowerMasterDataSet.SiteDescriptionDataTable all = new PowerMasterDataSet.SiteDescriptionDataTable();
+                revisions = adapter.FillBySiteId(all, siteId, true);
+                if (revisions == 0)
+                {
+                    return null;
+                }
+                PowerMasterDataSet.SiteDescriptionDataTable latest = new PowerMasterDataSet.SiteDescriptionDataTable();
+                adapter.FillBySiteId(latest, siteId, false);
+                return latest.Rows.Count == 1 ? (PowerMasterDataSet.SiteDescriptionRow)latest.Rows[0] : null;
+            }
+        }
+
+        /// <summary>
+        /// A new site made in the site editor: the fields typed, then Save and Exit.
+        /// </summary>
+        private static void CreateSite(string siteId, string customer)
+        {
+            using (Forms.frmSiteEditor editor = new Forms.frmSiteEditor(null, Program.SmallScreen))
+            {
+                Run(() => editor.ShowDialog(),
+                    On("frmSiteEditor", Write("txtSiteID", siteId)),
+                    On("frmSiteEditor", Write("txtCustomer", customer)),
+                    On("frmSiteEditor", Pick("cboMeterForm", "9")),
+                    On("frmSiteEditor", Pick("cboServiceType", "S000F09")),
+                    Key("frmSiteEditor", RightKey));
+                Assert.True(editor.SavedSite);
+            }
+        }
+
+        private static int IndexOfItem(Ui.Menu menu, string text)
+        {
+            IEnumerable items = (IEnumerable)typeof(Ui.Menu).GetField("m_items", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(menu);
+            int i = 0;
+            foreach (object item in items)
+            {
+                if ((string)item.GetType().GetField("Text").GetValue(item) == text)
+                {
+                    return i;
+                }
+                i++;
+            }
+            throw new InvalidOperationException(text + " is not on the menu");
+        }
+
+        private static string Text(string name)
+        {
+            Type strings = typeof(Program).Assembly.GetType("Product.Resources.Strings", true);
+            return (string)strings.GetProperty(name, BindingFlags.Static | BindingFlags.NonPublic).GetValue(null, null);
+        }
+
+        #endregion
+
+        [Fact]
+        public void NewSiteIsSavedWithItsEquipmentOnlyOnceItHasASiteIdAndEditingKeepsTheOldRevision()
+        {
+            DatabaseKey ctKey = AddCt("Acme CT", 400);
+            AddCt("Other CT", 200);
+            DatabaseKey ptKey = AddPt("Acme PT", 60);
+            DatabaseKey meterKey = AddMeter("Acme Meter", "T", 1.8f);
+
+            using (Forms.frmSiteEditor editor = new Forms.frmSiteEditor(null, Program.SmallScreen))
+            {
+                // Saving without a site ID shows what is missing and keeps the editor open; with
+                // the ID typed in, the same Save and Exit saves.
+                DialogResult result = Run(() => editor.ShowDialog(),
+                    On("frmSiteEditor", Write("txtCustomer", "Riverside Substation")),
+                    On("frmSiteEditor", Pick("cboMeterForm", "9")),
+                    On("frmSiteEditor", Pick("cboServiceType", "S000F09")),
+                    On("frmSiteEditor", Pick("cboMeter", "Acme Meter")),
+                    On("frmSiteEditor", Pick("cboCtA", "Acme CT")),
+                    On("frmSiteEditor", Pick("cboPtA", "Acme PT")),
+                    On("frmSiteEditor", Write("txtCtASn", "CT-0001")),
+                    Key("frmSiteEditor", RightKey),
+                    Key("PromptForm", RightKey),
+                    On("frmSiteEditor", Write("txtSiteID", "SITE-100")),
+                    Key("frmSiteEditor", RightKey));
+
+                Assert.Equal(DialogResult.OK, result);
+                Assert.True(editor.SavedSite);
+            }
+
+            int revisions;
+            PowerMasterDataSet.SiteDescriptionRow row = LatestSite("SITE-100", out revisions);
+            Assert.Equal(1, revisions);
+            Assert.Equal("Riverside Substation", row.Customer);
+            Assert.Equal("S000F09.SRV", row.ServiceTypeFileName.ToUpperInvariant());
+            Assert.Equal(meterKey, row.MeterKey);
+            // The CTs and PTs are linked, so phases B and C take phase A's.
+            Assert.Equal(new[] { ctKey, ctKey, ctKey }, new[] { row.CtAKey, row.CtBKey, row.CtCKey });
+            Assert.Equal(new[] { ptKey, ptKey, ptKey }, new[] { row.PtAKey, row.PtBKey, row.PtCKey });
+            Assert.Equal("CT-0001", row.CT_A_SN);
+
+            // Reopened, the editor shows what was saved; an edit is saved as a new revision.
+            using (Forms.frmSiteEditor editor = new Forms.frmSiteEditor("SITE-100", Program.SmallScreen))
+            {
+                string shownCustomer = null, shownCt = null, shownSn = null;
+                Run(() => editor.ShowDialog(),
+                    On("frmSiteEditor", delegate(Form form)
+                    {
+                        shownCustomer = Find<TextBox>(form, "txtCustomer").Text;
+                        shownCt = Find<ComboBox>(form, "cboCtA").Text;
+                        shownSn = Find<TextBox>(form, "txtCtASn").Text;
+                        Assert.False(Find<TextBox>(form, "txtSiteID").Enabled);
+                    }),
+                    On("frmSiteEditor", Write("txtCustomer", "Riverside North")),
+                    Key("frmSiteEditor", RightKey));
+
+                Assert.Equal("Riverside Substation", shownCustomer);
+                Assert.Contains("Acme CT", shownCt);
+                Assert.Equal("CT-0001", shownSn);
+            }
+            row = LatestSite("SITE-100", out revisions);
+            Assert.Equal(2, revisions);
+            Assert.Equal("Riverside North", row.Customer);
+            Assert.Equal(ctKey, row.CtAKey);
+        }
+
+        [Fact]
+        public void SiteChosenFromTheListBecomesCurrentAndTheSiteMenuDeselectsIt()
+        {
+            CreateSite("SITE-A", "Alpha");
+            CreateSite("SITE-B", "Bravo");
+
+            // Select site: the list holds both sites; Select takes the focused one, and the test
+            // session's technician page is confirmed with Continue.
+            using (Forms.frmSiteView view = new Forms.frmSiteView())
+            {
+                string[] listed = null;
+                Run(() => view.ShowDialog(),
+                    On("frmSiteView", delegate(Form form)
+                    {
+                        ListView lv = Find<ListView>(form, "lv");
+                        listed = new string[lv.Items.Count];
+                        for (int i = 0; i < listed.Length; i++)
+                        {
+                            listed[i] = lv.Items[i].SubItems[0].Text + "/" + lv.Items[i].SubItems[1].Text;
+                        }
+                        lv.Items[1].Focused = true;
+                        lv.Items[1].Selected = true;
+                    }),
+                    Key("frmSiteView", Keys.F6),
+                    Key("frmMasterTestRecord", RightKey));
+
+                Assert.Equal(new[] { "SITE-A/Alpha", "SITE-B/Bravo" }, listed);
+                Assert.True(view.ActiveSiteChanged);
+            }
+            SiteInfo site = Program.Current.Site;
+            Assert.Equal("SITE-B", site.SiteId);
+            Assert.Equal("Bravo", site.Customer);
+            Assert.Equal("S000F09.SRV", site.ServiceType.FileName.ToUpperInvariant());
+            Assert.True(site.HasMasterTestRecord);
+
+            // Deselect site on the site menu.
+            using (MnuSite menu = new MnuSite())
+            {
+                menu.SelectedIndex = IndexOfItem(menu, Text("DeselectSite"));
+                Run(() => menu.ShowDialog(Program.SmallScreen), Key("MnuSite", Keys.Return), Key("MnuSite", Keys.Escape));
+            }
+            // With no site the current context holds an empty one.
+            Assert.False(Program.Current.Site.IsValid);
+        }
+
+        /// <summary>
+        /// The site editor of the large or the small screen, for an existing site.
+        /// </summary>
+        private static Form SiteEditor(bool small, string siteId, out Func<bool> savedSite)
+        {
+            if (small)
+            {
+                SmallForms.frmSiteEditor editor = new SmallForms.frmSiteEditor(siteId, true);
+                savedSite = () => editor.SavedSite;
+                return editor;
+            }
+            Forms.frmSiteEditor large = new Forms.frmSiteEditor(siteId, false);
+            savedSite = () => large.SavedSite;
+            return large;
+        }
+
+        [Fact]
+        public void ClosingEitherEditorWithEditsSavesOnlyWhenAskedTo()
+        {
+            CreateSite("SITE-C", "Closing Ltd");
+            string settings = Path.Combine(m_folder, "small.settings");
+            File.WriteAllText(settings, "IsSmallScreen=1\n");
+            string savedSettings = Environment.GetEnvironmentVariable("ANALYZER_DEVICE_SETTINGS");
+            int revisions = 1;
+
+            foreach (bool small in new[] { false, true })
+            {
+                Environment.SetEnvironmentVariable("ANALYZER_DEVICE_SETTINGS", small ? settings : savedSettings);
+                try
+                {
+                    Keys keepEditing = small ? Keys.F3 : Keys.F5;
+                    Keys discard = small ? Keys.F2 : Keys.F3;
+                    const string name = "frmSiteEditor";
+                    Func<bool> saved;
+
+                    // An edit left with "discard and exit" is dropped.
+                    using (Form editor = SiteEditor(small, "SITE-C", out saved))
+                    {
+                        Run(() => editor.ShowDialog(),
+                            On(name, Write("txtCustomer", "Dropped")),
+                            Key(name, Keys.Escape),
+                            Key("PromptForm", discard));
+                        Assert.False(saved());
+                    }
+                    int count;
+                    Assert.NotEqual("Dropped", LatestSite("SITE-C", out count).Customer);
+                    Assert.Equal(revisions, count);
+
+                    // "Save and keep editing" saves and leaves the editor open; with nothing
+                    // changed since, it closes without asking. The small editor wants a Kt
+                    // when the site has no meter: without one the save is refused and the
+                    // editor stays open.
+                    string kept = small ? "Kept small" : "Kept large";
+                    List<Step> steps = new List<Step>();
+                    steps.Add(On(name, Write("txtCustomer", kept)));
+                    if (small)
+                    {
+                        steps.Add(Key(name, Keys.Escape));
+                        steps.Add(Key("PromptForm", keepEditing));
+                        steps.Add(Key("PromptForm", RightKey));
+                        steps.Add(On(name, Write("txtKt", "1.8")));
+                    }
+                    steps.Add(Key(name, Keys.Escape));
+                    steps.Add(Key("PromptForm", keepEditing));
+                    steps.Add(Key(name, Keys.Escape));
+                    using (Form editor = SiteEditor(small, "SITE-C", out saved))
+                    {
+                        Run(() => editor.ShowDialog(), steps.ToArray());
+                        Assert.True(saved());
+                    }
+                    revisions++;
+                    Assert.Equal(kept, LatestSite("SITE-C", out count).Customer);
+                    Assert.Equal(revisions, count);
+                }
+                finally
+                {
+                    Environment.SetEnvironmentVariable("ANALYZER_DEVICE_SETTINGS", savedSettings);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Delete Site on a site list (the large or the small screen's) for the site in the given
+        /// row, answered with the given key.
+        /// </summary>
+        private static void DeleteFromList(Form view, int row, Keys answer)
+        {
+            string name = view.GetType().Name;
+            Keys delete = view is SmallForms.frmSiteView ? Keys.F3 : Keys.F4;
+            Run(() => view.ShowDialog(),
+                On(name, delegate(Form form)
+                {
+                    ListView lv = Find<ListView>(form, "lv");
+                    lv.Items[row].Focused = true;
+                    lv.Items[row].Selected = true;
+                }),
+                Key(name, delete),
+                Key("PromptForm", answer),
+                Key(name, Keys.Escape));
+        }
+
+        [Fact]
+        public void SiteListsDeleteOnlyOnDeleteSiteAndKeepSitesWithTestSessions()
+        {
+            CreateSite("SITE-D1", "Tested");
+            CreateSite("SITE-D2", "Large");
+            CreateSite("SITE-D3", "Small");
+            using (TordeniaSiteDescriptionTableAdapter adapter = Program.Database.SiteDescriptionTableAdapter)
+            {
+                PowerMasterDataSet.SiteDescriptionDataTable table = new PowerMasterDataSet.SiteDescriptionDataTable();
+                adapter.FillBySiteId(table, "SITE-D1", false);
+                MasterTestRecordInfo.Create(SiteInfo.Load(((PowerMasterDataSet.SiteDescriptionRow)table.Rows[0]).SiteKey, null)).Save();
+            }
+            int revisions;
+            string settings = Path.Combine(m_folder, "small.settings");
+            File.WriteAllText(settings, "IsSmallScreen=1\n");
+            string savedSettings = Environment.GetEnvironmentVariable("ANALYZER_DEVICE_SETTINGS");
+
+            // Each list: "Keep Site" keeps the site, "Delete Site" deletes it.
+            foreach (bool small in new[] { false, true })
+            {
+                // The lists are in site ID order, so the site to delete is the second row.
+                string siteId = small ? "SITE-D3" : "SITE-D2";
+                int row = 1;
+                Environment.SetEnvironmentVariable("ANALYZER_DEVICE_SETTINGS", small ? settings : savedSettings);
+                try
+                {
+                    using (Form view = small ? (Form)new SmallForms.frmSiteView() : new Forms.frmSiteView())
+                    {
+                        DeleteFromList(view, row, Keys.F1);
+                    }
+                    Assert.NotNull(LatestSite(siteId, out revisions));
+                    using (Form view = small ? (Form)new SmallForms.frmSiteView() : new Forms.frmSiteView())
+                    {
+                        DeleteFromList(view, row, RightKey);
+                    }
+                    Assert.Null(LatestSite(siteId, out revisions));
+                    Assert.Equal(0, revisions);
+                }
+                finally
+                {
+                    Environment.SetEnvironmentVariable("ANALYZER_DEVICE_SETTINGS", savedSettings);
+                }
+            }
+
+            // A site that test sessions depend on is not deleted: the list says so instead.
+            using (Forms.frmSiteView view = new Forms.frmSiteView())
+            {
+                DeleteFromList(view, 0, RightKey);
+            }
+            Assert.NotNull(LatestSite("SITE-D1", out revisions));
+        }
+
+        [Fact]
+        public void TestSessionNotesAreSavedWithTheSessionAndShownAgain()
+        {
+            CreateSite("SITE-N", "Notes Inc");
+            using (TordeniaSiteDescriptionTableAdapter adapter = Program.Database.SiteDescriptionTableAdapter)
+            {
+                PowerMasterDataSet.SiteDescriptionDataTable table = new PowerMasterDataSet.SiteDescriptionDataTable();
+                adapter.FillBySiteId(table, "SITE-N", false);
+                SiteInfo site = SiteInfo.Load(((PowerMasterDataSet.SiteDescriptionRow)table.Rows[0]).SiteKey, null);
+                MasterTestRecordInfo mtr = MasterTestRecordInfo.Create(site);
+                mtr.Save();
+                site = SiteInfo.Load(site.Key, mtr);
+                Program.Current.Site = site;
+            }
+
+            // Edit test session notes on the site menu: the comment typed and saved.
+            using (MnuSite menu = new MnuSite())
+            {
+                menu.SelectedIndex = IndexOfItem(menu, Text("EditTestSessionNotes"));
+                Run(() => menu.ShowDialog(Program.SmallScreen),
+                    Key("MnuSite", Keys.Return),
+                    On("TestSessionInfoForm", Write("txtComment", "Meter seal broken, replaced")),
+                    Key("TestSessionInfoForm", RightKey),
+                    Key("MnuSite", Keys.Escape));
+            }
+
+            MasterTestRecordInfo stored = MasterTestRecordInfo.Load(Program.Current.Site.MasterTestRecord.Key);
+            Assert.Equal("Meter seal broken, replaced", stored.Comment);
+
+            // Reopened, the notes form shows the stored comment; leaving it unchanged asks nothing.
+            using (Forms.TestSessionInfoForm form = new Forms.TestSessionInfoForm(stored))
+            {
+                string shown = null;
+                Run(() => form.ShowDialog(),
+                    On("TestSessionInfoForm", delegate(Form f) { shown = Find<TextBox>(f, "txtComment").Text; }),
+                    Key("TestSessionInfoForm", Keys.Escape));
+                Assert.Equal("Meter seal broken, replaced", shown);
+            }
+        }
+
+        [Fact]
+        public void RecallDataListsTheStoredTestsAndShowsTheChosenOne()
+        {
+            CreateSite("SITE-R", "Recall Co");
+            DatabaseKey sessionKey;
+            using (TordeniaSiteDescriptionTableAdapter adapter = Program.Database.SiteDescriptionTableAdapter)
+            {
+                PowerMasterDataSet.SiteDescriptionDataTable table = new PowerMasterDataSet.SiteDescriptionDataTable();
+                adapter.FillBySiteId(table, "SITE-R", false);
+                SiteInfo site = SiteInfo.Load(((PowerMasterDataSet.SiteDescriptionRow)table.Rows[0]).SiteKey, null);
+                MasterTestRecordInfo mtr = MasterTestRecordInfo.Create(site);
+                mtr.Save();
+                sessionKey = mtr.Key;
+            }
+            // A PT test of phase a, stored as the PT test writes it.
+            DateTime when = new DateTime(2025, 3, 4, 10, 30, 0);
+            using (PowerMasterDataSet.PTTestMasterDataTable masters = new PowerMasterDataSet.PTTestMasterDataTable())
+            using (TordeniaPtTestMasterTableAdapter adapter = Program.Database.PtTestMasterTableAdapter)
+            {
+                PowerMasterDataSet.PTTestMasterRow row = masters.NewPTTestMasterRow();
+                row.PTTestMaster_Key = DatabaseKey.Generate().Value;
+                row.MasterTestRecord_Key = sessionKey.Value;
+                row.DateTime = when;
+                row.Phase = "a";
+                row.PrimaryProbe = "P";
+                row.PrimaryProbeSN = "1";
+                row.PTTestMode = 1;
+                masters.Rows.Add(row);
+                adapter.AdoTableAdapter.Update(masters);
+            }
+
+            using (Forms.RecallDataForm form = new Forms.RecallDataForm())
+            {
+                string[] listed = null;
+                Run(() => form.ShowDialog(),
+                    On("RecallDataForm", delegate(Form f)
+                    {
+                        ListView lv = Find<ListView>(f, "lv");
+                        listed = new string[lv.Items.Count];
+                        for (int i = 0; i < listed.Length; i++)
+                        {
+                            listed[i] = lv.Items[i].SubItems[1].Text + "/" + lv.Items[i].SubItems[2].Text;
+                        }
+                    }),
+                    Key("RecallDataForm", RightKey),
+                    Key("DisplayCtPtWithRatio", RightKey),
+                    Key("RecallDataForm", Keys.Escape));
+
+                Assert.Equal(new[] { "SITE-R/" + Text("PTTest") }, listed);
+            }
+            // The recalled session is the old context; the current site is left alone.
+            Assert.Equal("SITE-R", Program.Old.Site.SiteId);
+            Assert.Equal(when, Program.TestData.EndTestTime);
+            Assert.Equal(new[] { true, false, false }, Program.TestData.HasPtTests);
+            Assert.False(Program.Current.Site.IsValid);
+        }
+    }
+}
