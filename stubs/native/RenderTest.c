@@ -13,7 +13,8 @@
  *   - VoltageHarmonics / CurrentHarmonics ("order:percent of fundamental, ...") give the
  *     harmonic spectrum and THD;
  *   - the meter under test gives one pulse per MeterKt Wh (VAh, VARh as the pulse input mode
- *     says) registering MeterErrorPercent fast;
+ *     says) registering MeterErrorPercent fast; a meter test ends by itself at the test's
+ *     pulse count or time;
  *   - while the waveform generator runs, it sets the currents (and voltages, with WfgHasVoltage).
  * The program's named events (data ready, meter pulse, battery, WFG overload) are signalled
  * through the Mono runtime the program runs in, by the program's own Utility.NamedEvent, as the
@@ -287,11 +288,17 @@ static double mono_now(void)
     return ts.tv_sec + ts.tv_nsec / 1e9;
 }
 
+/* Analyzer seconds per real second (TimeScale). */
+static double timescale(void)
+{
+    double k = cfg_num("TimeScale", 1.0);
+    return k > 0 ? k : 1.0;
+}
+
 /* Seconds of the analyzer's clock: real seconds times TimeScale. */
 static double scaled(double realSeconds)
 {
-    double k = cfg_num("TimeScale", 1.0);
-    return realSeconds * (k > 0 ? k : 1.0);
+    return realSeconds * timescale();
 }
 
 static void sleep_ms(double ms)
@@ -344,6 +351,7 @@ static struct {
     /* acquisition */
     int acquisitionOn, acquisitionMode;
     double testStart;                  /* monotonic time the test started */
+    double stoppedSeconds;             /* analyzer seconds the last test ran, once it stopped */
     double lastAccumulate;             /* monotonic time energies were last summed */
     double wh[MAX_PHASES], vah[MAX_PHASES], varh[MAX_PHASES];
     double pulseEnergy[6];             /* energy of each pulse input/meter in its mode */
@@ -385,10 +393,20 @@ static struct {
     void *(*method_from_name)(void *, const char *, int);
     MonoObject *(*runtime_invoke)(void *, void *, void **, MonoObject **);
     int32_t (*runtime_is_shutting_down)(void);
-    int haveDomain;
+    int32_t (*domain_is_unloading)(void *);
+    volatile int haveDomain;
     int32_t domainId;                  /* domain of the program that last called in (root: 0) */
     void *eventClass;
 } M;
+
+/* The program's application domain going away (a test run ending): nothing is signalled there
+ * any more. */
+static void domain_unloading(void *profiler, void *domain)
+{
+    (void)profiler;
+    if (M.haveDomain && M.domain_get_id(domain) == M.domainId)
+        M.haveDomain = 0;
+}
 
 static void mono_bind(void)
 {
@@ -408,9 +426,16 @@ static void mono_bind(void)
     M.method_from_name = dlsym(RTLD_DEFAULT, "mono_class_get_method_from_name");
     M.runtime_invoke = dlsym(RTLD_DEFAULT, "mono_runtime_invoke");
     M.runtime_is_shutting_down = dlsym(RTLD_DEFAULT, "mono_runtime_is_shutting_down");
+    M.domain_is_unloading = dlsym(RTLD_DEFAULT, "mono_domain_is_unloading");
     M.ok = M.domain_get && M.domain_get_id && M.domain_get_by_id && M.root_domain && M.domain_set &&
-           M.thread_attach && M.thread_detach &&
+           M.thread_attach && M.thread_detach && M.domain_is_unloading &&
            M.assembly_foreach && M.assembly_get_image && M.class_from_name && M.method_from_name && M.runtime_invoke;
+    if (M.ok) {
+        void *(*profiler_create)(void *) = dlsym(RTLD_DEFAULT, "mono_profiler_create");
+        void (*on_unloading)(void *, void (*)(void *, void *)) = dlsym(RTLD_DEFAULT, "mono_profiler_set_domain_unloading_callback");
+        if (profiler_create && on_unloading)
+            on_unloading(profiler_create(NULL), domain_unloading);
+    }
 }
 
 /* Remembers the application domain of the program calling in, for the signalling threads. */
@@ -444,8 +469,8 @@ static void signal_event(const char *factory)
     if (!M.ok || !M.haveDomain || (M.runtime_is_shutting_down && M.runtime_is_shutting_down()))
         return;
     thread = M.thread_attach(M.root_domain());
-    domain = M.domain_get_by_id(M.domainId);
-    if (!domain || (domain != M.root_domain() && !M.domain_set(domain, 0))) {
+    domain = M.haveDomain ? M.domain_get_by_id(M.domainId) : NULL;
+    if (!domain || M.domain_is_unloading(domain) || (domain != M.root_domain() && !M.domain_set(domain, 0))) {
         M.thread_detach(thread);
         return;
     }
@@ -612,16 +637,35 @@ static double mode_qty(int mode, double wh, double vah, double varh)
     return mode == MODE_VARH ? varh : mode == MODE_VAH ? vah : wh;
 }
 
-/* Sums the energies of the running test up to now (analyzer seconds). */
+/* Sums the energies of the running test up to now (analyzer seconds). A meter test ends by
+ * itself at the meter's testRevs-th pulse or after testSeconds, whichever comes first; the sums
+ * then stop at that moment. */
 static void accumulate(void)
 {
     Reading r;
-    double now = mono_now(), hours;
-    int k;
+    double now = mono_now(), hours, end = 0;
+    int k, ended = 0, meterTest = S.acquisitionMode == ACQ_METER_TEST;
     if (!S.acquisitionOn || S.lastAccumulate == 0)
         return;
+    if (meterTest && S.testSeconds > 0) {
+        end = S.testStart + S.testSeconds / timescale();
+        if (now >= end) {
+            now = end > S.lastAccumulate ? end : S.lastAccumulate;
+            ended = 1;
+        }
+    }
     measure(&r, 0);
     hours = scaled(now - S.lastAccumulate) / 3600.0;
+    if (meterTest && S.testRevs > 0) {
+        double kt = cfg_num("MeterKt", 1.8), gain = 1 + cfg_num("MeterErrorPercent", 0.0) / 100.0;
+        double rate = fabs(mode_qty(S.pulseMode[3], r.p[3], r.s[3], r.q[3])) * gain;
+        double left = S.testRevs * kt - fabs(S.pulseEnergy[3]) * gain;
+        if (kt > 0 && rate > 0 && rate * hours >= left) {
+            hours = left > 0 ? left / rate : 0;
+            now = S.lastAccumulate + hours * 3600.0 / timescale();
+            ended = 1;
+        }
+    }
     S.lastAccumulate = now;
     for (k = 0; k < MAX_PHASES; k++) {
         S.wh[k] += r.p[k] * hours;
@@ -630,6 +674,10 @@ static void accumulate(void)
     }
     for (k = 0; k < 6; k++)
         S.pulseEnergy[k] += mode_qty(S.pulseMode[k], r.p[3], r.s[3], r.q[3]) * hours;
+    if (ended) {
+        S.stoppedSeconds = scaled(now - S.testStart);
+        S.acquisitionOn = 0;
+    }
 }
 
 static void start_acquisition(int mode)
@@ -638,6 +686,7 @@ static void start_acquisition(int mode)
     S.acquisitionOn = 1;
     S.acquisitionMode = mode;
     S.testStart = S.lastAccumulate = mono_now();
+    S.stoppedSeconds = 0;
     S.testWallStart = time(NULL);
     memset(S.wh, 0, sizeof S.wh);
     memset(S.vah, 0, sizeof S.vah);
@@ -646,9 +695,10 @@ static void start_acquisition(int mode)
     S.extraPulses = 0;
 }
 
+/* Analyzer seconds the test has run (or ran, once stopped). */
 static double test_seconds(void)
 {
-    return S.acquisitionOn ? scaled(mono_now() - S.testStart) : 0;
+    return S.acquisitionOn ? scaled(mono_now() - S.testStart) : S.stoppedSeconds;
 }
 
 /* Pulses of the meter under test: its energy (pulse input 1 mode) per MeterKt, off by its error. */
@@ -1483,7 +1533,7 @@ BOOL TORDENIA_GetDemandDataPoints(int index, char *time, double *voltage, double
     *meterPulseCount = kt > 0 ? (float)(fabs(mode_qty(S.pulseMode[3], r.p[3], r.s[3], r.q[3])) * len / 3600.0 *
                                         (1 + err / 100.0) / kt)
                               : 0;
-    k = S.acquisitionOn && test_seconds() >= (index + 1) * len;
+    k = test_seconds() >= (index + 1) * len;
     pthread_mutex_unlock(&g_lock);
     return k;
 }
@@ -1592,12 +1642,22 @@ void TORDENIA_StopAcquisition(void)
 {
     pthread_mutex_lock(&g_lock);
     accumulate();
+    if (S.acquisitionOn)
+        S.stoppedSeconds = test_seconds();
     S.acquisitionOn = 0;
     g_trendStop = 1;
     pthread_mutex_unlock(&g_lock);
 }
 
-BOOL TORDENIA_IsAcquisitionOn(void) { return S.acquisitionOn; }
+BOOL TORDENIA_IsAcquisitionOn(void)
+{
+    BOOL on;
+    pthread_mutex_lock(&g_lock);
+    accumulate();
+    on = S.acquisitionOn;
+    pthread_mutex_unlock(&g_lock);
+    return on;
+}
 
 /* The transformer test of a phase: a CT when the primary channel measures current, else a PT.
  * The measured secondary current (voltage) of the phase comes from a primary TransformerRatio

@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using System.Data;
 using System.IO;
 using System.Reflection;
 using System.Runtime.CompilerServices;
@@ -58,7 +57,7 @@ namespace Product.Tests
 
             m_savedSettings = Environment.GetEnvironmentVariable("ANALYZER_DEVICE_SETTINGS");
             m_settingsFile = Path.Combine(m_folder, "device.settings");
-            Device(Readings);
+            Device("");
             Environment.SetEnvironmentVariable("ANALYZER_DEVICE_SETTINGS", m_settingsFile);
 
             Configuration.MeteringType = Configuration.METERING_TYPE_ANSI;
@@ -243,11 +242,6 @@ namespace Product.Tests
                 }
             }
             return null;
-        }
-
-        private static Action<Form> Write(string name, string text)
-        {
-            return delegate(Form form) { Find<TextBox>(form, name).Text = text; };
         }
 
         /// <summary>
@@ -589,14 +583,14 @@ namespace Product.Tests
             }
         }
 
-        [Fact(Skip = "Fails in the Mono test host here; see the closing note")]
+        [Fact]
         public void CtDemagnetizationSucceedsWhenTheBurdenNoLongerMovesTheSecondary()
         {
-            // Demagnetization runs only while no current input carries over 12 A (the primary
-            // clamp reads 80 times the 0.15 A secondary). With 0.1 % less secondary per burden
+            // Demagnetization runs only while no current input carries over 12 A, and waits 45 s
+            // after one from 10 to 12 A: the primary clamp reads 80 times the 0.12 A secondary. With 0.1 % less secondary per burden
             // step the secondary falls 0.30 % at the CT's 0.5 ohm burden class, inside the 0.6 %
             // its class allows: demagnetized at the first attempt.
-            const string lightLoad = "CurrentA=0.15\nCurrentB=0.15\nCurrentC=0.15\nTransformerRatio=80\n";
+            const string lightLoad = "CurrentA=0.12\nCurrentB=0.12\nCurrentC=0.12\nTransformerRatio=80\n";
             Device(lightLoad + "TransformerRatioErrorPercent=0.1\n");
             SelectSite(TestConst.TransformerTestMode.BurdenPlusRatio);
             using (Forms.CaptureCtDemagnetization demag = new Forms.CaptureCtDemagnetization(0))
@@ -687,27 +681,24 @@ namespace Product.Tests
             }
             string[] shown = null;
 
-            using (Forms.SetUpBenchTopCtTest setup = new Forms.SetUpBenchTopCtTest())
-            {
-                Run(() => setup.ShowDialog(),
-                    On("SetUpBenchTopCtTest", delegate(Form form)
+            Choose("CTBenchTopTestingLoadBox",
+                On("SetUpBenchTopCtTest", delegate(Form form)
+                {
+                    ComboBox cts = Find<ComboBox>(form, "cboCt");
+                    for (int i = 0; i < cts.Items.Count; i++)
                     {
-                        ComboBox cts = Find<ComboBox>(form, "cboCt");
-                        for (int i = 0; i < cts.Items.Count; i++)
+                        if (cts.GetItemText(cts.Items[i]).Contains("Bench CT"))
                         {
-                            if (cts.GetItemText(cts.Items[i]).Contains("Bench CT"))
-                            {
-                                cts.SelectedIndex = i;
-                            }
+                            cts.SelectedIndex = i;
                         }
-                        Find<TextBox>(form, "txtSN").Text = "BT-0001";
-                    }),
-                    Key("SetUpBenchTopCtTest", Keys.F6),
-                    Key("CaptureCtPtWithRatio", Keys.F6),
-                    When("CaptureCtPtWithRatio", Tested("cprPanel1"), delegate(Form form) { shown = PanelTexts(form, "cprPanel1"); }),
-                    Key("CaptureCtPtWithRatio", Keys.F6),
-                    Key("SetUpBenchTopCtTest", Keys.Escape));
-            }
+                    }
+                    Find<TextBox>(form, "txtSN").Text = "BT-0001";
+                }),
+                Key("SetUpBenchTopCtTest", Keys.F6),
+                Key("CaptureCtPtWithRatio", Keys.F6),
+                When("CaptureCtPtWithRatio", Tested("cprPanel1"), delegate(Form form) { shown = PanelTexts(form, "cprPanel1"); }),
+                Key("CaptureCtPtWithRatio", Keys.F6),
+                Key("SetUpBenchTopCtTest", Keys.Escape));
 
             Assert.Equal(new[] { "200.40", "200 : 5", "0.20%", "0.100°", "200.00", "4.990", Text("Pass") }, shown);
             // The site's phase A CT is its own again.

@@ -253,7 +253,7 @@ namespace Product.CustomControls
         {
             string burdenUnit = BurdenInOhms ? Resources.Strings.Ohms : Resources.Strings.VaAbbrev;
             lblVoltage.Text = m_voltage.ToString("F3") + " " + Configuration.VoltageChar;
-            lblCurrent.Text = m_current.ToString("F3") + " " + Resources.Strings.CurrentChar;
+            lblCurrent.Text = m_current.ToString("F3") + " " + Resources.Strings.AmpChar;
             lblBurden.Text = Burden.ToString("F3") + " " + burdenUnit;
             lblWireBurden.Text = m_wireBurden.ToString("F3") + " " + burdenUnit;
             lblTotalBurden.Text = TotalBurden.ToString("F3") + " " + burdenUnit;
@@ -331,8 +331,8 @@ namespace Product.CustomControls
         {
             this.SuspendLayout();
             this.lblTotalBurdenTitle = NewLabel("lblTotalBurdenTitle", 16F, 16, 8, 243, ContentAlignment.TopRight);
-            this.lblTotalBurden = NewLabel("lblTotalBurden", 16F, 265, 8, 127, ContentAlignment.TopLeft);
-            this.lblPassFail = NewLabel("lblPassFail", 16F, 398, 8, 168, ContentAlignment.TopCenter);
+            this.lblTotalBurden = NewLabel("lblTotalBurden", 16F, 265, 8, 185, ContentAlignment.TopLeft);
+            this.lblPassFail = NewLabel("lblPassFail", 16F, 456, 8, 110, ContentAlignment.TopCenter);
             this.lblPhase = NewLabel("lblPhase", 16F, 572, 8, 32, ContentAlignment.TopCenter);
             this.lblVoltageTitle = NewLabel("lblVoltageTitle", 12F, 16, 52, 177, ContentAlignment.TopRight);
             this.lblVoltage = NewLabel("lblVoltage", 12F, 199, 52, 116, ContentAlignment.TopLeft);
