@@ -706,7 +706,7 @@ namespace Product.Tests
             Assert.Equal("upgrade package 9.1", File.ReadAllText(update[0]));
         }
 
-        [Fact(Skip = "Fails in the Mono test host here; see the closing note")]
+        [Fact]
         public void ManualCalibrationCheckShowsTheRegistrationAgainstTheStandard()
         {
             // The standard's pulses come from the stand-in's meter input, 0.5 % fast.
