@@ -522,17 +522,17 @@ GO
 INSERT INTO CTBurdenClass (BurdenClass) VALUES (1.8)
 GO
 
-INSERT INTO PTBurdenClass (BurdenClass) VALUES ('W')
+INSERT INTO PTBurdenClass (BurdenClass) VALUES ('W 12.5 VA')
 GO
-INSERT INTO PTBurdenClass (BurdenClass) VALUES ('X')
+INSERT INTO PTBurdenClass (BurdenClass) VALUES ('X 25 VA')
 GO
-INSERT INTO PTBurdenClass (BurdenClass) VALUES ('M')
+INSERT INTO PTBurdenClass (BurdenClass) VALUES ('M 35 VA')
 GO
-INSERT INTO PTBurdenClass (BurdenClass) VALUES ('Y')
+INSERT INTO PTBurdenClass (BurdenClass) VALUES ('Y 75 VA')
 GO
-INSERT INTO PTBurdenClass (BurdenClass) VALUES ('Z')
+INSERT INTO PTBurdenClass (BurdenClass) VALUES ('Z 200 VA')
 GO
-INSERT INTO PTBurdenClass (BurdenClass) VALUES ('ZZ')
+INSERT INTO PTBurdenClass (BurdenClass) VALUES ('ZZ 400 VA')
 GO
 
 INSERT INTO CTPTAccuracyClass (AccuracyClass, HighEnd, HighEndAccuracy, LowEnd, LowEndAccuracy) VALUES ('0.3', 100, 0.3, 10, 0.6)

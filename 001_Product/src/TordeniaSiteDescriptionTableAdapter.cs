@@ -117,7 +117,7 @@ namespace Product
                 object maxLastModified = PerformScalarQuery(string.Format("SELECT MAX(LastModified) FROM SiteDescription WHERE (SiteID = '{0}')", EscapeSqlString(siteId)));
                 // MAX over no rows is tested against null here. An unknown site gives an empty
                 // table and zero, and no row lookup is made.
-                if (maxLastModified != null)
+                if (maxLastModified != null && maxLastModified != DBNull.Value)
                 {
                     DateTime lastMod = Convert.ToDateTime(maxLastModified);
                     rowsFilled = FillBySiteIdAndDateModified(dt, siteId, lastMod);

@@ -151,6 +151,19 @@ namespace Product.Tests
             }
         }
 
+        [Fact]
+        public void FillBySiteIdOfASiteNotThereGivesNoRows()
+        {
+            m_database.UpgradeSqlCeDatabaseFormatIfNecessary();
+
+            using (TordeniaSiteDescriptionTableAdapter adapter = m_database.SiteDescriptionTableAdapter)
+            using (PowerMasterDataSet.SiteDescriptionDataTable table = new PowerMasterDataSet.SiteDescriptionDataTable())
+            {
+                // MAX(LastModified) over no rows comes back as DBNull.
+                Assert.Equal(0, adapter.FillBySiteId(table, "NoSuchSite", false));
+            }
+        }
+
         private DataTable Fill(string query)
         {
             DataTable table = new DataTable();
