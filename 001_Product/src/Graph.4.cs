@@ -868,7 +868,7 @@ namespace Product
 				if (isPrimary == 1)
 					s = Strings.PhaseNChar + Strings.PrimaryAbbrev + "%";
 				else
-					s = Av_color.ToString() + Ai_color.ToString();
+					s = Bv_color.ToString() + Bi_color.ToString();
 
 				drawHarmonics(g, 5, 10 + harmonicsHeight + 10,
 					bitmapWidth, harmonicsHeight, pC, pD,
@@ -884,7 +884,7 @@ namespace Product
 				if (isPrimary == 1)
 					s = "";
 				else
-					s = Av_color.ToString() + Ai_color.ToString();
+					s = Cv_color.ToString() + Ci_color.ToString();
 
 				harmonicsOffsetTop = 10 + (2 * harmonicsHeight) + 20;
 				drawHarmonics(g, 5, 10 + (2 * harmonicsHeight) + 20,

@@ -1,7 +1,11 @@
 using System;
+using System.Collections;
+using System.Data;
 using System.Drawing;
+using System.Globalization;
 using System.IO;
 using System.Reflection;
+using System.Runtime.CompilerServices;
 using System.Threading;
 using System.Windows.Forms;
 using Product.CustomControls;
@@ -51,45 +55,96 @@ namespace Product.Tests
         }
 
         /// <summary>
-        /// Runs show (which opens a dialog and waits for it) while step is called every 100 ms
-        /// with the form in front and the milliseconds since it appeared; step returns true when
-        /// it is done. A dialog still open after 20 s is closed, so the test fails instead of
-        /// hanging.
+        /// What to do on a form of the named class once it has been in front for the given
+        /// milliseconds.
         /// </summary>
-        private static void WhileShown(Action show, Func<Form, int, bool> step)
+        private sealed class Step
         {
+            public readonly string FormName;
+            public readonly int After;
+            public readonly Action<Form> Act;
+
+            public Step(string formName, int after, Action<Form> act)
+            {
+                FormName = formName;
+                After = after;
+                Act = act;
+            }
+        }
+
+        /// <summary>
+        /// Runs show (which opens a dialog and waits for it) while the steps are taken in turn,
+        /// each posted to the form in front once it is of the class the step names and has been
+        /// there long enough. Forms still open 20 s after the last step (or a step whose form
+        /// never comes) are closed, so the test fails instead of hanging.
+        /// </summary>
+        private static void WhileShown(Action show, params Step[] steps)
+        {
+            Form front = null;
             DateTime shownAt = DateTime.MinValue;
-            bool done = false;
+            int next = 0;
             using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer())
             {
                 timer.Interval = 100;
                 timer.Tick += delegate
                 {
                     FormCollection open = Application.OpenForms;
-                    Form front = (open.Count > 0) ? open[open.Count - 1] : null;
-                    if (front == null || !front.Visible)
+                    Form now = (open.Count > 0) ? open[open.Count - 1] : null;
+                    if (now != front)
                     {
-                        return;
-                    }
-                    if (shownAt == DateTime.MinValue)
-                    {
+                        front = now;
                         shownAt = DateTime.Now;
                     }
                     int elapsed = (int)(DateTime.Now - shownAt).TotalMilliseconds;
-                    if (!done)
+                    if (next < steps.Length && front != null && front.Visible && front.GetType().Name == steps[next].FormName
+                        && elapsed >= steps[next].After)
                     {
-                        done = step(front, elapsed);
+                        // Posted, so a dialog the step opens runs its loop outside this tick.
+                        Action<Form> act = steps[next++].Act;
+                        Form on = front;
+                        on.BeginInvoke((MethodInvoker)delegate { act(on); });
                     }
                     else if (elapsed > 20000)
                     {
                         timer.Stop();
-                        front.Close();
+                        for (int i = open.Count - 1; i >= 0; i--)
+                        {
+                            open[i].Close();
+                        }
                     }
                 };
                 timer.Start();
                 show();
             }
-            Assert.True(done);
+            Assert.Equal(steps.Length, next);
+        }
+
+        /// <summary>
+        /// Picks the menu's item of the given text and chooses it.
+        /// </summary>
+        private static Step Choose(string menuName, string itemText)
+        {
+            return new Step(menuName, 0, delegate(Form menu)
+            {
+                int index = 0;
+                foreach (object item in (IEnumerable)typeof(Ui.Menu).GetField("m_items", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(menu))
+                {
+                    if ((string)item.GetType().GetField("Text").GetValue(item) == itemText)
+                    {
+                        ((Ui.Menu)menu).SelectedIndex = index;
+                        Press(menu, Keys.Return);
+                        return;
+                    }
+                    index++;
+                }
+                throw new InvalidOperationException("No item " + itemText);
+            });
+        }
+
+        private static string Text(string name)
+        {
+            Type strings = typeof(Program).Assembly.GetType("Product.Resources.Strings", true);
+            return (string)strings.GetProperty(name, BindingFlags.Static | BindingFlags.NonPublic).GetValue(null, null);
         }
 
         /// <summary>
@@ -97,9 +152,24 @@ namespace Product.Tests
         /// </summary>
         private static ServiceType WyeService()
         {
+            InstallServiceTypes();
             ServiceType serviceType = new ServiceType();
             serviceType.Load("S000F16.SRV");
             return serviceType;
+        }
+
+        /// <summary>
+        /// The service type files the program ships, where ServiceType reads them.
+        /// </summary>
+        private static void InstallServiceTypes([CallerFilePath] string thisFile = "")
+        {
+            string shipped = Path.Combine(Path.GetDirectoryName(Path.GetDirectoryName(Path.GetDirectoryName(thisFile))), "001_Product", "ServiceTypes");
+            Directory.CreateDirectory(ServiceType.SERVICE_TYPE_DIRECTORY);
+            foreach (string file in Directory.GetFiles(shipped))
+            {
+                File.Copy(file, Path.Combine(ServiceType.SERVICE_TYPE_DIRECTORY, Path.GetFileName(file)), true);
+            }
+            SpecialLists.ServiceTypeOptions.Clear();
         }
 
         private static object Field(object owner, string name)
@@ -184,8 +254,53 @@ namespace Product.Tests
             // 8 V above 120 V is the greatest change: 6.67 %.
             Assert.Equal(6.667f, view.GreatestPercentChange, 2);
         }
+        private static readonly FieldInfo DatabaseField = typeof(Program).GetField("m_database", BindingFlags.NonPublic | BindingFlags.Static);
+        private const string ConfigFile = @"\Flash\PowerMaster\PowerMasterConfig.xml";
+
+        /// <summary>
+        /// Runs action on a database of its own in place of the program's, and puts the
+        /// program's configuration file back afterwards.
+        /// </summary>
+        private static void OnDatabase(Action action)
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "TrendAndDisplayTests" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            string savedConfig = File.Exists(ConfigFile) ? File.ReadAllText(ConfigFile) : null;
+            object programDatabase = DatabaseField.GetValue(null);
+            TordeniaDatabase database = new TordeniaDatabase(Path.Combine(folder, "PowerMasterDatabase.sdf"));
+            DatabaseField.SetValue(null, database);
+            try
+            {
+                database.UpgradeSqlCeDatabaseFormatIfNecessary();
+                TordeniaDatabaseUpgrader.EnsureDatabaseIsCurrentVersion(database, 0, "SN0001");
+                action();
+            }
+            finally
+            {
+                Program.Current.Site = null;
+                database.Close();
+                DatabaseField.SetValue(null, programDatabase);
+                if (savedConfig == null)
+                {
+                    File.Delete(ConfigFile);
+                }
+                else
+                {
+                    File.WriteAllText(ConfigFile, savedConfig);
+                }
+                Configuration.Read();
+                Directory.Delete(folder, true);
+            }
+        }
+
+        private static void NonQuery(string sql)
+        {
+            TordeniaDatabase.PerformNonQuery(Program.Database.OpenConnection, sql);
+            Program.Database.Close();
+        }
+
         [Fact]
-        public void TransducerTestRegistersTheInputWorkedBackFromItsOutput()
+        public void TransducerTestFromTheMainMenuStoresTheRegistrationOfTheInputWorkedBackFromItsOutput()
         {
             // 0 to 500 W in gives 4 to 20 mA out, so the 12 mA read stands for 250 W. The analyzer
             // measures 3 x 120 V x 0.7 A = 252 W: the transducer registers 250 / 252 = 99.21 %,
@@ -193,52 +308,84 @@ namespace Product.Tests
             OnDevice("VoltageA=120\nVoltageB=120\nVoltageC=120\nCurrentA=0.7\nCurrentB=0.7\nCurrentC=0.7\n"
                 + "CurrentAngleA=0\nCurrentAngleB=240\nCurrentAngleC=120\nVoltageHarmonics=\nCurrentHarmonics=\nAuxCurrent=12\n", delegate
             {
-                Program.Current.TemporaryServiceType = WyeService();
-                string registration = null;
-                string error = null;
-                try
+                OnDatabase(delegate
                 {
-                    using (TransducerTestForm form = new TransducerTestForm("TX-1", 0, "SN 1", "Form 16", "S000F16.SRV",
-                        "0", "500", "4", "20", "W", "mA"))
+                    InstallServiceTypes();
+                    long siteKey = DatabaseKey.Generate().Value;
+                    NonQuery(string.Format(CultureInfo.InvariantCulture,
+                        "INSERT INTO SiteDescription (SiteID, SiteDescription_Key, Customer, MeterForm, Service, ServiceTypeFileName, Enabled, LastModified) "
+                        + "VALUES ('SITE-TX', {0}, 'Customer', '16', '4W-WYE', 'S000F16.SRV', 1, '2025-01-01 00:00:00')", siteKey));
+                    long transducerKey = DatabaseKey.Generate().Value;
+                    NonQuery(string.Format(CultureInfo.InvariantCulture,
+                        "INSERT INTO Transducer (Transducer_Key, Manufacturer, Model, ServiceTypeFileName, InputType, OutputType, InputMin, InputMax, "
+                        + "OutputMin, OutputMax, TestVoltage, LastModified, Enabled) VALUES ({0}, 'Acme', 'TX-1', 'S000F16.SRV', 'W', 'mA', 0, 500, 4, 20, 0, "
+                        + "'2025-01-01 00:00:00', 1)", transducerKey));
+                    Program.Current.Site = SiteInfo.Load(new DatabaseKey(siteKey), null);
+                    string registration = null;
+
+                    using (MnuMain menu = new MnuMain())
                     {
-                        WhileShown(delegate { form.ShowDialog(); }, delegate(Form front, int elapsed)
-                        {
-                            // The form reads the transducer once a second while it runs.
-                            if (elapsed < 1500)
+                        WhileShown(delegate { menu.ShowDialog(false); },
+                            Choose("MnuMain", Text("MeterTesting")),
+                            Choose("MnuMeterTesting", Text("TransducerTest")),
+                            Choose("MnuTransducerTesting", Text("TransducerTest")),
+                            new Step("frmTransducerTest", 0, delegate(Form setup)
                             {
-                                return false;
-                            }
-                            Label value = (Label)Field(form, "lblRegValue");
-                            if (registration == null)
+                                // The values last used are offered: the user types the transducer's.
+                                ((TextBox)Field(setup, "txtSerialNumber")).Text = "SN 1";
+                                ((TextBox)Field(setup, "txtInputLow")).Text = "0";
+                                ((TextBox)Field(setup, "txtInputHigh")).Text = "500";
+                                ((TextBox)Field(setup, "txtOutputLow")).Text = "4";
+                                ((TextBox)Field(setup, "txtOutputHigh")).Text = "20";
+                                ((ComboBox)Field(setup, "cboInput")).Text = "W";
+                                ((ComboBox)Field(setup, "cboOutput")).Text = "mA";
+                                Press(setup, Keys.F6);
+                            }),
+                            // The form reads the transducer once a second while it runs; F1
+                            // stops it and F6 is then Done.
+                            new Step("TransducerTestForm", 1500, delegate(Form test)
                             {
-                                registration = value.Text;
-                                Press(form, Keys.F5);
-                                return false;
-                            }
-                            error = value.Text;
-                            form.Close();
-                            return true;
-                        });
+                                registration = ((Label)Field(test, "lblRegValue")).Text;
+                                Press(test, Keys.F1);
+                                Press(test, Keys.F6);
+                            }),
+                            new Step("MnuMeterTesting", 0, delegate(Form meterTesting) { Press(meterTesting, Keys.Escape); }),
+                            new Step("MnuMain", 0, delegate(Form main) { main.Close(); }));
                     }
-                }
-                finally
-                {
-                    Program.Current.TemporaryServiceType = null;
-                }
-                Assert.Equal("99.21%", registration);
-                Assert.Equal("-0.79%", error);
-                Assert.False(DataAcquisition.Busy);
+
+                    Assert.Equal("99.21%", registration);
+                    DataTable stored = new DataTable();
+                    using (System.Data.SqlServerCe.SqlCeDataAdapter adapter = new System.Data.SqlServerCe.SqlCeDataAdapter(
+                        "SELECT m.Registration, m.Error, m.TransducerMeasured, m.PowermasterMeasured, m.InputType, c.CompSN, c.ComponentType "
+                        + "FROM TransducerTestMaster m JOIN ComponentTestRecord c ON c.ComponentTestRecord_Key = m.MasterTestRecord_Key",
+                        Program.Database.OpenConnection))
+                    {
+                        adapter.Fill(stored);
+                    }
+                    Program.Database.Close();
+                    Assert.Equal(1, stored.Rows.Count);
+                    DataRow row = stored.Rows[0];
+                    Assert.Equal(99.206, Convert.ToDouble(row["Registration"]), 3);
+                    Assert.Equal(-0.794, Convert.ToDouble(row["Error"]), 3);
+                    Assert.Equal(12.0, Convert.ToDouble(row["TransducerMeasured"]), 3);
+                    Assert.Equal(252.0, Convert.ToDouble(row["PowermasterMeasured"]), 3);
+                    Assert.Equal(new object[] { "W", "SN 1", 8 }, new object[] { row["InputType"], row["CompSN"], Convert.ToInt32(row["ComponentType"]) });
+                    Assert.False(DataAcquisition.Busy);
+                });
             });
         }
 
         [Fact]
         public void F8HotKeyShowsTheVectorDiagramOfTheReadings()
         {
-            // Phase A at 0 degrees points to nine o'clock, phase B at 240 degrees to about one
-            // o'clock (150 degrees counterclockwise from six).
+            // With the vectors' clock position at 3 (the default), phase A at 0 degrees points to
+            // nine o'clock, phase B at 240 degrees to about one o'clock (150 degrees
+            // counterclockwise from six).
             OnDevice("VoltageA=120\nVoltageB=120\nVoltageC=120\nVoltageAngleA=0\nVoltageAngleB=240\nVoltageAngleC=120\n"
                 + "CurrentA=5\nCurrentB=5\nCurrentC=5\nCurrentAngleA=0\nCurrentAngleB=240\nCurrentAngleC=120\n", delegate
             {
+                Configuration.VectorClockPosition = 3;
+                DataAcquisition.SetVectorClockPosition();
                 Program.Current.TemporaryServiceType = WyeService();
                 Bitmap drawn = null;
                 GraphConst.GraphType shown = GraphConst.GraphType.PMGT_STATUS;
@@ -246,7 +393,7 @@ namespace Product.Tests
                 {
                     using (HotKeyManager hotKeys = new HotKeyManager())
                     {
-                        WhileShown(delegate { hotKeys.HotKeyHandler(null, new KeyEventArgs(Keys.F8)); }, delegate(Form front, int elapsed)
+                        WhileShown(delegate { hotKeys.HotKeyHandler(null, new KeyEventArgs(Keys.F8)); }, new Step("GraphCaptureForm", 0, delegate(Form front)
                         {
                             GraphViewport viewport = (GraphViewport)Field(front, "m_viewport");
                             shown = viewport.GraphType;
@@ -254,8 +401,7 @@ namespace Product.Tests
                             viewport.DrawToBitmap(drawn, new Rectangle(0, 0, viewport.Width, viewport.Height));
                             // The same hot key closes the graph again.
                             Press(front, Keys.F8);
-                            return true;
-                        });
+                        }));
                     }
                 }
                 finally
@@ -274,6 +420,44 @@ namespace Product.Tests
                 Assert.Equal(Configuration.GetColor(0).ToArgb(), drawn.GetPixel(originX - along, originY).ToArgb());
                 Assert.Equal(Configuration.GetColor(1).ToArgb(),
                     drawn.GetPixel(originX + (int)Math.Round(along * 0.5), originY - (int)Math.Round(along * 0.866)).ToArgb());
+            });
+        }
+
+        [Fact]
+        public void F9HotKeyWithNoSiteAsksForTheProbesOnTheDefaultServiceTypeAndShowsThePowerMeter()
+        {
+            OnDevice("VoltageA=120\nCurrentA=5\n", delegate
+            {
+                InstallServiceTypes();
+                Program.Current.Site = null;
+                Program.Current.TemporaryServiceType = null;
+                string asked = null;
+                GraphConst.GraphType shown = GraphConst.GraphType.PMGT_STATUS;
+                try
+                {
+                    using (HotKeyManager hotKeys = new HotKeyManager())
+                    {
+                        WhileShown(delegate { hotKeys.HotKeyHandler(null, new KeyEventArgs(Keys.F9)); },
+                            new Step("frmProbeSelectForComponentTest", 0, delegate(Form probes)
+                            {
+                                asked = ((Forms.frmProbeSelectForComponentTest)probes).ServiceType.FileName;
+                                Press(probes, Keys.F6);
+                            }),
+                            new Step("GraphCaptureForm", 0, delegate(Form front)
+                            {
+                                shown = ((GraphViewport)Field(front, "m_viewport")).GraphType;
+                                Press(front, Keys.F9);
+                            }));
+                    }
+                    // The probes chosen stay with the service type for the next measurement.
+                    Assert.Equal(ServiceType.Default.FileName, asked);
+                    Assert.Equal(asked, Program.Current.TemporaryServiceType.FileName);
+                }
+                finally
+                {
+                    Program.Current.TemporaryServiceType = null;
+                }
+                Assert.Equal(GraphConst.GraphType.PMGT_POWER_METER, shown);
             });
         }
     }

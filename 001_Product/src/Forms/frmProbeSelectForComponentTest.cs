@@ -907,8 +907,9 @@ namespace Product.Forms
 
             ShowNotifications(true);
 
-            // Passed in a serviceType.
-            m_serviceType = serviceType;
+            // Passed in a serviceType; with none (no site chosen yet) the probes are detected on
+            // the default one, the type the session falls back to.
+            m_serviceType = serviceType ?? ServiceType.Default;
 
             this.SoftKeys.CreateKey(SK_CONTINUE, 0, Strings.Continue, Keys.F6, this.skContinue_Press, NamedColors.SOFTKEY_LEGEND_BRIGHT_COLORS);
             this.SoftKeys.CreateKey(0, 1, Strings.Reset, Keys.F2, this.skReset_Press);
