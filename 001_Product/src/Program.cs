@@ -500,6 +500,8 @@ namespace Product {
             // The culture must be set before the status messages below are read from Strings.
             Strings.Culture = new System.Globalization.CultureInfo(Configuration.Language);
             Info.SetCulture(Configuration.Language);
+            // The date and time formats set in Utilities take effect at start, as after a reset on the analyzer.
+            Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo(Thread.CurrentThread.CurrentCulture.Name) { DateTimeFormat = SystemDateTimeFormatForm.DateTimeRegistryAccessor.Load() };
 
             m_loadingMessage.Message = Strings.InitializingLowLevelDLLs;
 

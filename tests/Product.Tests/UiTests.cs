@@ -51,7 +51,11 @@ namespace Product.Tests
                     }
                     if (queue.Count > 0)
                     {
-                        Press(front, queue.Dequeue());
+                        // Pressed from the message loop, not inside Tick: on Mono a key that
+                        // closes a modal form runs its Closing (and any prompt it opens) at once,
+                        // and Mono fires no timer again while its Tick is still running.
+                        Keys key = queue.Dequeue();
+                        front.BeginInvoke((MethodInvoker)delegate { Press(front, key); });
                     }
                     else if (++idleTicks > 60)
                     {
@@ -175,7 +179,7 @@ namespace Product.Tests
             return null;
         }
 
-        [Fact(Skip = "Fails in the Mono test host here; see the closing note")]
+        [Fact]
         public void TestNotesFormAsksBeforeDroppingEditsAndStaysOpenOnCancel()
         {
             using (Forms.TestSessionInfoForm form = new Forms.TestSessionInfoForm(ComponentTestRecordInfo.Create()))
