@@ -16,9 +16,10 @@
  *     says) registering MeterErrorPercent fast; a meter test ends by itself at the test's
  *     pulse count or time;
  *   - while the waveform generator runs, it sets the currents (and voltages, with WfgHasVoltage).
- * The program's named events (data ready, meter pulse, battery, WFG overload) are signalled
- * through the Mono runtime the program runs in, by the program's own Utility.NamedEvent, as the
- * analyzer's low level set the named kernel events on Windows CE.
+ * The program's named events (data ready, meter pulse, battery, WFG overload) are set through the
+ * Mono runtime the program runs in, on the program's own Utility.NamedEvent, as the analyzer's low
+ * level set the named kernel events on Windows CE: one thread of this library, attached to the
+ * runtime, sets them in the application domain that last called in.
  *
  * Marshalling as Mono does it: bool is a 4-byte int, strings and StringBuilders without
  * CharSet.Unicode or LPWStr are UTF-8 char*, the others UTF-16.
@@ -350,6 +351,7 @@ static struct {
     char localized[MAX_STRINGS][64];
     /* acquisition */
     int acquisitionOn, acquisitionMode;
+    int endUnannounced;                /* a meter test ended by itself since the last data ready */
     double testStart;                  /* monotonic time the test started */
     double stoppedSeconds;             /* analyzer seconds the last test ran, once it stopped */
     double lastAccumulate;             /* monotonic time energies were last summed */
@@ -394,6 +396,10 @@ static struct {
     MonoObject *(*runtime_invoke)(void *, void *, void **, MonoObject **);
     int32_t (*runtime_is_shutting_down)(void);
     int32_t (*domain_is_unloading)(void *);
+    void *(*enter_gc_safe)(void **);
+    void *(*thread_current)(void);
+    void *(*object_get_class)(void *);
+    void (*exit_gc_safe)(void *, void **);
     volatile int haveDomain;
     int32_t domainId;                  /* domain of the program that last called in (root: 0) */
     void *eventClass;
@@ -427,18 +433,24 @@ static void mono_bind(void)
     M.runtime_invoke = dlsym(RTLD_DEFAULT, "mono_runtime_invoke");
     M.runtime_is_shutting_down = dlsym(RTLD_DEFAULT, "mono_runtime_is_shutting_down");
     M.domain_is_unloading = dlsym(RTLD_DEFAULT, "mono_domain_is_unloading");
+    M.enter_gc_safe = dlsym(RTLD_DEFAULT, "mono_threads_enter_gc_safe_region_unbalanced");
+    M.thread_current = dlsym(RTLD_DEFAULT, "mono_thread_current");
+    M.object_get_class = dlsym(RTLD_DEFAULT, "mono_object_get_class");
+    M.exit_gc_safe = dlsym(RTLD_DEFAULT, "mono_threads_exit_gc_safe_region_unbalanced");
     M.ok = M.domain_get && M.domain_get_id && M.domain_get_by_id && M.root_domain && M.domain_set &&
-           M.thread_attach && M.thread_detach && M.domain_is_unloading &&
+           M.thread_attach && M.thread_detach && M.domain_is_unloading && M.runtime_is_shutting_down &&
+           M.enter_gc_safe && M.exit_gc_safe && M.thread_current && M.object_get_class &&
            M.assembly_foreach && M.assembly_get_image && M.class_from_name && M.method_from_name && M.runtime_invoke;
     if (M.ok) {
         void *(*profiler_create)(void *) = dlsym(RTLD_DEFAULT, "mono_profiler_create");
-        void (*on_unloading)(void *, void (*)(void *, void *)) = dlsym(RTLD_DEFAULT, "mono_profiler_set_domain_unloading_callback");
+        void (*on_unloading)(void *, void (*)(void *, void *)) =
+            dlsym(RTLD_DEFAULT, "mono_profiler_set_domain_unloading_callback");
         if (profiler_create && on_unloading)
             on_unloading(profiler_create(NULL), domain_unloading);
     }
 }
 
-/* Remembers the application domain of the program calling in, for the signalling threads. */
+/* Remembers the application domain of the program calling in, where the events are set. */
 static void note_caller(void)
 {
     mono_bind();
@@ -460,20 +472,27 @@ static void find_event_class(void *assembly, void *unused)
         M.eventClass = klass;
 }
 
-/* Sets the program's named event made by the given factory (e.g. "CreateDataReadyEvent"). */
-static void signal_event(const char *factory)
+/* The events, by the NamedEvent factory that makes each. */
+enum { EV_DATA_READY, EV_METER_PULSE, EV_BATTERY_LOW, EV_BATTERY_CRITICAL, EV_HEARTBEAT, EV_WFG_OVERLOAD, EV_COUNT };
+static const char *const EVENT_FACTORY[EV_COUNT] = { "CreateDataReadyEvent", "CreateMeterPulseEvent",
+    "CreateBatteryLowEvent", "CreateBatteryCriticalEvent", "CreateBatteryMonitorHeartbeatEvent",
+    "CreateWfgAmplitudeOverloadEvent" };
+
+static pthread_mutex_t g_signalLock = PTHREAD_MUTEX_INITIALIZER;
+static pthread_cond_t g_signalWake = PTHREAD_COND_INITIALIZER;
+static unsigned g_signalPending;
+static int g_signalerStarted;
+
+/* Sets the program's named event made by the factory, in the program's domain. */
+static void deliver(const char *factory)
 {
-    void *domain, *thread, *create, *set, *dispose;
+    void *domain, *create, *set, *dispose;
     MonoObject *ev, *exc = NULL;
-    mono_bind();
-    if (!M.ok || !M.haveDomain || (M.runtime_is_shutting_down && M.runtime_is_shutting_down()))
+    if (!M.haveDomain || M.runtime_is_shutting_down())
         return;
-    thread = M.thread_attach(M.root_domain());
-    domain = M.haveDomain ? M.domain_get_by_id(M.domainId) : NULL;
-    if (!domain || M.domain_is_unloading(domain) || (domain != M.root_domain() && !M.domain_set(domain, 0))) {
-        M.thread_detach(thread);
+    domain = M.domain_get_by_id(M.domainId);
+    if (!domain || M.domain_is_unloading(domain) || (domain != M.root_domain() && !M.domain_set(domain, 0)))
         return;
-    }
     if (!M.eventClass)
         M.assembly_foreach(find_event_class, NULL);
     if (M.eventClass) {
@@ -487,7 +506,71 @@ static void signal_event(const char *factory)
             M.runtime_invoke(dispose, ev, NULL, &exc);
         }
     }
-    M.thread_detach(thread);
+    if (domain != M.root_domain())
+        M.domain_set(M.root_domain(), 0);
+}
+
+/* The one thread that enters the runtime: attached once, it delivers the events asked for. */
+static void *signaler_main(void *arg)
+{
+    void *self, *setBackground;
+    int32_t yes = 1;
+    void *args[1] = { &yes };
+    MonoObject *exc = NULL;
+    (void)arg;
+    M.thread_attach(M.root_domain());
+    /* a background thread, which the runtime does not wait for when the program ends */
+    self = M.thread_current();
+    setBackground = self ? M.method_from_name(M.object_get_class(self), "set_IsBackground", 1) : NULL;
+    if (setBackground)
+        M.runtime_invoke(setBackground, self, args, &exc);
+    for (;;) {
+        unsigned pending;
+        int k;
+        void *stackdata, *cookie;
+        /* Waiting, the thread runs no managed code, so the runtime need not stop it (collection,
+         * unloading a domain); it looks every 200 ms whether the program is ending. */
+        cookie = M.enter_gc_safe(&stackdata);
+        pthread_mutex_lock(&g_signalLock);
+        while (!g_signalPending && !M.runtime_is_shutting_down()) {
+            struct timespec until;
+            clock_gettime(CLOCK_REALTIME, &until);
+            until.tv_nsec += 200000000L;
+            if (until.tv_nsec >= 1000000000L) {
+                until.tv_sec++;
+                until.tv_nsec -= 1000000000L;
+            }
+            pthread_cond_timedwait(&g_signalWake, &g_signalLock, &until);
+        }
+        pending = g_signalPending;
+        g_signalPending = 0;
+        pthread_mutex_unlock(&g_signalLock);
+        M.exit_gc_safe(cookie, &stackdata);
+        if (M.runtime_is_shutting_down())
+            break;
+        for (k = 0; k < EV_COUNT; k++)
+            if (pending & (1u << k))
+                deliver(EVENT_FACTORY[k]);
+    }
+    M.thread_detach(self);
+    return NULL;
+}
+
+/* Asks for the event to be set (by the signaler thread). */
+static void signal_event(int event)
+{
+    pthread_t thread;
+    mono_bind();
+    if (!M.ok || !M.haveDomain)
+        return;
+    pthread_mutex_lock(&g_signalLock);
+    g_signalPending |= 1u << event;
+    if (!g_signalerStarted && pthread_create(&thread, NULL, signaler_main, NULL) == 0) {
+        pthread_detach(thread);
+        g_signalerStarted = 1;
+    }
+    pthread_cond_signal(&g_signalWake);
+    pthread_mutex_unlock(&g_signalLock);
 }
 
 /* A background thread calling tick() every period seconds while *on. */
@@ -677,6 +760,7 @@ static void accumulate(void)
     if (ended) {
         S.stoppedSeconds = scaled(now - S.testStart);
         S.acquisitionOn = 0;
+        S.endUnannounced = 1;
     }
 }
 
@@ -685,6 +769,7 @@ static void start_acquisition(int mode)
     accumulate();
     S.acquisitionOn = 1;
     S.acquisitionMode = mode;
+    S.endUnannounced = 0;
     S.testStart = S.lastAccumulate = mono_now();
     S.stoppedSeconds = 0;
     S.testWallStart = time(NULL);
@@ -715,7 +800,18 @@ static int meter_pulses(void)
 /* events the program waits on                                                                 */
 
 static double data_ready_period(void) { return cfg_num("DataReadySeconds", 1.0); }
-static void data_ready_tick(void) { signal_event("CreateDataReadyEvent"); }
+/* A data trend sets the event itself, once per interval recorded (trend_main). The end of a
+ * meter test is announced with the data of its end. */
+static void data_ready_tick(void)
+{
+    if (S.acquisitionMode == ACQ_TREND)
+        return;
+    pthread_mutex_lock(&g_lock);
+    accumulate();
+    S.endUnannounced = 0;
+    pthread_mutex_unlock(&g_lock);
+    signal_event(EV_DATA_READY);
+}
 static Ticker g_dataReady = { .period = data_ready_period, .tick = data_ready_tick };
 
 /* While the pulses are monitored, the meter under test, being energized, sends a pulse per MeterKt
@@ -735,7 +831,7 @@ static void pulse_tick(void)
     g_monitorLast = now;
     pthread_mutex_unlock(&g_lock);
     if (kt > 0 && floor(g_monitorEnergy / kt) > floor(before / kt))
-        signal_event("CreateMeterPulseEvent");
+        signal_event(EV_METER_PULSE);
 }
 static Ticker g_pulses = { .period = pulse_poll_period, .tick = pulse_tick };
 
@@ -744,15 +840,13 @@ static double battery_period(void) { return cfg_num("BatteryMonitorSeconds", 20.
 static void battery_tick(void)
 {
     double pct = cfg_num("BatteryPercent", 100.0);
-    signal_event("CreateBatteryMonitorHeartbeatEvent");
+    signal_event(EV_HEARTBEAT);
     if (!cfg_flag("PluggedIntoAC", 1)) {
         if (pct <= cfg_num("BatteryCriticalPercent", 5.0))
-            signal_event("CreateBatteryCriticalEvent");
+            signal_event(EV_BATTERY_CRITICAL);
         else if (pct <= cfg_num("BatteryLowPercent", 15.0))
-            signal_event("CreateBatteryLowEvent");
+            signal_event(EV_BATTERY_LOW);
     }
-    if (W.running && cfg_flag("WfgAmplifierOverheated", 0))
-        signal_event("CreateWfgAmplitudeOverloadEvent");
 }
 static Ticker g_battery = { .period = battery_period, .tick = battery_tick };
 
@@ -1645,6 +1739,7 @@ void TORDENIA_StopAcquisition(void)
     if (S.acquisitionOn)
         S.stoppedSeconds = test_seconds();
     S.acquisitionOn = 0;
+    S.endUnannounced = 0;
     g_trendStop = 1;
     pthread_mutex_unlock(&g_lock);
 }
@@ -1654,7 +1749,9 @@ BOOL TORDENIA_IsAcquisitionOn(void)
     BOOL on;
     pthread_mutex_lock(&g_lock);
     accumulate();
-    on = S.acquisitionOn;
+    /* While data ready is monitored, a meter test that ended by itself is busy until the data
+     * ready that comes with its end, as the analyzer sends its status with its data. */
+    on = S.acquisitionOn || (S.endUnannounced && g_dataReady.on);
     pthread_mutex_unlock(&g_lock);
     return on;
 }
@@ -1974,7 +2071,7 @@ static void *trend_main(void *arg)
         pthread_mutex_lock(&g_lock);
         T.last = d;
         pthread_mutex_unlock(&g_lock);
-        signal_event("CreateDataReadyEvent");
+        signal_event(EV_DATA_READY);
     }
     fclose(f);
     pthread_mutex_lock(&g_lock);
@@ -2143,6 +2240,9 @@ static void wfg_take(const float *voltageValues, const float *voltageAngles, con
     W.paused = 0;
     W.currentsOpen = 0;
     pthread_mutex_unlock(&g_lock);
+    /* an overheated amplifier overloads as soon as it drives the outputs */
+    if (cfg_flag("WfgAmplifierOverheated", 0))
+        signal_event(EV_WFG_OVERLOAD);
 }
 
 /* Runs through coarse and fine regulation, meter warm-up and system stabilization (analyzer

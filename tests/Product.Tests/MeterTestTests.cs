@@ -107,10 +107,11 @@ namespace Product.Tests
         private void StartAnalyzer(float meterKt, float meterErrorPercent, string more)
         {
             string file = Path.Combine(m_folder, "device.settings");
+            // The settings given first count: more goes before the defaults here.
             File.WriteAllText(file, string.Format(CultureInfo.InvariantCulture,
-                "IsFourSeries=false\nIsEightSeries=false\nIsSmallScreen=false\nHasWfg=true\nWfgHasVoltage=true\n" +
+                "{2}IsFourSeries=false\nIsEightSeries=false\nIsSmallScreen=false\nHasWfg=true\nWfgHasVoltage=true\n" +
                 "VoltageHarmonics=\nCurrentHarmonics=\nTimeScale=5\nDataReadySeconds=1\n" +
-                "MeterKt={0}\nMeterErrorPercent={1}\n{2}", meterKt, meterErrorPercent, more));
+                "MeterKt={0}\nMeterErrorPercent={1}\n", meterKt, meterErrorPercent, more));
             Environment.SetEnvironmentVariable("ANALYZER_DEVICE_SETTINGS", file);
             File.Delete(ConfigFile);
             Configuration.Read();
@@ -278,7 +279,9 @@ namespace Product.Tests
                         && (queue.Peek().Ready == null || queue.Peek().Ready(front)))
                     {
                         idleTicks = 0;
-                        queue.Dequeue().Act(front);
+                        // Posted, so a dialog the step opens runs its loop outside this tick.
+                        Step step = queue.Dequeue();
+                        front.BeginInvoke((MethodInvoker)delegate { step.Act(front); });
                     }
                     else if (++idleTicks > 1200)
                     {
@@ -365,6 +368,14 @@ namespace Product.Tests
             return (bool)Field(form, "CanProceed");
         }
 
+        /// <summary>
+        /// The demand test setup has the load box running.
+        /// </summary>
+        private static bool LoadBoxIsOn(Form form)
+        {
+            return Field(form, "m_condition").ToString() == "On";
+        }
+
         private static string Text(string name)
         {
             Type strings = typeof(Program).Assembly.GetType("Product.Resources.Strings", true);
@@ -411,7 +422,7 @@ namespace Product.Tests
 
         #endregion
 
-        [Fact(Skip = "Fails in the Mono test host here; see the closing note")]
+        [Fact]
         public void TestMeterWithASiteStoresTheRegistrationOfEachTestOfThePhantomLoadSetup()
         {
             // The meter under test gives a pulse per 0.1 Wh and runs 0.2 % fast.
@@ -451,7 +462,7 @@ namespace Product.Tests
             }
         }
 
-        [Fact(Skip = "Fails in the Mono test host here; see the closing note")]
+        [Fact]
         public void TestMeterWithoutASiteFailsAMeterWhoseKtWasEnteredWrong()
         {
             // A four-series analyzer tests a meter on its own; its constant is 0.1 Wh per pulse
@@ -493,6 +504,281 @@ namespace Product.Tests
                 Assert.InRange(registration, 109.99, 110.01);
                 Assert.Equal(TestPassFailStatus.Fail, Convert.ToInt32(interval["Passed"]));
             }
+        }
+
+        [Fact]
+        public void DemandTestWithASiteComparesTheMeterDemandWithTheLoadBoxEnergyOverTheInterval()
+        {
+            // The customer's 120 V on every phase; the load box sends 5 A on each, in phase.
+            StartAnalyzer(0.1f, 0.0f, "TimeScale=30\nWfgHasVoltage=false\n");
+            SiteInfo site = SelectSite("SITE-DM", AddMeter("D1", 0.5f, 0.1f), 0.1f);
+            float amps;
+            int interval;
+
+            using (Forms.frmPhantomLoadDemandTest setup = new Forms.frmPhantomLoadDemandTest(Forms.frmPhantomLoadDemandTest.TestType.DEMAND))
+            {
+                DialogResult chosen = Run(() => setup.ShowDialog(),
+                    Key("frmPhantomLoadDemandTest", Keys.F1),
+                    When("frmPhantomLoadDemandTest", LoadBoxIsOn, PressKey(Keys.F6)));
+                Assert.Equal(DialogResult.OK, chosen);
+                amps = setup.Amps;
+                interval = setup.DemandInterval;
+            }
+            Assert.Equal(5.0f, amps);
+            Assert.Equal(1, interval);
+
+            string actual = null, registration = null;
+            using (Forms.CapturePhantomLoadDemandTest capture = new Forms.CapturePhantomLoadDemandTest(amps, interval))
+            {
+                DialogResult result = Run(() => capture.ShowDialog(),
+                    Key("PromptForm", Keys.F6),
+                    When("CapturePhantomLoadDemandTest", f => Find<TextBox>(f, "txtMeterDemand").Visible, Write("txtMeterDemand", "1.75")),
+                    Key("CapturePhantomLoadDemandTest", Keys.F2),
+                    On("CapturePhantomLoadDemandTest", delegate(Form f)
+                    {
+                        actual = Find<Label>(f, "lblActualDemand").Text;
+                        registration = Find<Label>(f, "lblRegistration").Text;
+                    }),
+                    Key("CapturePhantomLoadDemandTest", Keys.F6));
+                Assert.Equal(DialogResult.OK, result);
+            }
+            // 3 x 120 V x 5 A = 1.8 kW over the interval; the meter shows 1.75 kW, so it
+            // registers 100 x 1.8 / 1.75 = 102.857 %.
+            Assert.Equal("1.80000", actual);
+            Assert.Equal("102.85714", registration);
+            DataTable stored = Fill(string.Format("SELECT ActualDemand, MeterDemand, DemandInterval, TestAmps, Mode FROM PhantomLoadDemandTestMaster " +
+                "WHERE MasterTestRecord_Key = {0}", site.MasterTestRecord.Key.Value));
+            Assert.Equal(1, stored.Rows.Count);
+            Assert.Equal(1.8, Convert.ToDouble(stored.Rows[0]["ActualDemand"]), 3);
+            Assert.Equal(1.75, Convert.ToDouble(stored.Rows[0]["MeterDemand"]), 3);
+            Assert.Equal(1, Convert.ToInt32(stored.Rows[0]["DemandInterval"]));
+            Assert.Equal(5.0, Convert.ToDouble(stored.Rows[0]["TestAmps"]), 3);
+            Assert.Equal(Text("KW"), (string)stored.Rows[0]["Mode"]);
+        }
+
+        [Fact]
+        public void DemandTestWithoutASiteShowsNoRegistrationForAMeterDemandOfZero()
+        {
+            StartAnalyzer(0.1f, 0.0f, "TimeScale=30\nWfgHasVoltage=false\n");
+            File.Copy(Path.Combine(ServiceType.SERVICE_TYPE_DIRECTORY, "S000F09.SRV"), Path.Combine(ServiceType.SERVICE_TYPE_DIRECTORY, "F9.SRV"), true);
+            AddMeter("D2", 0.5f, 0.1f);
+            // The form the last component test was made on comes up first.
+            Configuration.ComponentTestMeterForm = "9";
+
+            using (Forms.frmPhantomLoadDemandTest setup = new Forms.frmPhantomLoadDemandTest(Forms.frmPhantomLoadDemandTest.TestType.DEMAND))
+            {
+                DialogResult chosen = Run(() => setup.ShowDialog(),
+                    On("frmPhantomLoadDemandTest", Pick("cboForm", "9")),
+                    On("frmPhantomLoadDemandTest", Pick("cboMeterModel", "D2")),
+                    On("frmPhantomLoadDemandTest", Write("txtMfgSn", "SN-9")),
+                    On("frmPhantomLoadDemandTest", Write("txtAmps", "2.5")),
+                    Key("frmPhantomLoadDemandTest", Keys.F1),
+                    When("frmPhantomLoadDemandTest", LoadBoxIsOn, PressKey(Keys.F6)));
+                Assert.Equal(DialogResult.OK, chosen);
+            }
+            // The meter under test is recorded as a component, its service type from its form.
+            ComponentTestRecordInfo component = Program.Current.Component;
+            Assert.Equal("F9.SRV", component.ServiceTypeFileName);
+            Assert.Equal("SN-9", component.CompSN);
+
+            string actual = null, registration = null;
+            using (Forms.CapturePhantomLoadDemandTest capture = new Forms.CapturePhantomLoadDemandTest(2.5f, 1))
+            {
+                Run(() => capture.ShowDialog(),
+                    Key("PromptForm", Keys.F6),
+                    When("CapturePhantomLoadDemandTest", f => Find<TextBox>(f, "txtMeterDemand").Visible, Write("txtMeterDemand", "0")),
+                    Key("CapturePhantomLoadDemandTest", Keys.F2),
+                    On("CapturePhantomLoadDemandTest", delegate(Form f)
+                    {
+                        actual = Find<Label>(f, "lblActualDemand").Text;
+                        registration = Find<Label>(f, "lblRegistration").Text;
+                    }),
+                    Key("CapturePhantomLoadDemandTest", Keys.F6));
+            }
+            // 3 x 120 V x 2.5 A = 0.9 kW; with no meter demand there is no registration.
+            Assert.Equal("0.90000", actual);
+            Assert.Equal("0.00000", registration);
+            DataTable stored = Fill(string.Format("SELECT ActualDemand, MeterDemand FROM PhantomLoadDemandTestMaster WHERE MasterTestRecord_Key = {0}",
+                component.Key.Value));
+            Assert.Equal(1, stored.Rows.Count);
+            Assert.Equal(0.9, Convert.ToDouble(stored.Rows[0]["ActualDemand"]), 3);
+            Assert.Equal(0.0, Convert.ToDouble(stored.Rows[0]["MeterDemand"]), 3);
+        }
+
+        [Fact]
+        public void CustomerLoadTestOnTheMeterTestingMenuStoresTheRegistrationAgainstTheSiteKt()
+        {
+            // The customer's load: 120 V and 5 A in phase on each phase; the meter gives a pulse
+            // per 0.5 Wh and runs 0.3 % fast.
+            StartAnalyzer(0.5f, 0.3f, "");
+            SiteInfo site = SelectSite("SITE-CL", AddMeter("C1", 0.5f, 0.5f), 0.5f);
+
+            using (MnuMeterTesting menu = new MnuMeterTesting())
+            {
+                menu.SelectedIndex = IndexOfItem(menu, Text("CustomerLoadTest"));
+                Run(() => menu.ShowDialog(false),
+                    Key("MnuMeterTesting", Keys.Return),
+                    On("frmCustomerLoad", Write("txtRevs", "5")),
+                    Key("frmCustomerLoad", Keys.F6),
+                    When("PulseForm", PreTestCheckPassed, PressKey(Keys.F6)),
+                    When("CaptureCustomerLoad", f => DataAcquisition.TestDataAvailable, PressKey(Keys.F6)));
+            }
+
+            DataTable stored = StoredIntervals(site.MasterTestRecord.Key);
+            Assert.Equal(1, stored.Rows.Count);
+            DataRow interval = stored.Rows[0];
+            // 5 pulses of 0.5 Wh against 2.5 Wh / 1.003 measured: 100.3 %, inside class 0.5.
+            Assert.Equal(5.0, Convert.ToDouble(interval["MeasuredPulses"]), 3);
+            double registration = Registration(interval, 0.5);
+            Assert.Equal(registration, Convert.ToDouble(interval["PercentRegistration"]), 3);
+            Assert.InRange(registration, 100.29, 100.31);
+            Assert.Equal(TestPassFailStatus.Pass, Convert.ToInt32(interval["Passed"]));
+        }
+
+        [Fact]
+        public void MultipleMeterTestRunsTheCustomerLoadTestOfTheFirstSiteChosen()
+        {
+            StartAnalyzer(0.5f, -0.4f, "");
+            SelectSite("SITE-M0", AddMeter("M0", 0.5f, 0.5f), 0.5f);
+            long firstKey = DatabaseKey.Generate().Value;
+            NonQuery(string.Format(CultureInfo.InvariantCulture,
+                "INSERT INTO SiteDescription (SiteID, SiteDescription_Key, Customer, Meter_Key, MeterForm, Service, ServiceTypeFileName, Kt, " +
+                "Enabled, LastModified) VALUES ('SITE-MM', {0}, 'Second', {1}, '9', '4W-WYE', 'S000F09.SRV', 0.5, 1, '2025-01-01 00:00:00')",
+                firstKey, AddMeter("M1", 0.5f, 0.5f).Value));
+            Configuration.MultipleMeter1 = "SITE-MM";
+
+            using (MnuMeterTesting menu = new MnuMeterTesting())
+            {
+                // The menu names this item itself; the string table has none.
+                menu.SelectedIndex = IndexOfItem(menu, "Multiple Meter Test");
+                Run(() => menu.ShowDialog(false),
+                    Key("MnuMeterTesting", Keys.Return),
+                    On("frmMultipleMeter", Write("txtRevs", "4")),
+                    Key("frmMultipleMeter", Keys.F6),
+                    When("PulseForm", PreTestCheckPassed, PressKey(Keys.F6)),
+                    When("CaptureCustomerLoad", f => DataAcquisition.TestDataAvailable, PressKey(Keys.F6)));
+            }
+
+            // The first site chosen became the current site and its meter was tested: 4 pulses,
+            // the meter 0.4 % slow.
+            Assert.Equal("SITE-MM", Program.Current.Site.SiteId);
+            Assert.Equal("SITE-MM", Configuration.MultipleMeter1);
+            DataTable stored = StoredIntervals(Program.Current.Site.MasterTestRecord.Key);
+            Assert.Equal(1, stored.Rows.Count);
+            Assert.Equal(4.0, Convert.ToDouble(stored.Rows[0]["MeasuredPulses"]), 3);
+            Assert.InRange(Registration(stored.Rows[0], 0.5), 99.59, 99.61);
+            Assert.Equal(TestPassFailStatus.Pass, Convert.ToInt32(stored.Rows[0]["Passed"]));
+        }
+
+        [Fact]
+        public void CreepTestCountsTheTimeTheMeterIsWatchedAndKeepsTheMeterForm()
+        {
+            // A four-series analyzer with the meter in its socket adapter.
+            StartAnalyzer(0.5f, 0.0f, "IsFourSeries=true\nHasMTA15ZConnected=true\n");
+            Configuration.ComponentTestMeterForm = "16";
+            string elapsed = null;
+
+            using (Forms.frmCreepTest form = new Forms.frmCreepTest())
+            {
+                Run(() => form.ShowDialog(),
+                    On("frmCreepTest", Pick("cboForm", "9")),
+                    Key("frmCreepTest", Keys.F6),
+                    When("frmCreepTest", f => Find<Label>(f, "lblTime").Text == "00h:00m:02s", delegate(Form f)
+                    {
+                        elapsed = Find<Label>(f, "lblTime").Text;
+                        Press(f, Keys.F6);
+                    }));
+            }
+
+            Assert.Equal("00h:00m:02s", elapsed);
+            Assert.Equal("9", Configuration.ComponentTestMeterForm);
+            Assert.Null(Program.Current.Component);
+        }
+
+        [Fact]
+        public void EventTableListsEachSignalLeavingItsBandWithItsStartAndStopTimes()
+        {
+            StartAnalyzer(0.5f, 0.0f, "");
+            // A recording of 32 signals: a reference record, then four records a second apart.
+            // Signal 0 rises 25 % at 1 s and is back at 3 s; signal 5 drops 20 % at 2 s for good.
+            string file = Path.Combine(m_folder, "trend.dat");
+            using (BinaryWriter w = new BinaryWriter(File.Create(file)))
+            {
+                for (int record = 0; record < 5; record++)
+                {
+                    w.Write((double)record);
+                    for (int signal = 0; signal < 32; signal++)
+                    {
+                        float value = 100f;
+                        if (signal == 0 && (record == 1 || record == 2)) value = 125f;
+                        if (signal == 5 && record >= 2) value = 80f;
+                        w.Write(value);
+                    }
+                }
+            }
+            string[] labels = new string[32];
+            for (int i = 0; i < 32; i++)
+            {
+                labels[i] = "S" + i;
+            }
+
+            List<string> rows = new List<string>();
+            // The band is 10 % below to 20 % above the reference.
+            using (Forms.frmEventTable form = new Forms.frmEventTable(file, labels, 5, 0.1f, 0.2f))
+            {
+                Run(() => form.ShowDialog(),
+                    On("frmEventTable", delegate(Form f)
+                    {
+                        foreach (ListViewItem item in Find<ListView>(f, "lvEventTable").Items)
+                        {
+                            rows.Add(string.Join("/", new[] { item.SubItems[0].Text, item.SubItems[1].Text, item.SubItems[2].Text, item.SubItems[3].Text }));
+                        }
+                    }),
+                    Key("frmEventTable", Keys.Escape));
+            }
+
+            // Signal 0 is out of band from 1 s to 2 s; signal 5 from 2 s to the end, at 4 s.
+            Assert.Equal(new[] { "1/1/2/S0", "2/2/4/S5" }, rows.ToArray());
+        }
+
+        [Fact]
+        public void DemandTestResultsShowEachIntervalAsDemandAndTheAverageMinimumAndMaximum()
+        {
+            StartAnalyzer(0.5f, 0.0f, "");
+            SelectSite("SITE-DR", AddMeter("R1", 0.5f, 0.5f), 0.5f);
+            // Three five minute intervals of 150, 160 and 170 Wh, then the test overall.
+            List<MeterTestInterval> intervals = Program.TestData.MeterTestIntervals;
+            intervals.Clear();
+            float[] wh = { 150f, 160f, 170f, 480f };
+            float[] registration = { 100.1f, 99.9f, 100.2f, 100.07f };
+            for (int i = 0; i < 4; i++)
+            {
+                float[] v = { 120, 120, 120, 120 + i };
+                float[] c = { 5, 5, 5, 5 };
+                float[] pf = { 1, 1, 1, 1 };
+                float[] w = { 0, 0, 0, wh[i] };
+                float[] zero = new float[4];
+                intervals.Add(new MeterTestInterval(new DateTime(2025, 5, 1, 10, 5 * (i + 1), 0), 300, 0, 0, 10, v, c, zero, zero, w, w, zero, pf, registration[i], null));
+            }
+
+            string[] shown = null;
+            using (Forms.DisplayCustomerLoadWithDemand form = new Forms.DisplayCustomerLoadWithDemand(Program.Current, true, false))
+            {
+                Run(() => form.ShowDialog(),
+                    On("DisplayCustomerLoadWithDemand", delegate(Form f)
+                    {
+                        Ui.DisplayTable.Cell[,] cells = ((Ui.DisplayTable)Field(f, "tblInterval")).Cells;
+                        Ui.DisplayTable.Cell[,] summary = ((Ui.DisplayTable)Field(f, "tblSummary")).Cells;
+                        shown = new[] { cells[6, 0].Text, cells[6, 1].Text, cells[6, 3].Text, cells[9, 2].Text,
+                            summary[4, 0].Text, summary[4, 1].Text, summary[4, 2].Text, summary[7, 0].Text, summary[1, 0].Text };
+                    }),
+                    Key("DisplayCustomerLoadWithDemand", Keys.F6));
+            }
+
+            // Five minute energies are shown as demand, 12 times as much, in kW from the first:
+            // 1.80, 1.92, 2.04 kW, summed to 5.76 kW; the registration and the voltage (120, 121,
+            // 122 V) are averaged.
+            Assert.Equal(new[] { "k" + Text("WattChar"), "1.80", "2.04", "99.900", "5.76", "1.80", "2.04", "100.067", "121.000" }, shown);
         }
     }
 }

@@ -369,6 +369,7 @@ namespace Product.Forms
 			// open, it clears the socket and sets m_abort; the UI thread acts on that at the next
 			// display update.
 			th  = new Thread(new ThreadStart(this.timerTick));
+			th.IsBackground = true;
 			th.Start();
 		}
 		Thread th ;
