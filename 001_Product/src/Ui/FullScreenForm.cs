@@ -23,9 +23,16 @@ namespace Ui
         protected const int TOOLBAR_HEIGHT = 24;
 
         private const int SMALL_TOOLBAR_HEIGHT = 16;
-        private const int SOFT_KEY_HEIGHT = 40;
+
+        /// <summary>
+        /// The soft key row is as high as the caption bar (frmSelectWorkQueue takes the caption
+        /// bar's height off the bottom of the 480 pixel screen for it), and the notification line
+        /// gets what the forms leave below their fields: frmProbeSelectForComponentTest shows it
+        /// and its fields reach 444 = 480 - 24 - 12.
+        /// </summary>
+        private const int SOFT_KEY_HEIGHT = TOOLBAR_HEIGHT;
         private const int SMALL_SOFT_KEY_HEIGHT = 28;
-        private const int NOTIFICATION_HEIGHT = 20;
+        private const int NOTIFICATION_HEIGHT = 12;
         private const int SMALL_NOTIFICATION_HEIGHT = 14;
         private const int TABLE_SPACING = 4;
 
@@ -92,7 +99,7 @@ namespace Ui
             m_notification = new Label();
             m_notification.Dock = DockStyle.Bottom;
             m_notification.TextAlign = ContentAlignment.MiddleCenter;
-            m_notification.Font = smallScreen ? NamedFonts.MESSAGE_FONT_SMALL : NamedFonts.MESSAGE_FONT;
+            m_notification.Font = smallScreen ? NamedFonts.MESSAGE_FONT_SMALL : NamedFonts.NOTIFICATION_FONT;
             m_notification.Visible = false;
 
             m_softKeys = new SoftKeyPanel();
@@ -426,6 +433,17 @@ namespace Ui
             {
                 OnActivated(EventArgs.Empty);
             }
+        }
+
+        /// <summary>
+        /// A full-screen form is never larger than the display: the ClientSize its designer code
+        /// sets is cut to the screen (frmSiteEditor, laid out page beside page, sizes its pages
+        /// from ClientRectangle while it is built), and OnLoad then makes it the screen's size.
+        /// </summary>
+        protected override void SetClientSizeCore(int x, int y)
+        {
+            Size screen = m_isSmallScreen ? SMALL_SCREEN : LARGE_SCREEN;
+            base.SetClientSizeCore(Math.Min(x, screen.Width), Math.Min(y, screen.Height));
         }
 
         protected override void OnActivated(EventArgs e)

@@ -14,5 +14,6 @@ namespace Ui
         public static readonly Font SOFTKEY_FONT = new Font("Tahoma", 9F, FontStyle.Bold);
         public static readonly Font MESSAGE_FONT = new Font("Tahoma", 12F, FontStyle.Regular);
         public static readonly Font MESSAGE_FONT_SMALL = new Font("Tahoma", 9F, FontStyle.Regular);
+        public static readonly Font NOTIFICATION_FONT = new Font("Tahoma", 7F, FontStyle.Bold);
     }
 }
