@@ -469,7 +469,6 @@ namespace Product.Tests
             // but 0.11 is typed in.
             StartAnalyzer(0.1f, 0.0f, "IsFourSeries=true\n");
             // Without a site, the meter form names the service type file: form 9 is F9.SRV.
-            File.Copy(Path.Combine(ServiceType.SERVICE_TYPE_DIRECTORY, "S000F09.SRV"), Path.Combine(ServiceType.SERVICE_TYPE_DIRECTORY, "F9.SRV"), true);
             AddMeter("B2", 0.5f, 0.1f);
             DatabaseKey setupKey = AddPhantomLoadSetup("FL and PF");
 
@@ -560,7 +559,6 @@ namespace Product.Tests
         public void DemandTestWithoutASiteShowsNoRegistrationForAMeterDemandOfZero()
         {
             StartAnalyzer(0.1f, 0.0f, "TimeScale=30\nWfgHasVoltage=false\n");
-            File.Copy(Path.Combine(ServiceType.SERVICE_TYPE_DIRECTORY, "S000F09.SRV"), Path.Combine(ServiceType.SERVICE_TYPE_DIRECTORY, "F9.SRV"), true);
             AddMeter("D2", 0.5f, 0.1f);
             // The form the last component test was made on comes up first.
             Configuration.ComponentTestMeterForm = "9";
