@@ -15,7 +15,8 @@
  *   - the meter under test gives one pulse per MeterKt Wh (VAh, VARh as the pulse input mode
  *     says) registering MeterErrorPercent fast; a meter test ends by itself at the test's
  *     pulse count or time;
- *   - while the waveform generator runs, it sets the currents (and voltages, with WfgHasVoltage).
+ *   - while the waveform generator runs, it sets the currents (and voltages, with WfgHasVoltage,
+ *     when it drives them).
  * The program's named events (data ready, meter pulse, battery, WFG overload) are set through the
  * Mono runtime the program runs in, on the program's own Utility.NamedEvent, as the analyzer's low
  * level set the named kernel events on Windows CE: one thread of this library, attached to the
@@ -656,6 +657,9 @@ static void read_inputs(Reading *r, int primary)
 {
     int k;
     int wfg = W.running && !W.paused;
+    /* the generator's voltages stand at the inputs only when it drives some (a demand test drives
+     * currents alone, the meter keeps the line's voltage) */
+    int wfgVolts = wfg && cfg_flag("WfgHasVoltage", 1) && (W.v[0] > 0 || W.v[1] > 0 || W.v[2] > 0);
     memset(r, 0, sizeof *r);
     for (k = 0; k < PHASES; k++) {
         r->v[k] = cfg_phase("Voltage", k, "", 120.0);
@@ -663,7 +667,7 @@ static void read_inputs(Reading *r, int primary)
         r->i[k] = cfg_phase("Current", k, "", 5.0);
         r->iang[k] = cfg_phase("Current", k, "Angle", r->vang[k]);
         if (wfg) {
-            if (cfg_flag("WfgHasVoltage", 1)) {
+            if (wfgVolts) {
                 r->v[k] = W.v[k];
                 r->vang[k] = W.vang[k];
             }

@@ -558,7 +558,8 @@ namespace Product.Tests
         [Fact]
         public void DemandTestWithoutASiteShowsNoRegistrationForAMeterDemandOfZero()
         {
-            StartAnalyzer(0.1f, 0.0f, "TimeScale=30\nWfgHasVoltage=false\n");
+            // The load box could also send voltage; the demand test has it send the currents alone.
+            StartAnalyzer(0.1f, 0.0f, "TimeScale=30\n");
             AddMeter("D2", 0.5f, 0.1f);
             // The form the last component test was made on comes up first.
             Configuration.ComponentTestMeterForm = "9";
