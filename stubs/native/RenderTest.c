@@ -27,7 +27,6 @@
  */
 #define _GNU_SOURCE
 #include <ctype.h>
-#include <dirent.h>
 #include <dlfcn.h>
 #include <errno.h>
 #include <math.h>
@@ -39,6 +38,8 @@
 #include <sys/stat.h>
 #include <time.h>
 #include <unistd.h>
+
+#include "map_path.h"
 
 typedef int32_t BOOL;
 typedef uint16_t WCHAR;
@@ -129,31 +130,21 @@ static void get_w(char *dst, size_t cap, const WCHAR *src)
  * the program's own file calls. */
 static void map_path(char *out, size_t cap, const char *path)
 {
-    char raw[4096], *name, *save = NULL;
+    char raw[4096];
     size_t n;
     snprintf(raw, sizeof raw, "%s", path ? path : "");
     for (n = 0; raw[n]; n++)
         if (raw[n] == '\\')
             raw[n] = '/';
-    snprintf(out, cap, "%s", raw[0] == '/' ? "" : ".");
-    for (name = strtok_r(raw, "/", &save); name; name = strtok_r(NULL, "/", &save)) {
-        char candidate[4096];
-        struct stat st;
-        snprintf(candidate, sizeof candidate, "%s/%s", out, name);
-        if (stat(candidate, &st) != 0) {
-            DIR *dir = opendir(out[0] ? out : "/");
-            struct dirent *e;
-            while (dir && (e = readdir(dir)) != NULL) {
-                if (strcasecmp(e->d_name, name) == 0) {
-                    snprintf(candidate, sizeof candidate, "%s/%s", out, e->d_name);
-                    break;
-                }
-            }
-            if (dir)
-                closedir(dir);
-        }
-        snprintf(out, cap, "%s", candidate);
-    }
+    map_path_walk(out, cap, raw);
+}
+
+/* The same for a UTF-16 path. */
+static void unix_path(char *dst, size_t cap, const WCHAR *path)
+{
+    char spec[4096];
+    get_w(spec, sizeof spec, path);
+    map_path(dst, cap, spec);
 }
 
 /* ------------------------------------------------------------------------------------------ */
@@ -169,20 +160,23 @@ static int g_setLoaded;
 
 static void settings_path(char *out, size_t cap)
 {
+    static char beside[4096]; /* the default, beside this library: looked up once */
     const char *env = getenv("ANALYZER_DEVICE_SETTINGS");
     Dl_info info;
     if (env && *env) {
         snprintf(out, cap, "%s", env);
         return;
     }
-    if (dladdr((void *)settings_path, &info) && info.dli_fname) {
-        const char *slash = strrchr(info.dli_fname, '/');
-        if (slash) {
-            snprintf(out, cap, "%.*s/device.settings", (int)(slash - info.dli_fname), info.dli_fname);
-            return;
-        }
+    if (!beside[0]) {
+        const char *slash = NULL;
+        if (dladdr((void *)settings_path, &info) && info.dli_fname)
+            slash = strrchr(info.dli_fname, '/');
+        if (slash)
+            snprintf(beside, sizeof beside, "%.*s/device.settings", (int)(slash - info.dli_fname), info.dli_fname);
+        else
+            snprintf(beside, sizeof beside, "device.settings");
     }
-    snprintf(out, cap, "device.settings");
+    snprintf(out, cap, "%s", beside);
 }
 
 static char *trim(char *s)
@@ -316,22 +310,20 @@ static void sleep_ms(double ms)
 /* Waits analyzer seconds, i.e. seconds / TimeScale of real time. */
 static void sleep_scaled(double seconds)
 {
-    double k = cfg_num("TimeScale", 1.0);
-    sleep_ms(seconds * 1000.0 / (k > 0 ? k : 1.0));
+    sleep_ms(seconds * 1000.0 / timescale());
 }
 
 /* ------------------------------------------------------------------------------------------ */
 /* state the program configures                                                                */
 
 static struct {
-    int initialized, powered;
     int frequencySetting;              /* SetFrequency: 50 or 60 */
     float ctRatio[PHASES], ptRatio[PHASES];
     int pulseMode[6];                  /* outputs 1-3, inputs 1-3 */
     unsigned short kh[6];
     int maxHarmonics;
     float minThresholdRatio;
-    int systemCalculation, clockPosition, phaseDifference, intervalTimeBase, muxChannel;
+    int clockPosition, intervalTimeBase;
     int phaseColor[3];
     char measurementType[6][32];       /* P, Q, S, PF, V, I display types */
     /* power pairs and display pairs */
@@ -347,9 +339,7 @@ static struct {
     unsigned char adbBase[ADB_SLOTS], adbRef[ADB_SLOTS];
     char adbLabels[1024];
     /* site and service */
-    char siteId[64], customer[64], serviceDescription[128], meterForm[32], serviceFile[256];
-    char wiringDiagram[512], programVersion[32], databaseVersion[32];
-    char localized[MAX_STRINGS][64];
+    char wiringDiagram[512], databaseVersion[32];
     /* acquisition */
     int acquisitionOn, acquisitionMode;
     int endUnannounced;                /* a meter test ended by itself since the last data ready */
@@ -358,7 +348,7 @@ static struct {
     double lastAccumulate;             /* monotonic time energies were last summed */
     double wh[MAX_PHASES], vah[MAX_PHASES], varh[MAX_PHASES];
     double pulseEnergy[6];             /* energy of each pulse input/meter in its mode */
-    int testRevs, testSeconds, doDemand, syncToClock, demandIntervals;
+    int testRevs, testSeconds, demandIntervals;
     int extraPulses;
     /* meter test results for the demand intervals */
     time_t testWallStart;
@@ -368,13 +358,11 @@ static struct {
 
 /* the waveform generator */
 static struct {
-    int running, paused, currentsOpen, starting, status;
+    int running, paused, currentsOpen, status;
     unsigned lastResult;
-    int lastError, serialNumber, zifOpen;
+    int lastError, serialNumber;
     float v[PHASES], vang[PHASES], i[PHASES], iang[PHASES];
     float baseFrequency;
-    int numHarmonics[8];
-    char meterForm[32];
 } W;
 
 /* ------------------------------------------------------------------------------------------ */
@@ -613,6 +601,7 @@ typedef struct {
     double v[MAX_PHASES], vang[MAX_PHASES], i[MAX_PHASES], iang[MAX_PHASES];
     double p[MAX_PHASES], q[MAX_PHASES], s[MAX_PHASES], pf[MAX_PHASES];
     double vthd, ithd, freq;
+    double vh[MAX_HARMONICS], ih[MAX_HARMONICS]; /* percent of the fundamental per order */
 } Reading;
 
 /* Percent of the fundamental for each harmonic order 2..63 from "order:percent, ...". */
@@ -684,25 +673,27 @@ static void read_inputs(Reading *r, int primary)
     r->freq = wfg && W.baseFrequency > 0 ? W.baseFrequency : cfg_num("Frequency", S.frequencySetting);
 }
 
+static double vf_of(const Reading *r, int k) { return r->v[k] / sqrt(1 + r->vthd * r->vthd / 1e4); }
+static double if_of(const Reading *r, int k) { return r->i[k] / sqrt(1 + r->ithd * r->ithd / 1e4); }
+
 /* Computes powers and totals; index 3 is the system. Ratios: bit 0 PT, bit 1 CT. */
 static void measure(Reading *r, int ratios)
 {
-    double vh[MAX_HARMONICS], ih[MAX_HARMONICS];
     int k;
     read_inputs(r, ratios);
-    harmonics("VoltageHarmonics", vh);
-    harmonics("CurrentHarmonics", ih);
-    r->vthd = thd_of(vh);
-    r->ithd = thd_of(ih);
+    harmonics("VoltageHarmonics", r->vh);
+    harmonics("CurrentHarmonics", r->ih);
+    r->vthd = thd_of(r->vh);
+    r->ithd = thd_of(r->ih);
     for (k = 0; k < PHASES; k++) {
         double phi = (r->vang[k] - r->iang[k]) * DEG;
-        double vf = r->v[k] / sqrt(1 + r->vthd * r->vthd / 1e4);
-        double f = r->i[k] / sqrt(1 + r->ithd * r->ithd / 1e4);
+        double vf = vf_of(r, k);
+        double f = if_of(r, k);
         double harm = 0;
         int h;
         /* harmonic powers add where voltage and current share an order (taken in phase) */
         for (h = 2; h < MAX_HARMONICS; h++)
-            harm += vf * vh[h] / 100.0 * f * ih[h] / 100.0;
+            harm += vf * r->vh[h] / 100.0 * f * r->ih[h] / 100.0;
         r->p[k] = vf * f * cos(phi) + harm;
         r->q[k] = vf * f * sin(phi);
         r->s[k] = r->v[k] * r->i[k];
@@ -716,12 +707,18 @@ static void measure(Reading *r, int ratios)
     r->pf[3] = r->s[3] > 0 ? r->p[3] / r->s[3] : 1.0;
 }
 
-static double vf_of(const Reading *r, int k) { return r->v[k] / sqrt(1 + r->vthd * r->vthd / 1e4); }
-static double if_of(const Reading *r, int k) { return r->i[k] / sqrt(1 + r->ithd * r->ithd / 1e4); }
-
 static double mode_qty(int mode, double wh, double vah, double varh)
 {
     return mode == MODE_VARH ? varh : mode == MODE_VAH ? vah : wh;
+}
+
+/* The meter under test registers MeterErrorPercent fast: its energy times this. */
+static double meter_gain(void) { return 1 + cfg_num("MeterErrorPercent", 0.0) / 100.0; }
+
+/* Watts (VA, VAR) the meter under test registers, in pulse input 1's mode. */
+static double meter_rate(const Reading *r)
+{
+    return fabs(mode_qty(S.pulseMode[3], r->p[3], r->s[3], r->q[3])) * meter_gain();
 }
 
 /* Sums the energies of the running test up to now (analyzer seconds). A meter test ends by
@@ -744,9 +741,8 @@ static void accumulate(void)
     measure(&r, 0);
     hours = scaled(now - S.lastAccumulate) / 3600.0;
     if (meterTest && S.testRevs > 0) {
-        double kt = cfg_num("MeterKt", 1.8), gain = 1 + cfg_num("MeterErrorPercent", 0.0) / 100.0;
-        double rate = fabs(mode_qty(S.pulseMode[3], r.p[3], r.s[3], r.q[3])) * gain;
-        double left = S.testRevs * kt - fabs(S.pulseEnergy[3]) * gain;
+        double kt = cfg_num("MeterKt", 1.8), rate = meter_rate(&r);
+        double left = S.testRevs * kt - fabs(S.pulseEnergy[3]) * meter_gain();
         if (kt > 0 && rate > 0 && rate * hours >= left) {
             hours = left > 0 ? left / rate : 0;
             now = S.lastAccumulate + hours * 3600.0 / timescale();
@@ -794,10 +790,9 @@ static double test_seconds(void)
 static int meter_pulses(void)
 {
     double kt = cfg_num("MeterKt", 1.8);
-    double err = cfg_num("MeterErrorPercent", 0.0);
     if (kt <= 0)
         return S.extraPulses;
-    return (int)floor(fabs(S.pulseEnergy[3]) * (1 + err / 100.0) / kt + 1e-9) + S.extraPulses;
+    return (int)floor(fabs(S.pulseEnergy[3]) * meter_gain() / kt + 1e-9) + S.extraPulses;
 }
 
 /* ------------------------------------------------------------------------------------------ */
@@ -825,13 +820,12 @@ static double pulse_poll_period(void) { return 0.1; }
 static void pulse_tick(void)
 {
     Reading r;
-    double now = mono_now(), kt = cfg_num("MeterKt", 1.8), err = cfg_num("MeterErrorPercent", 0.0), before;
+    double now = mono_now(), kt = cfg_num("MeterKt", 1.8), before;
     pthread_mutex_lock(&g_lock);
     measure(&r, 0);
     before = g_monitorEnergy;
     if (g_monitorLast > 0)
-        g_monitorEnergy += fabs(mode_qty(S.pulseMode[3], r.p[3], r.s[3], r.q[3])) * (1 + err / 100.0) *
-                           scaled(now - g_monitorLast) / 3600.0;
+        g_monitorEnergy += meter_rate(&r) * scaled(now - g_monitorLast) / 3600.0;
     g_monitorLast = now;
     pthread_mutex_unlock(&g_lock);
     if (kt > 0 && floor(g_monitorEnergy / kt) > floor(before / kt))
@@ -882,7 +876,6 @@ BOOL TORDENIA_Init(void)
     note_caller();
     pthread_mutex_lock(&g_lock);
     g_setLoaded = 0; /* read the settings afresh */
-    S.initialized = 1;
     pthread_mutex_unlock(&g_lock);
     ticker_switch(&g_battery, 1);
     return 1;
@@ -895,8 +888,8 @@ void TORDENIA_GetAnalyzerSerialNumber(WCHAR *serialNo)
 
 void TORDENIA_SetVersionInfo(const char *programVersion, const char *databaseVersion)
 {
+    (void)programVersion;
     pthread_mutex_lock(&g_lock);
-    put_a(S.programVersion, sizeof S.programVersion, programVersion);
     put_a(S.databaseVersion, sizeof S.databaseVersion, databaseVersion);
     pthread_mutex_unlock(&g_lock);
 }
@@ -1193,10 +1186,8 @@ BOOL TORDENIA_HasMTA15ZConnected(void) { return cfg_flag("HasMTA15ZConnected", 0
 
 void TORDENIA_SetSiteInfo(const char *siteId, const char *customerName)
 {
-    pthread_mutex_lock(&g_lock);
-    put_a(S.siteId, sizeof S.siteId, siteId);
-    put_a(S.customer, sizeof S.customer, customerName);
-    pthread_mutex_unlock(&g_lock);
+    (void)siteId;
+    (void)customerName;
 }
 
 void TORDENIA_GetCMUXRevision(WCHAR *revision) { cfg_w(revision, 16, "CmuxRevision", "C"); }
@@ -1225,8 +1216,8 @@ static void multimeter_phase(const Reading *r, int k, double **o)
     *o[3] = k < PHASES ? r->iang[k] : 0;
     *o[4] = r->pf[k];
     *o[5] = k < PHASES ? wrap360(r->vang[k] - r->iang[k]) : acos(fmax(-1, fmin(1, r->pf[k]))) / DEG;
-    *o[6] = k < PHASES ? vf : r->v[3] / sqrt(1 + r->vthd * r->vthd / 1e4);
-    *o[7] = k < PHASES ? f : r->i[3] / sqrt(1 + r->ithd * r->ithd / 1e4);
+    *o[6] = vf;
+    *o[7] = f;
     *o[8] = r->p[k];
     *o[9] = r->s[k];
     *o[10] = r->q[k];
@@ -1266,15 +1257,9 @@ BOOL TORDENIA_CanDoLoadBoxTransducerTesting(void) { return cfg_flag("CanDoLoadBo
 BOOL TORDENIA_HasDataTrending(void) { return cfg_flag("HasDataTrending", 1); }
 
 /* 0, or PowerOnError from the settings (a hardware fault code). */
-int TORDENIA_DataAcquisitionPowerOn(void)
-{
-    int error = (int)cfg_num("PowerOnError", 0);
-    if (error == 0)
-        S.powered = 1;
-    return error;
-}
+int TORDENIA_DataAcquisitionPowerOn(void) { return (int)cfg_num("PowerOnError", 0); }
 
-void TORDENIA_DataAcquisitionPowerOff(void) { S.powered = 0; }
+void TORDENIA_DataAcquisitionPowerOff(void) { }
 
 BOOL TORDENIA_AuxPowerIsOn(void) { return cfg_flag("AuxPowerIsOn", 1); }
 BOOL TORDENIA_Has60HzCalibration(void) { return cfg_flag("Has60HzCalibration", 1); }
@@ -1297,7 +1282,7 @@ void TORDENIA_SetPulseOutputMode(const int *mode)
 
 void TORDENIA_SetPhaseOutputTypes(const int *phases) { (void)phases; }
 
-void TORDENIA_SetSystemCalculation(int value) { S.systemCalculation = value; }
+void TORDENIA_SetSystemCalculation(int value) { (void)value; }
 
 /* Six Kh constants in the pulse mode order. */
 int TORDENIA_SetCalculationConstant(const unsigned short *value)
@@ -1308,11 +1293,9 @@ int TORDENIA_SetCalculationConstant(const unsigned short *value)
 
 void TORDENIA_SetServiceType(const WCHAR *description, const WCHAR *meterForm, const WCHAR *fileName)
 {
-    pthread_mutex_lock(&g_lock);
-    get_w(S.serviceDescription, sizeof S.serviceDescription, description);
-    get_w(S.meterForm, sizeof S.meterForm, meterForm);
-    get_w(S.serviceFile, sizeof S.serviceFile, fileName);
-    pthread_mutex_unlock(&g_lock);
+    (void)description;
+    (void)meterForm;
+    (void)fileName;
 }
 
 void TORDENIA_SetWiringDiagram(const WCHAR *fileSpec)
@@ -1379,17 +1362,17 @@ static int channel_signal(int ch, int *isCurrent)
 void TORDENIA_PowerMasterGlobalDataGetADBChannel(int32_t ch, int32_t *points)
 {
     Reading r;
-    double pct[MAX_HARMONICS], rms, ang, fund;
+    const double *pct;
+    double ang, fund;
     int isCurrent = 0, isPrimary = 0, k, n, h;
     memset(points, 0, sizeof(int32_t) * ADB_POINTS);
     k = channel_signal_full(ch, &isCurrent, &isPrimary);
     if (k < 0)
         return;
     measure(&r, isPrimary ? 3 : 0);
-    harmonics(isCurrent ? "CurrentHarmonics" : "VoltageHarmonics", pct);
-    rms = isCurrent ? r.i[k] : r.v[k];
+    pct = isCurrent ? r.ih : r.vh;
     ang = (isCurrent ? r.iang[k] : r.vang[k]) * DEG;
-    fund = rms / sqrt(1 + thd_of(pct) * thd_of(pct) / 1e4) * sqrt(2.0);
+    fund = (isCurrent ? if_of(&r, k) : vf_of(&r, k)) * sqrt(2.0);
     for (n = 0; n < ADB_POINTS; n++) {
         double t = 2 * M_PI * n / ADB_POINTS, x = 0;
         for (h = 1; h < MAX_HARMONICS; h++) {
@@ -1572,10 +1555,10 @@ void TORDENIA_SetMeterTestConfiguration(int testRevs, int testSeconds, BOOL doDe
                                         int intervals)
 {
     (void)unused;
+    (void)doDemandTest;
+    (void)syncToClock;
     S.testRevs = testRevs;
     S.testSeconds = testSeconds;
-    S.doDemand = doDemandTest;
-    S.syncToClock = syncToClock;
     S.demandIntervals = intervals;
 }
 
@@ -1606,14 +1589,14 @@ BOOL TORDENIA_GetDemandDataPoints(int index, char *time, double *voltage, double
                                   double *p, double *s, double *q, double *f, float *meterPulseCount)
 {
     Reading r;
-    double len, kt = cfg_num("MeterKt", 1.8), err = cfg_num("MeterErrorPercent", 0.0);
+    double len, kt = cfg_num("MeterKt", 1.8);
     time_t end;
     struct tm tm;
     int k, n;
     pthread_mutex_lock(&g_lock);
     len = S.demandIntervals > 0 && S.testSeconds > 0 ? (double)S.testSeconds / S.demandIntervals
                                                      : (S.intervalTimeBase > 0 ? S.intervalTimeBase : 60);
-    end = S.testWallStart + (time_t)((index + 1) * len / (cfg_num("TimeScale", 1) > 0 ? cfg_num("TimeScale", 1) : 1));
+    end = S.testWallStart + (time_t)((index + 1) * len / timescale());
     localtime_r(&end, &tm);
     strftime(time, 20, "%Y-%m-%d %H:%M:%S", &tm);
     measure(&r, 0);
@@ -1629,7 +1612,7 @@ BOOL TORDENIA_GetDemandDataPoints(int index, char *time, double *voltage, double
         f[k] = r.pf[k];
     }
     *meterPulseCount = kt > 0 ? (float)(fabs(mode_qty(S.pulseMode[3], r.p[3], r.s[3], r.q[3])) * len / 3600.0 *
-                                        (1 + err / 100.0) / kt)
+                                        meter_gain() / kt)
                               : 0;
     k = test_seconds() >= (index + 1) * len;
     pthread_mutex_unlock(&g_lock);
@@ -1862,17 +1845,20 @@ BOOL TORDENIA_GetMeterQtyPerPulse(double *qtyPerPulse)
  * (indexed by ADB entry); true when a phase has a signal. */
 BOOL TORDENIA_TestForValidSignals(double *fdrms, double *phase)
 {
-    Reading r;
+    Reading sec, pri;
     int slot, k, isCurrent = 0, isPrimary = 0, found = 0;
     pthread_mutex_lock(&g_lock);
+    measure(&sec, 0);
+    measure(&pri, 3);
     for (slot = 0; slot < ADB_SLOTS; slot++) {
+        const Reading *r;
         fdrms[slot] = phase[slot] = 0;
         k = channel_signal_full(slot, &isCurrent, &isPrimary);
         if (k < 0)
             continue;
-        measure(&r, isPrimary ? 3 : 0);
-        fdrms[slot] = isCurrent ? r.i[k] : r.v[k];
-        phase[slot] = isCurrent ? r.iang[k] : r.vang[k];
+        r = isPrimary ? &pri : &sec;
+        fdrms[slot] = isCurrent ? r->i[k] : r->v[k];
+        phase[slot] = isCurrent ? r->iang[k] : r->vang[k];
         found |= fdrms[slot] > 0;
     }
     pthread_mutex_unlock(&g_lock);
@@ -1981,7 +1967,7 @@ typedef struct {
 
 static struct {
     char path[4096];
-    int pulseMode, interval;
+    int interval;
     double duration;
     char selector[512];
     double start;
@@ -2089,13 +2075,11 @@ void TORDENIA_DoDataTrending(const WCHAR *destinationFileSpec, BOOL pulseMode, i
                              int32_t minutes, int32_t seconds, const WCHAR *selectorStatusString)
 {
     pthread_t thread;
-    char spec[4096];
+    (void)pulseMode;
     note_caller();
     pthread_mutex_lock(&g_lock);
-    get_w(spec, sizeof spec, destinationFileSpec);
-    map_path(T.path, sizeof T.path, spec);
+    unix_path(T.path, sizeof T.path, destinationFileSpec);
     get_w(T.selector, sizeof T.selector, selectorStatusString);
-    T.pulseMode = pulseMode;
     T.interval = intervalLength > 0 ? intervalLength : 1;
     T.duration = hours * 3600.0 + minutes * 60.0 + seconds;
     T.start = scaled(mono_now());
@@ -2116,18 +2100,15 @@ void TORDENIA_CreateHarmonicData(float *vData, float *cData, int32_t vindex, int
                                  int config, int harmonicsRepresentation)
 {
     Reading r;
-    double vh[MAX_HARMONICS], ih[MAX_HARMONICS];
     int isCurrent, vk, ik, h;
     (void)config;
     measure(&r, 0);
-    harmonics("VoltageHarmonics", vh);
-    harmonics("CurrentHarmonics", ih);
     vk = channel_signal(vindex, &isCurrent);
     ik = channel_signal(iindex, &isCurrent);
     for (h = 1; h <= S.maxHarmonics; h++) {
         double vf = vk >= 0 ? vf_of(&r, vk) : 0, f = ik >= 0 ? if_of(&r, ik) : 0;
-        vData[h - 1] = (float)(harmonicsRepresentation == 1 ? vh[h] : vf * vh[h] / 100.0);
-        cData[h - 1] = (float)(harmonicsRepresentation == 1 ? ih[h] : f * ih[h] / 100.0);
+        vData[h - 1] = (float)(harmonicsRepresentation == 1 ? r.vh[h] : vf * r.vh[h] / 100.0);
+        cData[h - 1] = (float)(harmonicsRepresentation == 1 ? r.ih[h] : f * r.ih[h] / 100.0);
     }
     *vTHD = vk >= 0 ? r.vthd : 0;
     *iTHD = ik >= 0 ? r.ithd : 0;
@@ -2138,20 +2119,17 @@ void TORDENIA_GetHarmonicDetailData(int *indexes, float *vaData, float *vbData, 
                                     float *icData, int *numHarmonics, int config, int harmonicsRepresentation)
 {
     Reading r;
-    double vh[MAX_HARMONICS], ih[MAX_HARMONICS];
     float *v[3] = { vaData, vbData, vcData }, *i[3] = { iaData, ibData, icData };
     int h, k, n = 0;
     (void)config;
     measure(&r, 0);
-    harmonics("VoltageHarmonics", vh);
-    harmonics("CurrentHarmonics", ih);
     for (h = 1; h <= S.maxHarmonics; h++) {
-        if (vh[h] / 100.0 <= S.minThresholdRatio && ih[h] / 100.0 <= S.minThresholdRatio)
+        if (r.vh[h] / 100.0 <= S.minThresholdRatio && r.ih[h] / 100.0 <= S.minThresholdRatio)
             continue;
         indexes[n] = h;
         for (k = 0; k < PHASES; k++) {
-            v[k][n] = (float)(harmonicsRepresentation == 1 ? vh[h] : vf_of(&r, k) * vh[h] / 100.0);
-            i[k][n] = (float)(harmonicsRepresentation == 1 ? ih[h] : if_of(&r, k) * ih[h] / 100.0);
+            v[k][n] = (float)(harmonicsRepresentation == 1 ? r.vh[h] : vf_of(&r, k) * r.vh[h] / 100.0);
+            i[k][n] = (float)(harmonicsRepresentation == 1 ? r.ih[h] : if_of(&r, k) * r.ih[h] / 100.0);
         }
         n++;
     }
@@ -2198,7 +2176,6 @@ BOOL TORDENIA_WFGSetWaveform(short channel, short numHarmonics, const short *ind
     (void)phaseArray;
     if (!cfg_flag("HasWfg", 1) || channel < 0 || channel >= 8 || numHarmonics < 0 || numHarmonics >= MAX_HARMONICS)
         return 0;
-    W.numHarmonics[channel] = numHarmonics;
     return 1;
 }
 
@@ -2361,14 +2338,11 @@ BOOL TORDENIA_GetHarmonicData(double *va, double *ia, double *vb, double *ib, do
     int k, h;
     if (g_harmCount == 0) {
         Reading r;
-        double vh[MAX_HARMONICS], ih[MAX_HARMONICS];
         measure(&r, 0);
-        harmonics("VoltageHarmonics", vh);
-        harmonics("CurrentHarmonics", ih);
         for (k = 0; k < PHASES; k++) {
             for (h = 0; h < length && h + 1 < MAX_HARMONICS; h++) {
-                out[2 * k][h] = vf_of(&r, k) * vh[h + 1] / 100.0;
-                out[2 * k + 1][h] = if_of(&r, k) * ih[h + 1] / 100.0;
+                out[2 * k][h] = vf_of(&r, k) * r.vh[h + 1] / 100.0;
+                out[2 * k + 1][h] = if_of(&r, k) * r.ih[h + 1] / 100.0;
             }
         }
         return 1;
@@ -2408,13 +2382,6 @@ BOOL TORDENIA_SetHarmonicData(const double *va, const double *ia, const double *
             g_harm[k][h] = in[k][h];
     pthread_mutex_unlock(&g_lock);
     return 1;
-}
-
-static void unix_path(char *dst, size_t cap, const WCHAR *path)
-{
-    char spec[4096];
-    get_w(spec, sizeof spec, path);
-    map_path(dst, cap, spec);
 }
 
 /* Waveform data: the six records of the channels of pairs a..c, as 32-bit samples. */
@@ -2499,22 +2466,21 @@ void TORDENIA_SetPhaseColors(int phaseA, int phaseB, int phaseC)
     S.phaseColor[2] = phaseC;
 }
 
-void TORDENIA_SetPhaseDifference(int value) { S.phaseDifference = value; }
+void TORDENIA_SetPhaseDifference(int value) { (void)value; }
 
 int TORDENIA_SetMuxChannel(int channel)
 {
-    S.muxChannel = channel;
+    (void)channel;
     return 0;
 }
 
-/* Function that adds a translation into the localization table. */
+/* Function that adds a translation into the localization table: -1 for a token out of range.
+ * Nothing here shows the strings, so they are not kept. */
 int TORDENIA_AddLocalizedString(int token, const WCHAR *value)
 {
+    (void)value;
     if (token < 1 || token >= MAX_STRINGS)
         return -1;
-    pthread_mutex_lock(&g_lock);
-    get_w(S.localized[token], sizeof S.localized[token], value);
-    pthread_mutex_unlock(&g_lock);
     return 0;
 }
 
@@ -2534,13 +2500,10 @@ int TORDENIA_WFGSetMTAToMeterForm(const char *meterForm, const char *serviceType
                                   BOOL ignoreCurrents)
 {
     (void)serviceTypeFileName; (void)service; (void)zifPickup; (void)ignoreCurrents;
-    if (!meterForm) {
-        W.meterForm[0] = 0;
+    if (!meterForm)
         return 1;
-    }
     if (!TORDENIA_HasZifMeterForm(meterForm, serviceTypeFileName))
         return 0;
-    put_a(W.meterForm, sizeof W.meterForm, meterForm);
     return 1;
 }
 
@@ -2555,7 +2518,7 @@ void TORDENIA_WFGGetSerialNumber(int *sn)
     *sn = W.serialNumber ? W.serialNumber : (int)cfg_num("WfgSerialNumber", 1001);
 }
 
-void TORDENIA_WFGClearZifCurrents(void) { W.meterForm[0] = 0; }
+void TORDENIA_WFGClearZifCurrents(void) { }
 
 void TORDENIA_WFGSetSerialNumber(int sn) { W.serialNumber = sn; }
 
@@ -2587,17 +2550,12 @@ int TORDENIA_GetAuthorizationTokenLength(void)
 /* Renderer: one instance per viewport window, answering the set/get messages of the graph   */
 
 #define WM_DESTROY 0x0002
-#define WM_SIZE 0x0005
 #define WM_PAINT 0x000F
-#define WM_SHOWWINDOW 0x0018
-#define WM_KEYDOWN 0x0100
-#define WM_KEYUP 0x0101
 
 typedef struct Instance {
     void *hwnd;
     int graph, dataMode, vectorType, waveformDisplay, harmonicsDisplay, harmonicsRepresentation;
-    int statusDisplay, measurementView, powerFactor, ctRatios, ptRatios, visible, width, height, lastKey;
-    char wiringDiagram[512];
+    int statusDisplay, measurementView, ctRatios, ptRatios;
     struct Instance *next;
 } Instance;
 
@@ -2657,10 +2615,7 @@ int TORDENIA_ReceiveMessage(void *hwnd, int msg, intptr_t arg1, intptr_t arg2)
     }
     switch (msg) {
     case WM_DESTROY: instance_drop(hwnd); break;
-    case WM_SIZE: i->width = (int)(arg2 & 0xFFFF); i->height = (int)((arg2 >> 16) & 0xFFFF); break;
     case WM_PAINT: break;
-    case WM_SHOWWINDOW: i->visible = arg1 != 0; break;
-    case WM_KEYDOWN: case WM_KEYUP: i->lastKey = (int)arg1; break;
     case 400: i->graph = (int)arg1; break;
     case 401: r = i->graph; break;
     case 410: i->dataMode = (int)arg1; break;
@@ -2674,9 +2629,6 @@ int TORDENIA_ReceiveMessage(void *hwnd, int msg, intptr_t arg1, intptr_t arg2)
     case 461: r = i->harmonicsDisplay; break;
     case 490: i->harmonicsRepresentation = (int)arg1; break;
     case 491: r = i->harmonicsRepresentation; break;
-    case 500: i->powerFactor = 0; break;
-    case 501: i->powerFactor += 5; break;
-    case 502: i->powerFactor -= 5; break;
     case 510: i->ctRatios = arg1 != 0; i->ptRatios = arg2 != 0; break;
     case 511: r = (i->ctRatios ? 1 : 0) | (i->ptRatios ? 2 : 0); break;
     case 521: r = i->statusDisplay; break;
@@ -2692,10 +2644,10 @@ int TORDENIA_ReceiveMessage(void *hwnd, int msg, intptr_t arg1, intptr_t arg2)
 int TORDENIA_ReceiveMessageString(void *hwnd, int msg, const char *arg1)
 {
     Instance *i;
+    (void)msg;
+    (void)arg1;
     pthread_mutex_lock(&g_lock);
     i = instance_of(hwnd);
-    if (i && msg == 520)
-        put_a(i->wiringDiagram, sizeof i->wiringDiagram, arg1);
     pthread_mutex_unlock(&g_lock);
     return i ? 0 : 1400;
 }

@@ -1,22 +1,23 @@
 /*
  * Stand-in for coredll.dll, the Windows CE system library (kernel, GDI and user calls), for the
  * entry points WinApi imports: the file system and memory queries answer from this machine, the
- * display calls keep their state. Paths come as on the analyzer (\Flash\PowerMaster\...): the
- * backslashes become slashes from the root and each name is matched without regard to case, as
- * MONO_IOMAP=all does for the program's own file calls. Strings are UTF-16 (CharSet.Unicode).
+ * display calls check their arguments and keep the object each device context has selected.
+ * Paths come as on the analyzer (\Flash\PowerMaster\...): the backslashes become slashes from
+ * the root and each name is matched without regard to case (map_path.h), as MONO_IOMAP=all does
+ * for the program's own file calls. Strings are UTF-16 (CharSet.Unicode).
  */
 #define _GNU_SOURCE
-#include <dirent.h>
 #include <errno.h>
 #include <pthread.h>
 #include <stdint.h>
 #include <stdio.h>
 #include <string.h>
-#include <strings.h>
 #include <sys/stat.h>
 #include <sys/statvfs.h>
 #include <sys/sysinfo.h>
 #include <unistd.h>
+
+#include "map_path.h"
 
 typedef int32_t BOOL;
 typedef uint16_t WCHAR;
@@ -31,32 +32,14 @@ static pthread_mutex_t g_lock = PTHREAD_MUTEX_INITIALIZER;
 /* The analyzer path as a path of this machine; the part that exists is matched without case. */
 static void map_path(char *out, size_t cap, const WCHAR *path)
 {
-    char raw[4096], *name, *save = NULL;
+    char raw[4096];
     size_t n = 0;
     while (path && *path && n + 1 < sizeof raw) {
         WCHAR c = *path++;
         raw[n++] = c == '\\' ? '/' : c < 0x80 ? (char)c : '?';
     }
     raw[n] = 0;
-    snprintf(out, cap, "%s", raw[0] == '/' ? "" : ".");
-    for (name = strtok_r(raw, "/", &save); name; name = strtok_r(NULL, "/", &save)) {
-        char candidate[4096];
-        struct stat st;
-        snprintf(candidate, sizeof candidate, "%s/%s", out, name);
-        if (stat(candidate, &st) != 0) {
-            DIR *dir = opendir(out[0] ? out : "/");
-            struct dirent *e;
-            while (dir && (e = readdir(dir)) != NULL) {
-                if (strcasecmp(e->d_name, name) == 0) {
-                    snprintf(candidate, sizeof candidate, "%s/%s", out, e->d_name);
-                    break;
-                }
-            }
-            if (dir)
-                closedir(dir);
-        }
-        snprintf(out, cap, "%s", candidate);
-    }
+    map_path_walk(out, cap, raw);
     if (!out[0])
         snprintf(out, cap, "/");
 }
@@ -176,26 +159,24 @@ int DeleteObject(void *hobject)
 /* ------------------------------------------------------------------------------------------ */
 /* user                                                                                        */
 
-static int g_cursorX, g_cursorY;
-static uint32_t g_sysColors[MAX_SYS_COLORS];
-
-/* The position is kept; the pointer of this display is the X server's. */
+/* The pointer of this display is the X server's: it is not moved. */
 int SetCursorPos(int x, int y)
 {
-    g_cursorX = x;
-    g_cursorY = y;
+    (void)x;
+    (void)y;
     return 1;
 }
 
-/* Colors as 0x00BBGGRR; the index may carry SYS_COLOR_INDEX_FLAG as on Windows CE. */
+/* Colors as 0x00BBGGRR; the index may carry SYS_COLOR_INDEX_FLAG as on Windows CE. The colors of
+ * this display are the X server's: only the indexes are checked. */
 BOOL SetSysColors(int elements, const int32_t *indexes, const uint32_t *colors)
 {
     int k;
+    (void)colors;
     for (k = 0; k < elements; k++) {
         int index = indexes[k] & ~SYS_COLOR_INDEX_FLAG;
         if (index < 0 || index >= MAX_SYS_COLORS)
             return 0;
-        g_sysColors[index] = colors[k];
     }
     return 1;
 }
