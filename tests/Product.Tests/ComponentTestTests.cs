@@ -2,11 +2,11 @@ using System;
 using System.Globalization;
 using System.IO;
 using System.Reflection;
-using System.Runtime.CompilerServices;
 using System.Threading;
 using System.Windows.Forms;
 using Product.Forms;
 using Xunit;
+using static Product.Tests.FormHelpers;
 using Timer = System.Windows.Forms.Timer;
 
 namespace Product.Tests
@@ -34,12 +34,7 @@ namespace Product.Tests
             m_savedConfig = File.Exists(ConfigFile) ? File.ReadAllText(ConfigFile) : null;
             m_folder = Path.Combine(Path.GetTempPath(), "ComponentTestTests" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(m_folder);
-            Directory.CreateDirectory(ServiceType.SERVICE_TYPE_DIRECTORY);
-            foreach (string file in Directory.GetFiles(RepositoryFile(Path.Combine("001_Product", "ServiceTypes"))))
-            {
-                File.Copy(file, Path.Combine(ServiceType.SERVICE_TYPE_DIRECTORY, Path.GetFileName(file)), true);
-            }
-            SpecialLists.ServiceTypeOptions.Clear();
+            InstallServiceTypes();
             m_programDatabase = DatabaseField.GetValue(null);
             m_database = new TordeniaDatabase(Path.Combine(m_folder, "PowerMasterDatabase.sdf"));
             DatabaseField.SetValue(null, m_database);
@@ -74,11 +69,6 @@ namespace Product.Tests
             {
                 Directory.Delete(m_folder, true);
             }
-        }
-
-        private static string RepositoryFile(string relative, [CallerFilePath] string thisFile = "")
-        {
-            return Path.Combine(Path.GetDirectoryName(Path.GetDirectoryName(Path.GetDirectoryName(thisFile))), relative);
         }
 
         /// <summary>
@@ -117,12 +107,6 @@ namespace Product.Tests
             }
         }
 
-        private static void NonQuery(string sql)
-        {
-            TordeniaDatabase.PerformNonQuery(Program.Database.OpenConnection, sql);
-            Program.Database.Close();
-        }
-
         private static T Field<T>(object form, string name)
         {
             for (Type type = form.GetType(); type != null; type = type.BaseType)
@@ -134,12 +118,6 @@ namespace Product.Tests
                 }
             }
             throw new MissingFieldException(form.GetType().Name, name);
-        }
-
-        private static void Press(Form form, Keys key)
-        {
-            Message message = Message.Create(form.Handle, 0x100, (IntPtr)(int)key, IntPtr.Zero);
-            form.PreProcessMessage(ref message);
         }
 
         /// <summary>

@@ -1,15 +1,14 @@
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Data;
 using System.Globalization;
 using System.IO;
 using System.Reflection;
-using System.Runtime.CompilerServices;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
-using Timer = System.Windows.Forms.Timer;
+using static Product.Tests.FormHelpers;
+using static Product.Tests.Keypad;
 
 namespace Product.Tests
 {
@@ -80,24 +79,6 @@ namespace Product.Tests
         }
 
         #region Analyzer, database and records
-
-        private static string RepositoryFile(string relative, [CallerFilePath] string thisFile = "")
-        {
-            return Path.Combine(Path.GetDirectoryName(Path.GetDirectoryName(Path.GetDirectoryName(thisFile))), relative);
-        }
-
-        /// <summary>
-        /// The service type files the program ships, where ServiceType reads them.
-        /// </summary>
-        private static void InstallServiceTypes()
-        {
-            Directory.CreateDirectory(ServiceType.SERVICE_TYPE_DIRECTORY);
-            foreach (string file in Directory.GetFiles(RepositoryFile(Path.Combine("001_Product", "ServiceTypes"))))
-            {
-                File.Copy(file, Path.Combine(ServiceType.SERVICE_TYPE_DIRECTORY, Path.GetFileName(file)), true);
-            }
-            SpecialLists.ServiceTypeOptions.Clear();
-        }
 
         /// <summary>
         /// The analyzer the device stand-in plays, from the default configuration: a large screen
@@ -170,12 +151,6 @@ namespace Product.Tests
             }
         }
 
-        private static void NonQuery(string sql)
-        {
-            TordeniaDatabase.PerformNonQuery(Program.Database.OpenConnection, sql);
-            Program.Database.Close();
-        }
-
         private static DataTable Fill(string sql)
         {
             DataTable table = new DataTable();
@@ -211,116 +186,6 @@ namespace Product.Tests
 
         #region Keypad
 
-        private const int WM_KEYDOWN = 0x100;
-
-        /// <summary>
-        /// One step of a user's work: what to do on the form of the given class once it is in
-        /// front and ready (the condition, when given, holds).
-        /// </summary>
-        private sealed class Step
-        {
-            public readonly string FormName;
-            public readonly Func<Form, bool> Ready;
-            public readonly Action<Form> Act;
-
-            public Step(string formName, Func<Form, bool> ready, Action<Form> act)
-            {
-                FormName = formName;
-                Ready = ready;
-                Act = act;
-            }
-        }
-
-        private static Step On(string formName, Action<Form> act)
-        {
-            return new Step(formName, null, act);
-        }
-
-        private static Step When(string formName, Func<Form, bool> ready, Action<Form> act)
-        {
-            return new Step(formName, ready, act);
-        }
-
-        private static void Press(Form form, Keys key)
-        {
-            Message message = Message.Create(form.Handle, WM_KEYDOWN, (IntPtr)(int)key, IntPtr.Zero);
-            form.PreProcessMessage(ref message);
-        }
-
-        private static Action<Form> PressKey(Keys key)
-        {
-            return delegate(Form form) { Press(form, key); };
-        }
-
-        private static Step Key(string formName, Keys key)
-        {
-            return On(formName, PressKey(key));
-        }
-
-        /// <summary>
-        /// Runs show (which opens a dialog and waits for it) while the steps are done, one at a
-        /// time, each once a form of its class is in front and ready; asserts every step was done.
-        /// Forms still open long after the last step (or a step whose form never comes) are
-        /// closed, so the test fails instead of hanging.
-        /// </summary>
-        private static T Run<T>(Func<T> show, params Step[] steps)
-        {
-            Queue<Step> queue = new Queue<Step>(steps);
-            int idleTicks = 0;
-            T result;
-            using (Timer keypad = new Timer())
-            {
-                keypad.Interval = 50;
-                keypad.Tick += delegate
-                {
-                    FormCollection open = Application.OpenForms;
-                    Form front = (open.Count > 0) ? open[open.Count - 1] : null;
-                    if (front != null && front.Visible && queue.Count > 0 && front.GetType().Name == queue.Peek().FormName
-                        && (queue.Peek().Ready == null || queue.Peek().Ready(front)))
-                    {
-                        idleTicks = 0;
-                        // Posted, so a dialog the step opens runs its loop outside this tick.
-                        Step step = queue.Dequeue();
-                        front.BeginInvoke((MethodInvoker)delegate { step.Act(front); });
-                    }
-                    else if (++idleTicks > 1200)
-                    {
-                        keypad.Stop();
-                        for (int i = open.Count - 1; i >= 0; i--)
-                        {
-                            open[i].Close();
-                        }
-                    }
-                };
-                keypad.Start();
-                result = show();
-            }
-            Assert.Empty(queue);
-            return result;
-        }
-
-        private static T Find<T>(Control parent, string name) where T : Control
-        {
-            foreach (Control child in parent.Controls)
-            {
-                if (child.Name == name && child is T)
-                {
-                    return (T)child;
-                }
-                T found = Find<T>(child, name);
-                if (found != null)
-                {
-                    return found;
-                }
-            }
-            return null;
-        }
-
-        private static Action<Form> Write(string name, string text)
-        {
-            return delegate(Form form) { Find<TextBox>(form, name).Text = text; };
-        }
-
         /// <summary>
         /// Picks the entry of a combo box whose text is text, or else contains it.
         /// </summary>
@@ -346,11 +211,6 @@ namespace Product.Tests
             };
         }
 
-        private static object Field(object instance, string name)
-        {
-            return instance.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(instance);
-        }
-
         /// <summary>
         /// The phantom load capture has run every test of its setup: its state machine is idle
         /// with the test data available.
@@ -374,27 +234,6 @@ namespace Product.Tests
         private static bool LoadBoxIsOn(Form form)
         {
             return Field(form, "m_condition").ToString() == "On";
-        }
-
-        private static string Text(string name)
-        {
-            Type strings = typeof(Program).Assembly.GetType("Product.Resources.Strings", true);
-            return (string)strings.GetProperty(name, BindingFlags.Static | BindingFlags.NonPublic).GetValue(null, null);
-        }
-
-        private static int IndexOfItem(Ui.Menu menu, string text)
-        {
-            IEnumerable items = (IEnumerable)typeof(Ui.Menu).GetField("m_items", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(menu);
-            int i = 0;
-            foreach (object item in items)
-            {
-                if ((string)item.GetType().GetField("Text").GetValue(item) == text)
-                {
-                    return i;
-                }
-                i++;
-            }
-            throw new InvalidOperationException(text + " is not on the menu");
         }
 
         #endregion

@@ -1,10 +1,10 @@
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
+using static Product.Tests.FormHelpers;
 
 namespace Product.Tests
 {
@@ -67,8 +67,6 @@ namespace Product.Tests
 
         #region Keypad
 
-        private const int WM_KEYDOWN = 0x100;
-
         /// <summary>
         /// One step of a user's work: what to do on the form of the given class once it is in
         /// front.
@@ -93,12 +91,6 @@ namespace Product.Tests
         private static Step Key(string formName, Keys key)
         {
             return new Step(formName, delegate(Form form) { Press(form, key); });
-        }
-
-        private static void Press(Form form, Keys key)
-        {
-            Message message = Message.Create(form.Handle, WM_KEYDOWN, (IntPtr)(int)key, IntPtr.Zero);
-            form.PreProcessMessage(ref message);
         }
 
         /// <summary>
@@ -170,23 +162,6 @@ namespace Product.Tests
             }
             Assert.True(queue.Count == 0, queue.Count == 0 ? "" : "Not done: step on " + queue.Peek().FormName);
             return result;
-        }
-
-        private static T Find<T>(Control parent, string name) where T : Control
-        {
-            foreach (Control child in parent.Controls)
-            {
-                if (child.Name == name && child is T)
-                {
-                    return (T)child;
-                }
-                T found = Find<T>(child, name);
-                if (found != null)
-                {
-                    return found;
-                }
-            }
-            return null;
         }
 
         /// <summary>
@@ -263,27 +238,6 @@ namespace Product.Tests
         private static Keys RightKey
         {
             get { return Program.SmallScreen ? Keys.F4 : Keys.F6; }
-        }
-
-        private static int IndexOfItem(Ui.Menu menu, string text)
-        {
-            IEnumerable items = (IEnumerable)typeof(Ui.Menu).GetField("m_items", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(menu);
-            int i = 0;
-            foreach (object item in items)
-            {
-                if ((string)item.GetType().GetField("Text").GetValue(item) == text)
-                {
-                    return i;
-                }
-                i++;
-            }
-            throw new InvalidOperationException(text + " is not on the menu");
-        }
-
-        private static string Text(string name)
-        {
-            Type strings = typeof(Program).Assembly.GetType("Product.Resources.Strings", true);
-            return (string)strings.GetProperty(name, BindingFlags.Static | BindingFlags.NonPublic).GetValue(null, null);
         }
 
         /// <summary>
@@ -649,20 +603,6 @@ namespace Product.Tests
             Assert.StartsWith(Text("Yes") + "|Acme TX|T-1|", shown[0]);
             Assert.StartsWith(Text("Yes") + "|Bolt TX|T-2|", shown[1]);
             Assert.Equal(1000f, float.Parse(shownHigh));
-        }
-
-        /// <summary>
-        /// The service type files the program ships, where the service type list reads them.
-        /// </summary>
-        private static void InstallServiceTypes([System.Runtime.CompilerServices.CallerFilePath] string thisFile = "")
-        {
-            string source = Path.Combine(Path.GetDirectoryName(Path.GetDirectoryName(Path.GetDirectoryName(thisFile))), "001_Product", "ServiceTypes");
-            Directory.CreateDirectory(ServiceType.SERVICE_TYPE_DIRECTORY);
-            foreach (string file in Directory.GetFiles(source))
-            {
-                File.Copy(file, Path.Combine(ServiceType.SERVICE_TYPE_DIRECTORY, Path.GetFileName(file)), true);
-            }
-            SpecialLists.ServiceTypeOptions.Clear();
         }
 
         [Fact]

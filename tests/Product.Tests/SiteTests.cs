@@ -1,11 +1,10 @@
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
-using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using Xunit;
+using static Product.Tests.FormHelpers;
 
 namespace Product.Tests
 {
@@ -52,25 +51,6 @@ namespace Product.Tests
             {
                 Directory.Delete(m_folder, true);
             }
-        }
-
-        private static string RepositoryFile(string relative, [CallerFilePath] string thisFile = "")
-        {
-            return Path.Combine(Path.GetDirectoryName(Path.GetDirectoryName(Path.GetDirectoryName(thisFile))), relative);
-        }
-
-        /// <summary>
-        /// The service type files the program ships, where ServiceType and the database upgrader
-        /// look for them; the cached list of them is dropped so it is read again.
-        /// </summary>
-        private static void InstallServiceTypes()
-        {
-            Directory.CreateDirectory(ServiceType.SERVICE_TYPE_DIRECTORY);
-            foreach (string file in Directory.GetFiles(RepositoryFile(Path.Combine("001_Product", "ServiceTypes"))))
-            {
-                File.Copy(file, Path.Combine(ServiceType.SERVICE_TYPE_DIRECTORY, Path.GetFileName(file)), true);
-            }
-            SpecialLists.ServiceTypeOptions.Clear();
         }
 
         #region Keypad
@@ -169,28 +149,6 @@ namespace Product.Tests
             }
             Assert.True(queue.Count == 0 && stuckOn == null, queue.Count == 0 ? "Left open: " + stuckOn : "Waited for " + queue.Peek().FormName + " in front of " + stuckOn);
             return result;
-        }
-
-        private static T Find<T>(Control parent, string name) where T : Control
-        {
-            foreach (Control child in parent.Controls)
-            {
-                if (child.Name == name && child is T)
-                {
-                    return (T)child;
-                }
-                T found = Find<T>(child, name);
-                if (found != null)
-                {
-                    return found;
-                }
-            }
-            return null;
-        }
-
-        private static Action<Form> Write(string name, string text)
-        {
-            return delegate(Form form) { Find<TextBox>(form, name).Text = text; };
         }
 
         /// <summary>
@@ -341,27 +299,6 @@ namespace Product.Tests
                     Key("frmSiteEditor", RightKey));
                 Assert.True(editor.SavedSite);
             }
-        }
-
-        private static int IndexOfItem(Ui.Menu menu, string text)
-        {
-            IEnumerable items = (IEnumerable)typeof(Ui.Menu).GetField("m_items", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(menu);
-            int i = 0;
-            foreach (object item in items)
-            {
-                if ((string)item.GetType().GetField("Text").GetValue(item) == text)
-                {
-                    return i;
-                }
-                i++;
-            }
-            throw new InvalidOperationException(text + " is not on the menu");
-        }
-
-        private static string Text(string name)
-        {
-            Type strings = typeof(Program).Assembly.GetType("Product.Resources.Strings", true);
-            return (string)strings.GetProperty(name, BindingFlags.Static | BindingFlags.NonPublic).GetValue(null, null);
         }
 
         #endregion

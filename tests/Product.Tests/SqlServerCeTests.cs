@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel;
 using System.Data;
 using System.Data.SqlServerCe;
 using System.IO;
@@ -54,6 +55,7 @@ namespace Product.Tests
 
             // As the upgrader's step 1.6 adds them: several columns in one statement.
             NonQuery("ALTER TABLE MasterTestRecord ADD UTS11 NVARCHAR(50) NOT NULL DEFAULT '', TimeZoneBiasMinutes INT NOT NULL DEFAULT 300");
+            Assert.Equal("", Scalar("SELECT UTS11 FROM MasterTestRecord WHERE MasterTestRecord_Key = 1"));
             NonQuery("UPDATE MasterTestRecord SET UTS11 = 'abc'");
 
             DataTable rows = Fill("SELECT MasterTestRecord_Key, UTS11, TimeZoneBiasMinutes FROM MasterTestRecord WHERE UTS11 = 'ABC'");
@@ -65,6 +67,7 @@ namespace Product.Tests
         {
             NonQuery("INSERT INTO SiteDescription (SiteID, SiteDescription_Key, SiteRevNum) VALUES ('S1', 10, 0)");
             NonQuery("INSERT INTO SiteDescription (SiteID, SiteDescription_Key, SiteRevNum) VALUES ('S1', 11, 1)");
+            NonQuery("CREATE INDEX SiteIDOnSiteDescription ON SiteDescription (SiteID)");
 
             // The upgrader's step 1.5: a new key in place of (SiteID, SiteRevNum).
             Scalar("ALTER TABLE SiteDescription DROP CONSTRAINT PK_tblSite");
@@ -74,9 +77,10 @@ namespace Product.Tests
             DataTable rows = Fill("SELECT * FROM SiteDescription ORDER BY SiteDescription_Key");
             Assert.False(rows.Columns.Contains("SiteRevNum"));
             Assert.Equal(new object[] { 10L, 11L }, new[] { rows.Rows[0]["SiteDescription_Key"], rows.Rows[1]["SiteDescription_Key"] });
-            DataTable indexes = Fill("SELECT COLUMN_NAME FROM INFORMATION_SCHEMA.INDEXES WHERE TABLE_NAME = 'SiteDescription'");
+            DataTable indexes = Fill("SELECT COLUMN_NAME FROM INFORMATION_SCHEMA.INDEXES WHERE TABLE_NAME = 'SiteDescription' ORDER BY COLUMN_NAME");
             Assert.Equal(new object[] { "SiteDescription_Key" }, indexes.Rows[0].ItemArray);
-            Assert.Equal(1, indexes.Rows.Count);
+            Assert.Equal(2, indexes.Rows.Count);
+            Assert.Equal("SiteIDOnSiteDescription", Scalar("SELECT INDEX_NAME FROM INFORMATION_SCHEMA.INDEXES WHERE TABLE_NAME = 'SiteDescription' AND COLUMN_NAME = 'SiteID'"));
             SqlCeException duplicate = Assert.Throws<SqlCeException>(() => NonQuery("INSERT INTO SiteDescription (SiteID, SiteDescription_Key) VALUES ('S2', 10)"));
             Assert.Equal(25016, duplicate.NativeError);
         }
@@ -123,6 +127,9 @@ namespace Product.Tests
             Assert.Throws<SqlCeInvalidDatabaseFormatException>(() => notes.UpgradeSqlCeDatabaseFormatIfNecessary());
             Assert.Throws<SqlCeInvalidDatabaseFormatException>(() => notes.OpenConnection);
             Assert.Equal(ConnectionState.Closed, notes.ExistingConnection.State);
+            string missing = Path.Combine(m_folder, "missing.sdf");
+            Assert.Throws<Win32Exception>(() => new TordeniaDatabase(missing).OpenConnection);
+            Assert.False(File.Exists(missing));
         }
 
         private DataTable Fill(string query)

@@ -5,6 +5,7 @@ using System.IO;
 using System.Reflection;
 using Microsoft.Win32;
 using Xunit;
+using static Product.Tests.FormHelpers;
 
 namespace Product.Tests
 {
@@ -14,14 +15,6 @@ namespace Product.Tests
     /// </summary>
     public class StartTests
     {
-        private static readonly Type StringsType =
-            typeof(Program).Assembly.GetType("Product.Resources.Strings", true);
-
-        private static string Text(string name)
-        {
-            return (string)StringsType.GetProperty(name, BindingFlags.Static | BindingFlags.NonPublic).GetValue(null, null);
-        }
-
         /// <summary>
         /// The texts of a menu's items, in order (Ui.Menu keeps them in its private item list).
         /// </summary>

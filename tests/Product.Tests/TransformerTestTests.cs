@@ -1,11 +1,11 @@
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
-using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using Xunit;
+using static Product.Tests.FormHelpers;
+using static Product.Tests.Keypad;
 
 namespace Product.Tests
 {
@@ -122,50 +122,9 @@ namespace Product.Tests
             File.SetLastWriteTime(m_settingsFile, DateTime.Now.AddSeconds(new Random().Next(1, 1000)));
         }
 
-        private static string RepositoryFile(string relative, [CallerFilePath] string thisFile = "")
-        {
-            return Path.Combine(Path.GetDirectoryName(Path.GetDirectoryName(Path.GetDirectoryName(thisFile))), relative);
-        }
-
-        private static void InstallServiceTypes()
-        {
-            Directory.CreateDirectory(ServiceType.SERVICE_TYPE_DIRECTORY);
-            foreach (string file in Directory.GetFiles(RepositoryFile(Path.Combine("001_Product", "ServiceTypes"))))
-            {
-                File.Copy(file, Path.Combine(ServiceType.SERVICE_TYPE_DIRECTORY, Path.GetFileName(file)), true);
-            }
-        }
-
         #region Keypad
 
         private const int WM_KEYDOWN = 0x100;
-
-        private sealed class Step
-        {
-            public readonly string FormName;
-            public readonly Func<Form, bool> Ready;
-            public readonly Action<Form> Act;
-
-            public Step(string formName, Func<Form, bool> ready, Action<Form> act)
-            {
-                FormName = formName;
-                Ready = ready;
-                Act = act;
-            }
-        }
-
-        private static Step On(string formName, Action<Form> act)
-        {
-            return new Step(formName, null, act);
-        }
-
-        /// <summary>
-        /// Waits until the form shows what ready looks for, then acts.
-        /// </summary>
-        private static Step When(string formName, Func<Form, bool> ready, Action<Form> act)
-        {
-            return new Step(formName, ready, act);
-        }
 
         /// <summary>
         /// A key pressed on the form. It is handled after the keypad's tick, as a key the user
@@ -227,23 +186,6 @@ namespace Product.Tests
             return result;
         }
 
-        private static T Find<T>(Control parent, string name) where T : Control
-        {
-            foreach (Control child in parent.Controls)
-            {
-                if (child.Name == name && child is T)
-                {
-                    return (T)child;
-                }
-                T found = Find<T>(child, name);
-                if (found != null)
-                {
-                    return found;
-                }
-            }
-            return null;
-        }
-
         /// <summary>
         /// The texts of the results panel of a phase: measured ratio, nameplate ratio, ratio error,
         /// phase error in degrees, primary and secondary value and pass or fail.
@@ -274,27 +216,6 @@ namespace Product.Tests
         private static bool Finished(Form form)
         {
             return form.GetType().GetField("m_stage", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form).ToString() == "After";
-        }
-
-        private static string Text(string name)
-        {
-            Type strings = typeof(Program).Assembly.GetType("Product.Resources.Strings", true);
-            return (string)strings.GetProperty(name, BindingFlags.Static | BindingFlags.NonPublic).GetValue(null, null);
-        }
-
-        private static int IndexOfItem(Ui.Menu menu, string text)
-        {
-            IEnumerable items = (IEnumerable)typeof(Ui.Menu).GetField("m_items", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(menu);
-            int i = 0;
-            foreach (object item in items)
-            {
-                if ((string)item.GetType().GetField("Text").GetValue(item) == text)
-                {
-                    return i;
-                }
-                i++;
-            }
-            throw new InvalidOperationException(text + " is not on the menu");
         }
 
         /// <summary>

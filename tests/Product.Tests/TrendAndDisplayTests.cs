@@ -5,12 +5,12 @@ using System.Drawing;
 using System.Globalization;
 using System.IO;
 using System.Reflection;
-using System.Runtime.CompilerServices;
 using System.Threading;
 using System.Windows.Forms;
 using Product.CustomControls;
 using Product.Forms;
 using Xunit;
+using static Product.Tests.FormHelpers;
 
 namespace Product.Tests
 {
@@ -41,17 +41,6 @@ namespace Product.Tests
                 Environment.SetEnvironmentVariable("ANALYZER_DEVICE_SETTINGS", saved);
                 File.Delete(file);
             }
-        }
-
-        private const int WM_KEYDOWN = 0x100;
-
-        /// <summary>
-        /// Sends a key press to the form the way the message loop hands it over.
-        /// </summary>
-        private static void Press(Form form, Keys key)
-        {
-            Message message = Message.Create(form.Handle, WM_KEYDOWN, (IntPtr)(int)key, IntPtr.Zero);
-            form.PreProcessMessage(ref message);
         }
 
         /// <summary>
@@ -141,12 +130,6 @@ namespace Product.Tests
             });
         }
 
-        private static string Text(string name)
-        {
-            Type strings = typeof(Program).Assembly.GetType("Product.Resources.Strings", true);
-            return (string)strings.GetProperty(name, BindingFlags.Static | BindingFlags.NonPublic).GetValue(null, null);
-        }
-
         /// <summary>
         /// The four-wire wye service (form 16) of the stand-in's service type files.
         /// </summary>
@@ -156,20 +139,6 @@ namespace Product.Tests
             ServiceType serviceType = new ServiceType();
             serviceType.Load("S000F16.SRV");
             return serviceType;
-        }
-
-        /// <summary>
-        /// The service type files the program ships, where ServiceType reads them.
-        /// </summary>
-        private static void InstallServiceTypes([CallerFilePath] string thisFile = "")
-        {
-            string shipped = Path.Combine(Path.GetDirectoryName(Path.GetDirectoryName(Path.GetDirectoryName(thisFile))), "001_Product", "ServiceTypes");
-            Directory.CreateDirectory(ServiceType.SERVICE_TYPE_DIRECTORY);
-            foreach (string file in Directory.GetFiles(shipped))
-            {
-                File.Copy(file, Path.Combine(ServiceType.SERVICE_TYPE_DIRECTORY, Path.GetFileName(file)), true);
-            }
-            SpecialLists.ServiceTypeOptions.Clear();
         }
 
         private static object Field(object owner, string name)
@@ -293,12 +262,6 @@ namespace Product.Tests
             }
         }
 
-        private static void NonQuery(string sql)
-        {
-            TordeniaDatabase.PerformNonQuery(Program.Database.OpenConnection, sql);
-            Program.Database.Close();
-        }
-
         [Fact]
         public void TransducerTestFromTheMainMenuStoresTheRegistrationOfTheInputWorkedBackFromItsOutput()
         {
@@ -382,7 +345,7 @@ namespace Product.Tests
             // nine o'clock, phase B at 240 degrees to about one o'clock (150 degrees
             // counterclockwise from six).
             OnDevice("VoltageA=120\nVoltageB=120\nVoltageC=120\nVoltageAngleA=0\nVoltageAngleB=240\nVoltageAngleC=120\n"
-                + "CurrentA=5\nCurrentB=5\nCurrentC=5\nCurrentAngleA=0\nCurrentAngleB=240\nCurrentAngleC=120\n", delegate
+                + "CurrentA=5\nCurrentB=5\nCurrentC=5\nCurrentAngleA=0\nCurrentAngleB=240\nCurrentAngleC=120\n", () => OnDatabase(delegate
             {
                 Configuration.VectorClockPosition = 3;
                 DataAcquisition.SetVectorClockPosition();
@@ -420,13 +383,13 @@ namespace Product.Tests
                 Assert.Equal(Configuration.GetColor(0).ToArgb(), drawn.GetPixel(originX - along, originY).ToArgb());
                 Assert.Equal(Configuration.GetColor(1).ToArgb(),
                     drawn.GetPixel(originX + (int)Math.Round(along * 0.5), originY - (int)Math.Round(along * 0.866)).ToArgb());
-            });
+            }));
         }
 
         [Fact]
         public void F9HotKeyWithNoSiteAsksForTheProbesOnTheDefaultServiceTypeAndShowsThePowerMeter()
         {
-            OnDevice("VoltageA=120\nCurrentA=5\n", delegate
+            OnDevice("VoltageA=120\nCurrentA=5\n", () => OnDatabase(delegate
             {
                 InstallServiceTypes();
                 Program.Current.Site = null;
@@ -458,7 +421,7 @@ namespace Product.Tests
                     Program.Current.TemporaryServiceType = null;
                 }
                 Assert.Equal(GraphConst.GraphType.PMGT_POWER_METER, shown);
-            });
+            }));
         }
     }
 }

@@ -5,6 +5,7 @@ using Product.Forms;
 using Product.LowLevel;
 using Ui;
 using Xunit;
+using static Product.Tests.FormHelpers;
 
 namespace Product.Tests
 {
@@ -15,17 +16,6 @@ namespace Product.Tests
     public class UiTests
     {
         #region Keypad
-
-        private const int WM_KEYDOWN = 0x100;
-
-        /// <summary>
-        /// Sends a key press to the form the way the message loop hands it over.
-        /// </summary>
-        private static void Press(Form form, Keys key)
-        {
-            Message message = Message.Create(form.Handle, WM_KEYDOWN, (IntPtr)(int)key, IntPtr.Zero);
-            form.PreProcessMessage(ref message);
-        }
 
         /// <summary>
         /// Runs show (which opens a dialog and waits for it) while the keys are pressed, one at a
@@ -121,10 +111,8 @@ namespace Product.Tests
         [Fact]
         public void DeletePromptDeletesOnlyOnItsDeleteKey()
         {
-            Keys deleteKey = DataDll.TORDENIA_IsSmallScreen() ? Keys.F4 : Keys.F6;
-
             Assert.Equal(PromptForm.PromptResult.Delete,
-                RunWithKeys(() => PromptFormEx.ExecuteDeletePrompt("Meter"), deleteKey));
+                RunWithKeys(() => PromptFormEx.ExecuteDeletePrompt("Meter"), RightKey));
             Assert.Equal(PromptForm.PromptResult.Cancel,
                 RunWithKeys(() => PromptFormEx.ExecuteDeletePrompt("Meter"), Keys.F1));
             // A key with no answer on it does nothing; closing the prompt gives its default, Cancel.

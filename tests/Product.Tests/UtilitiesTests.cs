@@ -6,13 +6,13 @@ using System.Globalization;
 using System.IO;
 using System.Net;
 using System.Reflection;
-using System.Runtime.CompilerServices;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using Microsoft.Win32;
 using Xunit;
-using Timer = System.Windows.Forms.Timer;
+using static Product.Tests.FormHelpers;
+using static Product.Tests.Keypad;
 
 namespace Product.Tests
 {
@@ -99,21 +99,6 @@ namespace Product.Tests
 
         #region Analyzer, database and records
 
-        private static string RepositoryFile(string relative, [CallerFilePath] string thisFile = "")
-        {
-            return Path.Combine(Path.GetDirectoryName(Path.GetDirectoryName(Path.GetDirectoryName(thisFile))), relative);
-        }
-
-        private static void InstallServiceTypes()
-        {
-            Directory.CreateDirectory(ServiceType.SERVICE_TYPE_DIRECTORY);
-            foreach (string file in Directory.GetFiles(RepositoryFile(Path.Combine("001_Product", "ServiceTypes"))))
-            {
-                File.Copy(file, Path.Combine(ServiceType.SERVICE_TYPE_DIRECTORY, Path.GetFileName(file)), true);
-            }
-            SpecialLists.ServiceTypeOptions.Clear();
-        }
-
         /// <summary>
         /// The analyzer the device stand-in plays: large screen with a load box unless more says
         /// otherwise, its clock running fast, from the default configuration.
@@ -128,12 +113,6 @@ namespace Product.Tests
             File.Delete(ConfigFile);
             Configuration.Read();
             DataAcquisition.Init();
-        }
-
-        private static void NonQuery(string sql)
-        {
-            TordeniaDatabase.PerformNonQuery(Program.Database.OpenConnection, sql);
-            Program.Database.Close();
         }
 
         private static int Count(string table)
@@ -199,48 +178,6 @@ namespace Product.Tests
 
         #region Keypad
 
-        private const int WM_KEYDOWN = 0x100;
-
-        private sealed class Step
-        {
-            public readonly string FormName;
-            public readonly Func<Form, bool> Ready;
-            public readonly Action<Form> Act;
-
-            public Step(string formName, Func<Form, bool> ready, Action<Form> act)
-            {
-                FormName = formName;
-                Ready = ready;
-                Act = act;
-            }
-        }
-
-        private static Step On(string formName, Action<Form> act)
-        {
-            return new Step(formName, null, act);
-        }
-
-        private static Step When(string formName, Func<Form, bool> ready, Action<Form> act)
-        {
-            return new Step(formName, ready, act);
-        }
-
-        private static void Press(Form form, Keys key)
-        {
-            Message message = Message.Create(form.Handle, WM_KEYDOWN, (IntPtr)(int)key, IntPtr.Zero);
-            form.PreProcessMessage(ref message);
-        }
-
-        private static Action<Form> PressKey(Keys key)
-        {
-            return delegate(Form form) { Press(form, key); };
-        }
-
-        private static Step Key(string formName, Keys key)
-        {
-            return On(formName, PressKey(key));
-        }
-
         /// <summary>
         /// A prompt in front whose message holds the text; the answer is the key.
         /// </summary>
@@ -252,84 +189,6 @@ namespace Product.Tests
         private static Step CloseForm(string formName)
         {
             return On(formName, f => f.Close());
-        }
-
-        /// <summary>
-        /// Runs show while the steps are done one at a time, each once a form of its class is in
-        /// front and ready; asserts every step was done. Forms still open long after the last
-        /// step are closed, so the test fails instead of hanging.
-        /// </summary>
-        private static T Run<T>(Func<T> show, params Step[] steps)
-        {
-            Queue<Step> queue = new Queue<Step>(steps);
-            int idleTicks = 0;
-            T result;
-            using (Timer keypad = new Timer())
-            {
-                keypad.Interval = 50;
-                keypad.Tick += delegate
-                {
-                    FormCollection open = Application.OpenForms;
-                    Form front = (open.Count > 0) ? open[open.Count - 1] : null;
-                    if (front != null && front.Visible && queue.Count > 0 && front.GetType().Name == queue.Peek().FormName
-                        && (queue.Peek().Ready == null || queue.Peek().Ready(front)))
-                    {
-                        idleTicks = 0;
-                        // Acted on from the message loop, not inside the tick, so a dialog the
-                        // action opens gets the next steps.
-                        Step step = queue.Dequeue();
-                        front.BeginInvoke((Action)(() => step.Act(front)));
-                    }
-                    else if (++idleTicks > 1200 && front != null)
-                    {
-                        // Closed one after the other (a form closed may open the next), and the
-                        // steps left make the test fail.
-                        front.Close();
-                    }
-                };
-                keypad.Start();
-                result = show();
-            }
-            Assert.Empty(queue);
-            return result;
-        }
-
-        private static void Run(Action show, params Step[] steps)
-        {
-            Run<object>(() => { show(); return null; }, steps);
-        }
-
-        private static T Find<T>(Control parent, string name) where T : Control
-        {
-            foreach (Control child in parent.Controls)
-            {
-                if (child.Name == name && child is T)
-                {
-                    return (T)child;
-                }
-                T found = Find<T>(child, name);
-                if (found != null)
-                {
-                    return found;
-                }
-            }
-            return null;
-        }
-
-        private static Action<Form> Write(string name, string text)
-        {
-            return delegate(Form form) { Find<TextBox>(form, name).Text = text; };
-        }
-
-        private static object Field(object instance, string name)
-        {
-            return instance.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(instance);
-        }
-
-        private static string Text(string name)
-        {
-            Type strings = typeof(Program).Assembly.GetType("Product.Resources.Strings", true);
-            return (string)strings.GetProperty(name, BindingFlags.Static | BindingFlags.NonPublic).GetValue(null, null);
         }
 
         /// <summary>
@@ -371,7 +230,6 @@ namespace Product.Tests
         {
             public readonly List<string> Requests = new List<string>();
             public readonly List<string> SerialNumbers = new List<string>();
-            public readonly List<string> Bodies = new List<string>();
             public readonly string Url;
             private readonly HttpListener m_listener = new HttpListener();
             private readonly Func<string, KeyValuePair<int, string>> m_answer;
@@ -399,16 +257,10 @@ namespace Product.Tests
                     return;
                 }
                 string path = context.Request.RawUrl.Substring("/MSM".Length);
-                string body;
-                using (StreamReader reader = new StreamReader(context.Request.InputStream))
-                {
-                    body = reader.ReadToEnd();
-                }
                 lock (Requests)
                 {
                     Requests.Add(context.Request.HttpMethod + " " + path);
                     SerialNumbers.Add(context.Request.Headers["X-Analyzer-Serial"]);
-                    Bodies.Add(body);
                 }
                 KeyValuePair<int, string> answer = m_answer(path);
                 byte[] bytes = Encoding.UTF8.GetBytes(answer.Value ?? "");
