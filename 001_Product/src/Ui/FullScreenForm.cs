@@ -137,6 +137,12 @@ namespace Ui
             get { return m_softKeys; }
         }
 
+        /// <summary>True when the form is laid out for the small (480 x 272) display.</summary>
+        public bool IsSmallScreen
+        {
+            get { return m_isSmallScreen; }
+        }
+
         /// <summary>
         /// The part of the form between the caption bar and the soft keys (and the notification
         /// line when it is shown), in client coordinates.
@@ -208,6 +214,12 @@ namespace Ui
                 }
                 return false;
             }
+        }
+
+        /// <summary>The size of the display the form is laid out for.</summary>
+        private Size ScreenSize
+        {
+            get { return m_isSmallScreen ? SMALL_SCREEN : LARGE_SCREEN; }
         }
 
         #endregion
@@ -413,6 +425,18 @@ namespace Ui
         }
 
         /// <summary>
+        /// Sets the form's DialogResult and closes it; a modal form is closed by ShowDialog itself.
+        /// </summary>
+        protected void CloseWith(DialogResult result)
+        {
+            DialogResult = result;
+            if (!Modal)
+            {
+                Close();
+            }
+        }
+
+        /// <summary>
         /// Lays the form out for the small (480 x 272) or the large (640 x 480) display.
         /// </summary>
         protected void SetSmallScreen(bool smallScreen)
@@ -442,7 +466,7 @@ namespace Ui
         /// </summary>
         protected override void SetClientSizeCore(int x, int y)
         {
-            Size screen = m_isSmallScreen ? SMALL_SCREEN : LARGE_SCREEN;
+            Size screen = ScreenSize;
             base.SetClientSizeCore(Math.Min(x, screen.Width), Math.Min(y, screen.Height));
         }
 
@@ -459,13 +483,7 @@ namespace Ui
             m_softKeys.SendToBack();
             m_captionBar.SendToBack();
             base.OnLoad(e);
-            foreach (Control control in Controls)
-            {
-                if (!IsOwnBar(control))
-                {
-                    SetEnhancedHandlers(control, true);
-                }
-            }
+            SetEnhancedControlHandlers(Controls, true);
             CloseWaitMessage();
             AfterLoad();
         }
@@ -494,11 +512,7 @@ namespace Ui
 
             if (m_closeKey != Keys.None && keyData == m_closeKey)
             {
-                DialogResult = DialogResult.Cancel;
-                if (!Modal)
-                {
-                    Close();
-                }
+                CloseWith(DialogResult.Cancel);
                 return true;
             }
 
@@ -521,8 +535,7 @@ namespace Ui
 
         private void ApplyScreenSize()
         {
-            Size screen = m_isSmallScreen ? SMALL_SCREEN : LARGE_SCREEN;
-            Bounds = new Rectangle(Point.Empty, screen);
+            Bounds = new Rectangle(Point.Empty, ScreenSize);
             m_captionBar.Height = m_isSmallScreen ? SMALL_TOOLBAR_HEIGHT : TOOLBAR_HEIGHT;
             m_softKeys.Height = m_isSmallScreen ? SMALL_SOFT_KEY_HEIGHT : SOFT_KEY_HEIGHT;
             m_notification.Height = m_isSmallScreen ? SMALL_NOTIFICATION_HEIGHT : NOTIFICATION_HEIGHT;
@@ -535,11 +548,6 @@ namespace Ui
                 m_waitMessage.Dispose();
                 m_waitMessage = null;
             }
-        }
-
-        private bool IsOwnBar(Control control)
-        {
-            return control == m_captionBar || control == m_softKeys || control == m_notification;
         }
 
         private void SetEnhancedHandlers(Control control, bool attach)
@@ -604,10 +612,6 @@ namespace Ui
         {
             foreach (Control control in parent.Controls)
             {
-                if (IsOwnBar(control))
-                {
-                    continue;
-                }
                 string value = FieldValue(control);
                 if (value != null)
                 {

@@ -171,11 +171,7 @@ namespace Ui
         /// </summary>
         protected void CloseMenu()
         {
-            DialogResult = DialogResult.OK;
-            if (!Modal)
-            {
-                Close();
-            }
+            CloseWith(DialogResult.OK);
         }
 
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
@@ -366,11 +362,7 @@ namespace Ui
 
         private void skBack_Press(object sender, EventArgs e)
         {
-            DialogResult = DialogResult.Cancel;
-            if (!Modal)
-            {
-                Close();
-            }
+            CloseWith(DialogResult.Cancel);
         }
 
         private void skSelect_Press(object sender, EventArgs e)

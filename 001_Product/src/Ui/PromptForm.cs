@@ -294,11 +294,7 @@ namespace Ui
         private void Answer(PromptOption option)
         {
             m_requestedAction = option.Result;
-            DialogResult = DialogResult.OK;
-            if (!Modal)
-            {
-                Close();
-            }
+            CloseWith(DialogResult.OK);
         }
 
         #endregion

@@ -321,16 +321,7 @@ namespace Ui
             }
             if (direction != 0)
             {
-                int count = m_innerPanels.Length;
-                for (int step = 1; step <= count; step++)
-                {
-                    int index = NormalizeIndex(m_selectedIndex + direction * step, count);
-                    if (CanSelectPanel(index))
-                    {
-                        SelectPanel(index);
-                        break;
-                    }
-                }
+                SelectPanel(m_selectedIndex + direction, direction);
                 e.Handled = true;
             }
         }

@@ -268,8 +268,9 @@ namespace Ui.Grid
                 if (definition.Validator != null && !definition.Validator.IsValid(text, out message))
                 {
                     // The entry is refused: the cell keeps what it had, and the user is told why.
+                    FullScreenForm form = m_grid.FindForm() as FullScreenForm;
                     PromptForm.ExecuteMessagePrompt(definition.HeaderText, message, true,
-                        Product.Resources.Strings.Continue, m_grid.FindForm() != null && m_grid.FindForm().Width <= 480);
+                        Product.Resources.Strings.Continue, form != null && form.IsSmallScreen);
                     return;
                 }
                 if (!TryConvert(text, definition.DataType, out value))
