@@ -26,7 +26,7 @@ namespace Product
       //Display less than this value as 0 in Harmonics view
       private const double DEFAULT_HARMONICS_MIN_PERCENT         = 0.01;
 
-      private const string CONFIG_FILE                            = @"\Flash\PowerMaster\PowerMasterConfig.xml";
+      internal const string CONFIG_FILE                           = @"\Flash\PowerMaster\PowerMasterConfig.xml";
       /// <summary>
       /// This prefix is unused in the shown code.
       /// </summary>

@@ -282,8 +282,9 @@ namespace Product
         /// <summary>
         /// Reads the fundamentals and angles of the display pairs and draws their vector diagram
         /// in a square of the given height; the large diagram also lists the readings to its right.
+        /// Returns the label of the first display pair, e.g. "VaIa".
         /// </summary>
-        private static void drawVectorDiagramOfReadings(Graphics g, int x, int y, int width, int height,
+        private static string drawVectorDiagramOfReadings(Graphics g, int x, int y, int width, int height,
                                                         bool drawlarge, GraphViewport viewport)
         {
             double Va, ThetaVa, Ia, ThetaIa, PFa, ThetaPFa, VFunda, IFunda, Watta, VAa, VARa, THDVa, THDIa, THDPWRa, freqa;
@@ -316,7 +317,7 @@ namespace Product
 
             if (!drawlarge)
             {
-                return;
+                return va.ToString() + ia.ToString();
             }
 
             // The readings of the vectors drawn, one row per vector, right of the square.
@@ -342,6 +343,7 @@ namespace Product
                     myDrawRightText(g, font, brush, string.Format("{0:F1}°", angles[i]), left + 240, rowY);
                 }
             }
+            return va.ToString() + ia.ToString();
         }
 
         /// <summary>
@@ -364,7 +366,7 @@ namespace Product
             int halfHeight = viewport.Height / 2;
 
             int vectorSize = Math.Min(halfHeight - 15, 230);
-            drawVectorDiagramOfReadings(g, GraphViewport.SMALL_VECTOR_DIAGRAM_X, 5, vectorSize, vectorSize, false, viewport);
+            string firstPairLabel = drawVectorDiagramOfReadings(g, GraphViewport.SMALL_VECTOR_DIAGRAM_X, 5, vectorSize, vectorSize, false, viewport);
 
             drawWaveFormGraph(g, false, viewport);
 
@@ -384,13 +386,9 @@ namespace Product
             double vthd, ithd;
             DataDll.TORDENIA_CreateHarmonicData(vData, iData, pA, pB, out vthd, out ithd, viewport.DataMode, viewport.HarmonicsRepresentation);
 
-            StringBuilder va = new StringBuilder(10), vb = new StringBuilder(10), vc = new StringBuilder(10);
-            StringBuilder ia = new StringBuilder(10), ib = new StringBuilder(10), ic = new StringBuilder(10);
-            GetVectorLabels(va, vb, vc, ia, ib, ic);
-
             int harmonicsX = halfHeight + 20;
             drawHarmonics(g, harmonicsX, halfHeight, viewport.Width - harmonicsX - 5, halfHeight - 25, pA, pB,
-                          vData, iData, 0, maxHarmonics, va.ToString() + ia.ToString(), vthd, ithd, false, viewport);
+                          vData, iData, 0, maxHarmonics, firstPairLabel, vthd, ithd, false, viewport);
         }
     }
 }

@@ -56,11 +56,6 @@ namespace Product
         private const string HEADER_MODEL = "X-Analyzer-Model";
         private const string HEADER_VERSION = "X-Analyzer-Version";
 
-        /// <summary>
-        /// The file Configuration reads and writes; downloaded preferences are merged into it.
-        /// </summary>
-        private const string CONFIG_FILE = @"\Flash\PowerMaster\PowerMasterConfig.xml";
-
         private const int TIMEOUT_MS = 30000;
 
         #endregion
@@ -176,12 +171,12 @@ namespace Product
             try
             {
                 File.WriteAllText(tempFile, xml, Encoding.UTF8);
-                Dictionary<string, string> settings = ConfigurationSettings.Read(CONFIG_FILE);
+                Dictionary<string, string> settings = ConfigurationSettings.Read(Configuration.CONFIG_FILE);
                 foreach (KeyValuePair<string, string> pair in ConfigurationSettings.Read(tempFile))
                 {
                     settings[pair.Key] = pair.Value;
                 }
-                ConfigurationSettings.Write(CONFIG_FILE, settings);
+                ConfigurationSettings.Write(Configuration.CONFIG_FILE, settings);
             }
             catch (Exception ex)
             {

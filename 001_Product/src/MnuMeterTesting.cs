@@ -28,15 +28,30 @@ namespace Product
             }
         }
 
-        /// <summary>
-        /// A Cancel returned by the test reopens the setup; cancelling the setup leaves the menu.
-        /// </summary>
         private void CustomerLoadTest_Choose(object sender, MenuItemEventArgs e)
+        {
+            RunSetupAndTest(delegate { return new frmCustomerLoad(); });
+        }
+
+        /// <summary>
+        /// frmMultipleMeter makes the first chosen site current and sets the customer load test
+        /// (revs, seconds, no demand, no internal pulser), which then runs.
+        /// </summary>
+        private void MultipleMeterTest_Choose(object sender, MenuItemEventArgs e)
+        {
+            RunSetupAndTest(delegate { return new frmMultipleMeter(); });
+        }
+
+        /// <summary>
+        /// Shows the setup form, then runs the customer load test. A Cancel returned by the test
+        /// reopens the setup; cancelling the setup leaves the menu.
+        /// </summary>
+        private void RunSetupAndTest(Func<FullScreenForm> newSetup)
         {
             DialogResult result = DialogResult.Cancel;
             while (result == DialogResult.Cancel)
             {
-                using (frmCustomerLoad setup = new frmCustomerLoad())
+                using (FullScreenForm setup = newSetup())
                 {
                     result = setup.ShowDialog();
                 }
@@ -46,25 +61,6 @@ namespace Product
                     break;
                 }
                 result = TestAutomation.RunCustomerLoadTest(true);
-            }
-            CloseMenu();
-        }
-
-        private void MultipleMeterTest_Choose(object sender, MenuItemEventArgs e)
-        {
-            DialogResult result = DialogResult.Cancel;
-            while (result == DialogResult.Cancel)
-            {
-                using (frmMultipleMeter setup = new frmMultipleMeter())
-                {
-                    result = setup.ShowDialog();
-                }
-
-                if (result != DialogResult.OK)
-                {
-                    break;
-                }
-                result = TestAutomation.RunMultipleMeterTest(true);
             }
             CloseMenu();
         }

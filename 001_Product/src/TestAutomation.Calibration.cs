@@ -29,17 +29,7 @@ namespace Product
                 Program.TestData.Clear(setup, config.Kt);
                 using (CapturePhantomCalCheck capture = new CapturePhantomCalCheck(config))
                 {
-                    using (PulseForm pulse = new PulseForm(Strings.CalibrationCheck, TestMode.CALIBRATION_CHECK, capture))
-                    {
-                        result = pulse.ShowDialog();
-                    }
-                    if (result != DialogResult.OK)
-                    {
-                        // The capture form never showed, so nothing else releases the load box.
-                        capture.StopWfg();
-                        return result;
-                    }
-                    return capture.ShowDialog();
+                    return ShowPreTestCheckThenCapture(capture, Strings.CalibrationCheck, TestMode.CALIBRATION_CHECK);
                 }
             }
 

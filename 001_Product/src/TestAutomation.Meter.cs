@@ -29,17 +29,7 @@ namespace Product
             }
             using (CapturePhantomLoad capture = new CapturePhantomLoad(phantomLoadSetupKey, lastInSequence))
             {
-                using (PulseForm pulse = new PulseForm(Strings.PhantomLoadTest, TestMode.PHANTOM_LOAD, capture))
-                {
-                    result = pulse.ShowDialog();
-                }
-                if (result != DialogResult.OK)
-                {
-                    // The capture form never showed, so nothing else releases the load box.
-                    capture.StopWfg();
-                    return result;
-                }
-                result = capture.ShowDialog();
+                result = ShowPreTestCheckThenCapture(capture, Strings.PhantomLoadTest, TestMode.PHANTOM_LOAD);
                 testGroupKey = capture.TestGroupKey;
             }
             if (result == DialogResult.OK)
@@ -50,6 +40,28 @@ namespace Product
                 }
             }
             return result;
+        }
+
+        /// <summary>
+        /// The pre-test check, which starts the load box for the first test through the capture
+        /// form, then the capture form; a pre-test check not closed with OK stops the load box and
+        /// its result is returned.
+        /// </summary>
+        private static DialogResult ShowPreTestCheckThenCapture<T>(T capture, string title, TestMode mode)
+            where T : Form, IWfgStarter
+        {
+            DialogResult result;
+            using (PulseForm pulse = new PulseForm(title, mode, capture))
+            {
+                result = pulse.ShowDialog();
+            }
+            if (result != DialogResult.OK)
+            {
+                // The capture form never showed, so nothing else releases the load box.
+                capture.StopWfg();
+                return result;
+            }
+            return capture.ShowDialog();
         }
 
         /// <summary>
@@ -78,15 +90,6 @@ namespace Product
             }
             while (result == DialogResult.Retry);
             return result;
-        }
-
-        /// <summary>
-        /// Multiple meter test: frmMultipleMeter has made the first chosen site current and set
-        /// the customer load test (revs, seconds, no demand, no internal pulser), which runs here.
-        /// </summary>
-        public static DialogResult RunMultipleMeterTest(bool lastInSequence)
-        {
-            return RunCustomerLoadTest(lastInSequence);
         }
     }
 }

@@ -37,7 +37,6 @@ namespace Product.Forms
         private TextBox[] m_txtAmps;
         private TextBox[] m_txtAmpAngles;
         private Label lblStatus;
-        private WfgConfig m_runningConfig;
 
         public ManualLoadBoxControl()
             : base(Strings.ManualLoadBoxControl, DataDll.TORDENIA_IsSmallScreen())
@@ -103,7 +102,6 @@ namespace Product.Forms
                         m_txtAmps = null;
                         m_txtAmpAngles = null;
                         lblStatus = null;
-                        m_runningConfig = null;
                     }
                     m_disposed = true;
                 }
@@ -204,7 +202,6 @@ namespace Product.Forms
                 PromptFormEx.ExecuteMessagePrompt(Strings.Fail, error, true);
                 return;
             }
-            m_runningConfig = cfg;
             this.lblStatus.Text = Strings.LoadBoxStatus + ": " + Strings.Enabled;
         }
 
@@ -219,7 +216,6 @@ namespace Product.Forms
             {
                 Program.WfgSession.ActiveConfig = null;
             }
-            m_runningConfig = null;
             this.lblStatus.Text = Strings.LoadBoxStatus + ": " + Strings.Ready;
         }
 

@@ -788,16 +788,15 @@ namespace Product.Forms
             }
         }
 
-        private bool m_serviceTypeChanged;
-
         /// <summary>
-        /// True once Continue has written the chosen probe roles into the service type's table.
+        /// True once Continue has written the chosen probe roles into the service type's table
+        /// (Continue alone closes the form with OK).
         /// </summary>
         public bool ServiceTypeChanged
         {
             get
             {
-                return m_serviceTypeChanged;
+                return DialogResult == DialogResult.OK;
             }
         }
 
@@ -1234,7 +1233,6 @@ namespace Product.Forms
 
             // Closing with OK tells the caller the table in m_serviceType now holds the chosen
             // roles.
-            m_serviceTypeChanged = true;
             DialogResult = DialogResult.OK;
         }
 
