@@ -62,6 +62,7 @@ namespace Product.Tests
         {
             Queue<Step> queue = new Queue<Step>(steps);
             int idleTicks = 0;
+            Form seen = null;
             T result;
             using (Timer keypad = new Timer())
             {
@@ -70,7 +71,12 @@ namespace Product.Tests
                 {
                     FormCollection open = Application.OpenForms;
                     Form front = (open.Count > 0) ? open[open.Count - 1] : null;
-                    if (front != null && front.Visible && queue.Count > 0 && front.GetType().Name == queue.Peek().FormName
+                    // A form come to the front this tick may still be under the loop of the
+                    // dialog that closed: it is acted on from the next tick.
+                    bool steady = front == seen;
+                    seen = front;
+                    if (steady && front != null && front.Visible && front.DialogResult == DialogResult.None
+                        && queue.Count > 0 && front.GetType().Name == queue.Peek().FormName
                         && (queue.Peek().Ready == null || queue.Peek().Ready(front)))
                     {
                         idleTicks = 0;

@@ -95,14 +95,15 @@ namespace Product.Tests
 
         /// <summary>
         /// Runs show (which opens a dialog and waits for it) while the steps are done, one at a
-        /// time, each once a form of its class is in front; asserts every step was done. When a
-        /// step fails or its form does not come, the forms in front are answered or closed one by
-        /// one, so the test fails instead of hanging.
+        /// time, each once a form of its class is in front and not closing; asserts every step
+        /// was done. When a step fails or its form does not come, the forms in front are answered
+        /// or closed one by one, so the test fails instead of hanging.
         /// </summary>
         private static T Run<T>(Func<T> show, params Step[] steps)
         {
             Queue<Step> queue = new Queue<Step>(steps);
             int idleTicks = 0;
+            Form seen = null;
             Exception failure = null;
             string failedOn = null;
             T result;
@@ -113,7 +114,12 @@ namespace Product.Tests
                 {
                     FormCollection open = Application.OpenForms;
                     Form front = (open.Count > 0) ? open[open.Count - 1] : null;
-                    if (failure == null && front != null && front.Visible && queue.Count > 0 && front.GetType().Name == queue.Peek().FormName)
+                    // A form come to the front this tick may still be under the loop of the
+                    // dialog that closed: it is acted on from the next tick.
+                    bool steady = front == seen;
+                    seen = front;
+                    if (failure == null && steady && front != null && front.Visible && front.DialogResult == DialogResult.None
+                        && queue.Count > 0 && front.GetType().Name == queue.Peek().FormName)
                     {
                         idleTicks = 0;
                         // The step runs from the message queue, not in this tick: a dialog it
