@@ -636,7 +636,6 @@ namespace Product.Tests
                 Key("frmPhantomLoadSetup", Keys.F6));
 
             Assert.Equal(new[] { string.Format(Text("PleaseEnterValueForItem"), Text("SetupName")) }, prompts.ToArray());
-            PowerMasterDataSet.PhantomLoadSetupRow defaultSetup;
             using (TordeniaPhantomLoadSetupTableAdapter adapter = Program.Database.PhantomLoadSetupTableAdapter)
             {
                 DatabaseKey defaultKey = adapter.GetDefaultPhantomLoadSetupList(true).GetEntryAt(1).InternalValue;
