@@ -124,74 +124,6 @@ namespace Product.Tests
 
         #region Keypad
 
-        private const int WM_KEYDOWN = 0x100;
-
-        /// <summary>
-        /// A key pressed on the form. It is handled after the keypad's tick, as a key the user
-        /// presses is: a dialog the key opens then gets the keypad's next steps.
-        /// </summary>
-        private static Step Key(string formName, Keys key)
-        {
-            return Key(formName, null, key);
-        }
-
-        private static Step Key(string formName, Func<Form, bool> ready, Keys key)
-        {
-            return new Step(formName, ready, delegate(Form form)
-            {
-                form.BeginInvoke((MethodInvoker)delegate
-                {
-                    Message message = Message.Create(form.Handle, WM_KEYDOWN, (IntPtr)(int)key, IntPtr.Zero);
-                    form.PreProcessMessage(ref message);
-                });
-            });
-        }
-
-        /// <summary>
-        /// Runs show (which opens a dialog and waits for it) while the steps are done one at a
-        /// time, each once a form of its class is in front; asserts every step was done. Forms
-        /// still open long after the last step are closed, so a test fails instead of hanging.
-        /// </summary>
-        private static T Run<T>(Func<T> show, params Step[] steps)
-        {
-            Queue<Step> queue = new Queue<Step>(steps);
-            int idleTicks = 0;
-            Form seen = null;
-            T result;
-            using (Timer keypad = new Timer())
-            {
-                keypad.Interval = 50;
-                keypad.Tick += delegate
-                {
-                    FormCollection open = Application.OpenForms;
-                    Form front = (open.Count > 0) ? open[open.Count - 1] : null;
-                    // A form come to the front this tick may still be under the loop of the
-                    // dialog that closed: it is acted on from the next tick.
-                    bool steady = front == seen;
-                    seen = front;
-                    if (steady && front != null && front.Visible && front.DialogResult == DialogResult.None
-                        && queue.Count > 0 && front.GetType().Name == queue.Peek().FormName
-                        && (queue.Peek().Ready == null || queue.Peek().Ready(front)))
-                    {
-                        idleTicks = 0;
-                        queue.Dequeue().Act(front);
-                    }
-                    else if (++idleTicks > 600)
-                    {
-                        keypad.Stop();
-                        for (int i = open.Count - 1; i >= 0; i--)
-                        {
-                            open[i].Close();
-                        }
-                    }
-                };
-                keypad.Start();
-                result = show();
-            }
-            Assert.Empty(queue);
-            return result;
-        }
-
         /// <summary>
         /// The texts of the results panel of a phase: measured ratio, nameplate ratio, ratio error,
         /// phase error in degrees, primary and secondary value and pass or fail.
@@ -456,8 +388,8 @@ namespace Product.Tests
             Choose("PTTestingCustomerLoad",
                 Key("frmPtTesting", Keys.F6),
                 Key("CaptureCtPtWithRatio", Keys.F6),
-                Key("CaptureCtPtWithRatio", Tested("cprPanel1"), Keys.F6),
-                Key("CaptureCtPtWithRatio", Tested("cprPanel2"), Keys.F6),
+                When("CaptureCtPtWithRatio", Tested("cprPanel1"), PressKey(Keys.F6)),
+                When("CaptureCtPtWithRatio", Tested("cprPanel2"), PressKey(Keys.F6)),
                 When("CaptureCtPtWithRatio", Tested("cprPanel3"), delegate(Form form) { shown = PanelTexts(form, "cprPanel2"); }),
                 Key("CaptureCtPtWithRatio", Keys.F6));
 
@@ -568,10 +500,10 @@ namespace Product.Tests
             Choose("CTBoostTestingLoadBox",
                 Key("frmCtBoostTesting", Keys.F6),
                 Key("CaptureCtPtWithRatio", Keys.F6),
-                Key("CaptureCtPtWithRatio", Tested("cprPanel1"), Keys.F6),
+                When("CaptureCtPtWithRatio", Tested("cprPanel1"), PressKey(Keys.F6)),
                 On("PromptForm", warning), Key("PromptForm", Keys.F1),
                 On("PromptForm", warning), Key("PromptForm", Keys.F1),
-                Key("CaptureCtPtWithRatio", Tested("cprPanel2"), Keys.F6),
+                When("CaptureCtPtWithRatio", Tested("cprPanel2"), PressKey(Keys.F6)),
                 On("PromptForm", warning), Key("PromptForm", Keys.F1),
                 On("PromptForm", warning), Key("PromptForm", Keys.F1),
                 When("CaptureCtPtWithRatio", Tested("cprPanel3"), delegate(Form form)
