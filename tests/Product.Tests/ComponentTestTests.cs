@@ -2,7 +2,6 @@ using System;
 using System.Globalization;
 using System.IO;
 using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using Product.Forms;
 using Xunit;
@@ -16,59 +15,12 @@ namespace Product.Tests
     /// integrated site test review (the form the main menu's Integrated site test opens), each on
     /// its own database put in place of Program.Database.
     /// </summary>
-    public class ComponentTestTests : IDisposable
+    public class ComponentTestTests : ProgramFixture
     {
-        private static readonly FieldInfo DatabaseField = typeof(Program).GetField("m_database", BindingFlags.NonPublic | BindingFlags.Static);
-        private const string ConfigFile = @"\Flash\PowerMaster\PowerMasterConfig.xml";
-
-        private readonly string m_folder;
-        private readonly object m_programDatabase;
-        private readonly TordeniaDatabase m_database;
-        private readonly string m_savedConfig;
-        private readonly CultureInfo m_savedCulture;
-
         public ComponentTestTests()
         {
-            m_savedCulture = Thread.CurrentThread.CurrentCulture;
-            Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
-            m_savedConfig = File.Exists(ConfigFile) ? File.ReadAllText(ConfigFile) : null;
-            m_folder = Path.Combine(Path.GetTempPath(), "ComponentTestTests" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(m_folder);
-            InstallServiceTypes();
-            m_programDatabase = DatabaseField.GetValue(null);
-            m_database = new TordeniaDatabase(Path.Combine(m_folder, "PowerMasterDatabase.sdf"));
-            DatabaseField.SetValue(null, m_database);
-            m_database.UpgradeSqlCeDatabaseFormatIfNecessary();
-            TordeniaDatabaseUpgrader.EnsureDatabaseIsCurrentVersion(m_database, 300, "SN0001");
             File.Delete(ConfigFile);
             Configuration.Read();
-            Program.Current.Site = null;
-            Program.Current.Component = null;
-        }
-
-        public void Dispose()
-        {
-            Program.Current.Site = null;
-            Program.Current.Component = null;
-            if (File.Exists(m_database.DatabasePath))
-            {
-                m_database.Close();
-            }
-            DatabaseField.SetValue(null, m_programDatabase);
-            if (m_savedConfig == null)
-            {
-                File.Delete(ConfigFile);
-            }
-            else
-            {
-                File.WriteAllText(ConfigFile, m_savedConfig);
-            }
-            Configuration.Read();
-            Thread.CurrentThread.CurrentCulture = m_savedCulture;
-            if (Directory.Exists(m_folder))
-            {
-                Directory.Delete(m_folder, true);
-            }
         }
 
         /// <summary>

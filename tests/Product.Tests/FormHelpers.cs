@@ -1,8 +1,10 @@
 using System;
 using System.Collections;
+using System.Globalization;
 using System.IO;
 using System.Reflection;
 using System.Runtime.CompilerServices;
+using System.Threading;
 using System.Windows.Forms;
 
 namespace Product.Tests
@@ -14,6 +16,9 @@ namespace Product.Tests
     internal static class FormHelpers
     {
         private const int WM_KEYDOWN = 0x100;
+
+        public static readonly FieldInfo DatabaseField = typeof(Program).GetField("m_database", BindingFlags.NonPublic | BindingFlags.Static);
+        public static readonly string ConfigFile = (string)typeof(Configuration).GetField("CONFIG_FILE", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
 
         public static T Find<T>(Control parent, string name) where T : Control
         {
@@ -95,6 +100,63 @@ namespace Product.Tests
                 File.Copy(file, Path.Combine(ServiceType.SERVICE_TYPE_DIRECTORY, Path.GetFileName(file)), true);
             }
             SpecialLists.ServiceTypeOptions.Clear();
+        }
+    }
+
+    /// <summary>
+    /// The forms tests' fixture: each test works in the en-US culture on a database of its own,
+    /// put in place of Program.Database, with the shipped service type files and no site; the
+    /// configuration file, the device settings and the culture are put back afterwards.
+    /// </summary>
+    public abstract class ProgramFixture : IDisposable
+    {
+        protected readonly string m_folder;
+        protected readonly object m_programDatabase = FormHelpers.DatabaseField.GetValue(null);
+        protected readonly TordeniaDatabase m_database;
+        private readonly string m_savedSettings = Environment.GetEnvironmentVariable("ANALYZER_DEVICE_SETTINGS");
+        private readonly string m_savedConfig = File.Exists(FormHelpers.ConfigFile) ? File.ReadAllText(FormHelpers.ConfigFile) : null;
+        private readonly CultureInfo m_savedCulture = Thread.CurrentThread.CurrentCulture;
+
+        protected ProgramFixture()
+        {
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
+            m_folder = Path.Combine(Path.GetTempPath(), GetType().Name + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(m_folder);
+            FormHelpers.InstallServiceTypes();
+            m_database = new TordeniaDatabase(Path.Combine(m_folder, "PowerMasterDatabase.sdf"));
+            FormHelpers.DatabaseField.SetValue(null, m_database);
+            m_database.UpgradeSqlCeDatabaseFormatIfNecessary();
+            TordeniaDatabaseUpgrader.EnsureDatabaseIsCurrentVersion(m_database, 300, "SN0001");
+            Program.Current.Site = null;
+            Program.Current.Component = null;
+            Program.Current.TemporaryServiceType = null;
+        }
+
+        public virtual void Dispose()
+        {
+            Program.Current.Site = null;
+            Program.Current.Component = null;
+            Program.Current.TemporaryServiceType = null;
+            if (File.Exists(m_database.DatabasePath))
+            {
+                m_database.Close();
+            }
+            FormHelpers.DatabaseField.SetValue(null, m_programDatabase);
+            Environment.SetEnvironmentVariable("ANALYZER_DEVICE_SETTINGS", m_savedSettings);
+            if (m_savedConfig == null)
+            {
+                File.Delete(FormHelpers.ConfigFile);
+            }
+            else
+            {
+                File.WriteAllText(FormHelpers.ConfigFile, m_savedConfig);
+            }
+            Configuration.Read();
+            Thread.CurrentThread.CurrentCulture = m_savedCulture;
+            if (Directory.Exists(m_folder))
+            {
+                Directory.Delete(m_folder, true);
+            }
         }
     }
 }

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Globalization;
 using System.IO;
-using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 using static Product.Tests.FormHelpers;
@@ -20,64 +18,8 @@ namespace Product.Tests
     /// fast. Each test works on its own database, put in place of Program.Database, with the
     /// service type files of 001_Product/ServiceTypes where the program reads them.
     /// </summary>
-    public class MeterTestTests : IDisposable
+    public class MeterTestTests : ProgramFixture
     {
-        private static readonly FieldInfo DatabaseField = typeof(Program).GetField("m_database", BindingFlags.NonPublic | BindingFlags.Static);
-        private const string ConfigFile = @"\Flash\PowerMaster\PowerMasterConfig.xml";
-
-        private readonly string m_folder;
-        private readonly object m_programDatabase;
-        private readonly TordeniaDatabase m_database;
-        private readonly string m_savedSettings;
-        private readonly string m_savedConfig;
-        private readonly CultureInfo m_savedCulture;
-
-        public MeterTestTests()
-        {
-            m_savedCulture = Thread.CurrentThread.CurrentCulture;
-            Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
-            m_savedConfig = File.Exists(ConfigFile) ? File.ReadAllText(ConfigFile) : null;
-            m_savedSettings = Environment.GetEnvironmentVariable("ANALYZER_DEVICE_SETTINGS");
-            m_folder = Path.Combine(Path.GetTempPath(), "MeterTestTests" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(m_folder);
-            InstallServiceTypes();
-            m_programDatabase = DatabaseField.GetValue(null);
-            m_database = new TordeniaDatabase(Path.Combine(m_folder, "PowerMasterDatabase.sdf"));
-            DatabaseField.SetValue(null, m_database);
-            m_database.UpgradeSqlCeDatabaseFormatIfNecessary();
-            TordeniaDatabaseUpgrader.EnsureDatabaseIsCurrentVersion(m_database, 300, "SN0001");
-            Program.Current.Site = null;
-            Program.Current.Component = null;
-            Program.Current.TemporaryServiceType = null;
-        }
-
-        public void Dispose()
-        {
-            Program.Current.Site = null;
-            Program.Current.Component = null;
-            Program.Current.TemporaryServiceType = null;
-            if (File.Exists(m_database.DatabasePath))
-            {
-                m_database.Close();
-            }
-            DatabaseField.SetValue(null, m_programDatabase);
-            Environment.SetEnvironmentVariable("ANALYZER_DEVICE_SETTINGS", m_savedSettings);
-            if (m_savedConfig == null)
-            {
-                File.Delete(ConfigFile);
-            }
-            else
-            {
-                File.WriteAllText(ConfigFile, m_savedConfig);
-            }
-            Configuration.Read();
-            Thread.CurrentThread.CurrentCulture = m_savedCulture;
-            if (Directory.Exists(m_folder))
-            {
-                Directory.Delete(m_folder, true);
-            }
-        }
-
         #region Analyzer, database and records
 
         /// <summary>

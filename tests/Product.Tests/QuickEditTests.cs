@@ -14,45 +14,13 @@ namespace Product.Tests
     /// the integrated site test editor. Each test works on its own database, put in place of
     /// Program.Database, and checks what the forms wrote in it and show again.
     /// </summary>
-    public class QuickEditTests : IDisposable
+    public class QuickEditTests : ProgramFixture
     {
-        private static readonly FieldInfo DatabaseField = typeof(Program).GetField("m_database", BindingFlags.NonPublic | BindingFlags.Static);
-
-        private readonly string m_folder;
-        private readonly object m_programDatabase;
-        private readonly TordeniaDatabase m_database;
-        private readonly string m_savedSettings;
-
         public QuickEditTests()
         {
-            m_savedSettings = Environment.GetEnvironmentVariable("ANALYZER_DEVICE_SETTINGS");
-            m_folder = Path.Combine(Path.GetTempPath(), "QuickEditTests" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(m_folder);
             UseDevice("HasWfg=1\nIsSmallScreen=0\n");
-            m_programDatabase = DatabaseField.GetValue(null);
-            m_database = new TordeniaDatabase(Path.Combine(m_folder, "PowerMasterDatabase.sdf"));
-            DatabaseField.SetValue(null, m_database);
-            m_database.UpgradeSqlCeDatabaseFormatIfNecessary();
-            TordeniaDatabaseUpgrader.EnsureDatabaseIsCurrentVersion(m_database, 300, "SN0001");
             // The start's check of the test setup table puts the default setups (keys 1 and 2) in.
             typeof(Program).GetMethod("CheckDatabaseTables", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
-            Program.Current.Site = null;
-            Program.Current.Component = null;
-        }
-
-        public void Dispose()
-        {
-            Program.Current.Site = null;
-            if (File.Exists(m_database.DatabasePath))
-            {
-                m_database.Close();
-            }
-            DatabaseField.SetValue(null, m_programDatabase);
-            Environment.SetEnvironmentVariable("ANALYZER_DEVICE_SETTINGS", m_savedSettings);
-            if (Directory.Exists(m_folder))
-            {
-                Directory.Delete(m_folder, true);
-            }
         }
 
         /// <summary>

@@ -15,42 +15,12 @@ namespace Product.Tests
     /// Program.Database, with the service type files of 001_Product/ServiceTypes in the folder the
     /// program reads them from.
     /// </summary>
-    public class SiteTests : IDisposable
+    public class SiteTests : ProgramFixture
     {
-        private static readonly FieldInfo DatabaseField = typeof(Program).GetField("m_database", BindingFlags.NonPublic | BindingFlags.Static);
-
-        private readonly string m_folder;
-        private readonly object m_programDatabase;
-        private readonly TordeniaDatabase m_database;
-
         public SiteTests()
         {
-            InstallServiceTypes();
-            m_folder = Path.Combine(Path.GetTempPath(), "SiteTests" + Guid.NewGuid().ToString("N"));
-            m_programDatabase = DatabaseField.GetValue(null);
-            m_database = new TordeniaDatabase(Path.Combine(m_folder, "PowerMasterDatabase.sdf"));
-            DatabaseField.SetValue(null, m_database);
-            m_database.UpgradeSqlCeDatabaseFormatIfNecessary();
-            TordeniaDatabaseUpgrader.EnsureDatabaseIsCurrentVersion(m_database, 300, "SN0001");
             // The start's check of the test setup table puts the default setups (keys 1 and 2) in.
             typeof(Program).GetMethod("CheckDatabaseTables", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
-            Program.Current.Site = null;
-            Program.Current.Component = null;
-        }
-
-        public void Dispose()
-        {
-            Program.Current.Site = null;
-            Program.Current.Component = null;
-            if (File.Exists(m_database.DatabasePath))
-            {
-                m_database.Close();
-            }
-            DatabaseField.SetValue(null, m_programDatabase);
-            if (Directory.Exists(m_folder))
-            {
-                Directory.Delete(m_folder, true);
-            }
         }
 
         #region Keypad

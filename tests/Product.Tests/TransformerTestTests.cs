@@ -18,8 +18,6 @@ namespace Product.Tests
     /// </summary>
     public class TransformerTestTests : IDisposable
     {
-        private static readonly FieldInfo DatabaseField = typeof(Program).GetField("m_database", BindingFlags.NonPublic | BindingFlags.Static);
-
         /// <summary>
         /// The test data is made once for the analyzer the program runs on (its number of burden
         /// results depends on the series); each test's analyzer gets its own.

@@ -223,8 +223,6 @@ namespace Product.Tests
             // 8 V above 120 V is the greatest change: 6.67 %.
             Assert.Equal(6.667f, view.GreatestPercentChange, 2);
         }
-        private static readonly FieldInfo DatabaseField = typeof(Program).GetField("m_database", BindingFlags.NonPublic | BindingFlags.Static);
-        private const string ConfigFile = @"\Flash\PowerMaster\PowerMasterConfig.xml";
 
         /// <summary>
         /// Runs action on a database of its own in place of the program's, and puts the

@@ -23,63 +23,17 @@ namespace Product.Tests
     /// transfers (against a small HttpListener on this machine). The analyzer is the device
     /// stand-in on settings each test writes; each test works on its own database.
     /// </summary>
-    public class UtilitiesTests : IDisposable
+    public class UtilitiesTests : ProgramFixture
     {
-        private static readonly FieldInfo DatabaseField = typeof(Program).GetField("m_database", BindingFlags.NonPublic | BindingFlags.Static);
-        private const string ConfigFile = @"\Flash\PowerMaster\PowerMasterConfig.xml";
-
-        private readonly string m_folder;
-        private readonly object m_programDatabase;
-        private readonly TordeniaDatabase m_database;
-        private readonly string m_savedSettings;
-        private readonly string m_savedConfig;
-        private readonly CultureInfo m_savedCulture;
         private readonly List<string> m_removeAfter = new List<string>();
 
-        public UtilitiesTests()
+        public override void Dispose()
         {
-            m_savedCulture = Thread.CurrentThread.CurrentCulture;
-            Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
-            m_savedConfig = File.Exists(ConfigFile) ? File.ReadAllText(ConfigFile) : null;
-            m_savedSettings = Environment.GetEnvironmentVariable("ANALYZER_DEVICE_SETTINGS");
-            m_folder = Path.Combine(Path.GetTempPath(), "UtilitiesTests" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(m_folder);
-            InstallServiceTypes();
-            m_programDatabase = DatabaseField.GetValue(null);
-            m_database = new TordeniaDatabase(Path.Combine(m_folder, "PowerMasterDatabase.sdf"));
-            DatabaseField.SetValue(null, m_database);
-            m_database.UpgradeSqlCeDatabaseFormatIfNecessary();
-            TordeniaDatabaseUpgrader.EnsureDatabaseIsCurrentVersion(m_database, 300, "SN0001");
-            Program.Current.Site = null;
-            Program.Current.Component = null;
-            Program.Current.TemporaryServiceType = null;
-        }
-
-        public void Dispose()
-        {
-            Program.Current.Site = null;
-            Program.Current.Component = null;
-            Program.Current.TemporaryServiceType = null;
             if (Program.WfgSession != null)
             {
                 Program.WfgSession.ActiveConfig = null;
             }
-            if (File.Exists(m_database.DatabasePath))
-            {
-                m_database.Close();
-            }
-            DatabaseField.SetValue(null, m_programDatabase);
-            Environment.SetEnvironmentVariable("ANALYZER_DEVICE_SETTINGS", m_savedSettings);
-            if (m_savedConfig == null)
-            {
-                File.Delete(ConfigFile);
-            }
-            else
-            {
-                File.WriteAllText(ConfigFile, m_savedConfig);
-            }
-            Configuration.Read();
-            Thread.CurrentThread.CurrentCulture = m_savedCulture;
+            base.Dispose();
             foreach (string path in m_removeAfter)
             {
                 if (Directory.Exists(path))
@@ -90,10 +44,6 @@ namespace Product.Tests
                 {
                     File.Delete(path);
                 }
-            }
-            if (Directory.Exists(m_folder))
-            {
-                Directory.Delete(m_folder, true);
             }
         }
 
