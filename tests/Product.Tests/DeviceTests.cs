@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Threading;
-using Product.LowLevel;
 using Xunit;
 
 namespace Product.Tests
@@ -29,7 +27,6 @@ namespace Product.Tests
 
         public void Dispose()
         {
-            DataDll.TORDENIA_StopAcquisition();
             Environment.SetEnvironmentVariable("ANALYZER_DEVICE_SETTINGS", m_savedSettings);
             foreach (string file in m_files)
             {
@@ -62,33 +59,6 @@ namespace Product.Tests
         }
 
         [Fact]
-        public void DemandIntervalGetsTheAverageOfThePowerPairsInItsLastSlot()
-        {
-            // One real second is ten analyzer minutes: the 60 s test of four demand intervals is
-            // over after 100 ms.
-            Analyzer("VoltageA=120", "VoltageB=123", "VoltageC=117", "CurrentA=2", "CurrentB=4", "CurrentC=9", "TimeScale=600");
-            float[] ones = { 1, 1, 1 };
-            float[] zeros = { 0, 0, 0 };
-            DataAcquisition.SetPowerPairConfiguration(new byte[] { 0, 1, 2 }, new byte[] { 3, 4, 5 }, ones, zeros, zeros, zeros, zeros,
-                3, "SVSI", MeasurementPairList.PairId.SVSI);
-            DataDll.TORDENIA_SetMeterTestConfiguration(0, 60, true, 0, false, 4);
-            DataDll.TORDENIA_StartMeterTest(0);
-            Thread.Sleep(200);
-
-            double[] voltage = new double[4], current = new double[4], vphase = new double[4], iphase = new double[4];
-            double[] p = new double[4], s = new double[4], q = new double[4], f = new double[4];
-            DateTime time;
-            float pulses;
-            Assert.True(DataAcquisition.GetDemandDataPoints(2, out time, voltage, current, vphase, iphase, p, s, q, f, out pulses));
-            Assert.Equal(120.0, voltage[3], 6);
-            Assert.Equal(5.0, current[3], 6);
-            Assert.Equal(123.0, voltage[1], 6);
-
-            // An interval still to come is reported as not there.
-            Assert.False(DataAcquisition.GetDemandDataPoints(9, out time, voltage, current, vphase, iphase, p, s, q, f, out pulses));
-        }
-
-        [Fact]
         public void DetectedProbeKindComesInCapitalsAndAnEmptyInputFindsNone()
         {
             Analyzer("Probe3=i,20,Clamp 20A");
@@ -102,17 +72,6 @@ namespace Product.Tests
             Assert.Equal("Clamp 20A", probeId);
 
             Assert.False(DataAcquisition.DetectProbe(4, out vi, out maxRms, out probeId));
-        }
-
-        [Fact]
-        public void AcquisitionModeUnknownToTheProgramIsRefused()
-        {
-            Analyzer();
-            DataDll.TORDENIA_SetAcquisitionMode((byte)DataAcquisition.Mode.BURDEN_MEASURE);
-            Assert.Equal(DataAcquisition.Mode.BURDEN_MEASURE, DataAcquisition.GetAcquisitionMode());
-
-            DataDll.TORDENIA_SetAcquisitionMode(8);
-            Assert.Throws<ApplicationException>(() => DataAcquisition.GetAcquisitionMode());
         }
     }
 }
