@@ -603,7 +603,10 @@ namespace Product.SmallForms
                         m_meterFormList.Clear();
                         m_meterFormList = null;
 
-                        m_meterList.Clear();
+                        if (m_meterList != null)
+                        {
+                            m_meterList.Clear();
+                        }
                         m_meterList = null;
 
                         txtForm = null;
