@@ -399,8 +399,6 @@ namespace Product.SmallForms {
             if (m_newSite) {
                 ClearAllEntries(Controls);
                 SelectedMeter = DatabaseKey.Empty;
-                // For an empty list this throws, since index 0 is assigned to an empty combo box.
-                SelectedServiceType = string.Empty;
                 FillNextTestDateComboBox(DateTime.MinValue);
                 txtSiteID.Enabled = true;
             } else {
