@@ -710,6 +710,10 @@ namespace Product.SmallForms {
 
 
                 PowerMasterDataSet.SiteDescriptionRow row = m_siteTable.NewSiteDescriptionRow();
+                // The new row starts as a copy of the loaded one, so the fields this form does not
+                // show (primary voltage, substation, CTs, PTs, AMR, IP address...) keep their values.
+                if (m_siteTable.Rows.Count > 0)
+                    row.ItemArray = m_siteTable.Rows[0].ItemArray;
                 DatabaseKey newKey = DatabaseKey.Generate();
                 row.SiteDescription_Key = newKey.Value;
                 row.SiteID = (txtSiteID.Text);
@@ -735,6 +739,8 @@ namespace Product.SmallForms {
                 row.ServiceTypeFileName = (SelectedServiceType + ".SRV");
                 if (ktHasBeenEntered)
                     row.Kt = kt_f;
+                else
+                    row.SetKtNull();
                 row.LastModified = SystemTime.GetLocalTime();
                 // Carries TestDate over from the first row in the table. For an existing site that
                 // is the loaded row.
