@@ -228,9 +228,7 @@ namespace Product.Forms
             subItems[m_frequencyString].Text        = frequency.ToString();
             subItems[m_testAmpsHiString].Text       = testAmpsHi.ToString();
             subItems[m_testAmpsLoString].Text       = testAmpsLo.ToString();
-            // The cast drops the fraction before display. A stored 230.7 shows as "230V", and
-            // because the editor reads this text, saving without changes then stores 230.
-            subItems[m_voltageString].Text          = ((int)voltage).ToString() + "V";
+            subItems[m_voltageString].Text          = voltage.ToString() + "V";
             subItems[m_demandTestTimeString].Text   = demandTestMinutes.ToString();
             subItems[EnabledString].Text            = enabled ? YesString : NoString;
             subItems[m_Imax].Text                   = Imax.ToString();
