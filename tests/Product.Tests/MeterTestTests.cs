@@ -345,6 +345,28 @@ namespace Product.Tests
         }
 
         [Fact]
+        public void TestMeterWithASiteOnAFourSeriesAnalyzerGivesTheSiteTheKtTyped()
+        {
+            // A four-series analyzer shows the site's meter; only its Kt can be changed there.
+            StartAnalyzer(0.1f, 0.0f, "IsFourSeries=true\n");
+            DatabaseKey meterKey = AddMeter("A1", 0.5f, 0.1f);
+            SelectSite("SITE-4S", meterKey, 0.1f);
+            string shownModel = null;
+
+            using (SmallForms.frmTestMeter form = new SmallForms.frmTestMeter(true))
+            {
+                DialogResult chosen = Run(() => form.ShowDialog(),
+                    On("frmTestMeter", delegate(Form f) { shownModel = Find<TextBox>(f, "txtMeterModel").Text; }),
+                    On("frmTestMeter", Write("txtKt", "0.12")),
+                    Key("frmTestMeter", Keys.F4));
+                Assert.Equal(DialogResult.OK, chosen);
+            }
+            Assert.Equal("A1", shownModel);
+            Assert.Equal("SITE-4S", Program.Current.Site.SiteId);
+            Assert.Equal(0.12f, Program.Current.Site.Kt);
+        }
+
+        [Fact]
         public void DemandTestWithASiteComparesTheMeterDemandWithTheLoadBoxEnergyOverTheInterval()
         {
             // The customer's 120 V on every phase; the load box sends 5 A on each, in phase.

@@ -429,6 +429,49 @@ namespace Product.Tests
         }
 
         [Fact]
+        public void MeterEditorStoresTheTypeASiteTestReadsAndKeepsTheVoltageOnAnEdit()
+        {
+            // A self-contained meter of 57.7 V, Kt 1.2 and class 0.5; then its catalog number is
+            // edited and saved.
+            QuickEdit("MeterEditor",
+                Key("frmMeterEditor", Keys.F3),
+                On("frmMeterEditor", Write("cboManufEditor", "Acme")),
+                On("frmMeterEditor", Write("txtModel", "A-100")),
+                On("frmMeterEditor", Write("cboAccClassEditor", "0.5")),
+                On("frmMeterEditor", Pick("cboType", "SC")),
+                On("frmMeterEditor", Write("cboVoltage", "57.7V")),
+                On("frmMeterEditor", Write("txtKt", "1.2")),
+                Key("frmMeterEditor", Keys.F6),
+                On("frmMeterEditor", Focus("A-100")),
+                Key("frmMeterEditor", Keys.F4),
+                On("frmMeterEditor", Write("txtCatNum", "CAT-2")),
+                Key("frmMeterEditor", Keys.F6),
+                Key("frmMeterEditor", Keys.Escape));
+
+            PowerMasterDataSet.MeterRow meter;
+            using (PowerMasterDataSet.MeterDataTable table = new PowerMasterDataSet.MeterDataTable())
+            using (TordeniaMeterTableAdapter adapter = Program.Database.MeterTableAdapter)
+            {
+                adapter.FillAll(table);
+                Assert.Equal(1, table.Rows.Count);
+                meter = (PowerMasterDataSet.MeterRow)table.Rows[0];
+            }
+            Assert.Equal("CAT-2", meter.CatalogNumber);
+            Assert.Equal(57.7f, meter.Voltage);
+            Assert.Equal("SC", meter.Type);
+
+            // A site with this meter and no Kt of its own is tested with the meter's Kt and class.
+            InstallServiceTypes();
+            long key = DatabaseKey.Generate().Value;
+            NonQuery(string.Format("INSERT INTO SiteDescription (SiteID, SiteDescription_Key, Meter_Key, MeterForm, Service, " +
+                "ServiceTypeFileName, Enabled, LastModified) VALUES ('SITE-M', {0}, {1}, '2', '1P-3W', 'F2.SRV', 1, '2025-01-01 00:00:00')",
+                key, meter.Meter_Key));
+            SiteInfo site = SiteInfo.Load(new DatabaseKey(key), null);
+            Assert.Equal(1.2f, site.Kt);
+            Assert.Equal(0.5f, site.Meter.AccuracyClass);
+        }
+
+        [Fact]
         public void CtEditorRaisesAnEmptyRatioToItsFloorAndShowsTheStoredCts()
         {
             List<string> shown = null;

@@ -521,6 +521,69 @@ namespace Product.Tests
         }
 
         [Fact]
+        public void SmallEditorSavesANewSiteAndItsEditKeepsWhatOnlyTheLargeEditorShows()
+        {
+            DatabaseKey ctKey = AddCt("Acme CT", 400);
+            string settings = Path.Combine(m_folder, "small.settings");
+            File.WriteAllText(settings, "IsSmallScreen=1\n");
+            string savedSettings = Environment.GetEnvironmentVariable("ANALYZER_DEVICE_SETTINGS");
+            const string name = "frmSiteEditor";
+            try
+            {
+                // A new site on the small screen: its ID, meter form, service, service type and,
+                // having no meter, a Kt.
+                Environment.SetEnvironmentVariable("ANALYZER_DEVICE_SETTINGS", settings);
+                using (SmallForms.frmSiteEditor editor = new SmallForms.frmSiteEditor(null, true))
+                {
+                    Run(() => editor.ShowDialog(),
+                        On(name, Write("txtSiteID", "SITE-S")),
+                        On(name, Pick("cboMeterForm", "9")),
+                        On(name, Pick("cboService", "4W-WYE")),
+                        On(name, Pick("cboServiceType", "S000F09")),
+                        On(name, Write("txtKt", "1.8")),
+                        Key(name, Keys.F4));
+                    Assert.True(editor.SavedSite);
+                }
+
+                // The large editor adds what the small one does not show.
+                Environment.SetEnvironmentVariable("ANALYZER_DEVICE_SETTINGS", savedSettings);
+                using (Forms.frmSiteEditor editor = new Forms.frmSiteEditor("SITE-S", false))
+                {
+                    Run(() => editor.ShowDialog(),
+                        On(name, Write("txtSubstation", "North")),
+                        On(name, Write("txtPrimaryVoltage", "7200")),
+                        On(name, Pick("cboCtA", "Acme CT")),
+                        On(name, Write("txtCtASn", "CT-0001")),
+                        Key(name, RightKey));
+                }
+
+                // An edit on the small screen.
+                Environment.SetEnvironmentVariable("ANALYZER_DEVICE_SETTINGS", settings);
+                using (SmallForms.frmSiteEditor editor = new SmallForms.frmSiteEditor("SITE-S", true))
+                {
+                    Run(() => editor.ShowDialog(),
+                        On(name, Write("txtCustomer", "Small edit")),
+                        Key(name, Keys.F4));
+                }
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("ANALYZER_DEVICE_SETTINGS", savedSettings);
+            }
+
+            int revisions;
+            PowerMasterDataSet.SiteDescriptionRow row = LatestSite("SITE-S", out revisions);
+            Assert.Equal(3, revisions);
+            Assert.Equal("Small edit", row.Customer);
+            Assert.Equal("S000F09.SRV", row.ServiceTypeFileName.ToUpperInvariant());
+            Assert.Equal(1.8f, row.Kt);
+            Assert.Equal("North", row.Substation);
+            Assert.Equal(7200f, row.PrimaryVoltage);
+            Assert.Equal(new[] { ctKey, ctKey, ctKey }, new[] { row.CtAKey, row.CtBKey, row.CtCKey });
+            Assert.Equal("CT-0001", row.CT_A_SN);
+        }
+
+        [Fact]
         public void SiteListsDeleteOnlyOnDeleteSiteAndKeepSitesWithTestSessions()
         {
             CreateSite("SITE-D1", "Tested");
