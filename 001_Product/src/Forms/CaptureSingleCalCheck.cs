@@ -33,12 +33,12 @@ namespace Product.Forms
 
             this.ShowNotifications(true);
 
-            // Registration error limit as a fraction: 0.02 is 2%, raised to 0.05 (5%) on three
-            // series units. Readings above it get the red "check connections" notice.
-            m_errorLimit = 0.02;
+            // Registration error limit in percent: 2%, raised to 5% on three series units.
+            // Readings above it get the red "check connections" notice.
+            m_errorLimit = 2.0;
             if (DataDll.TORDENIA_IsThreeSeries())
             {
-                m_errorLimit = 0.05;
+                m_errorLimit = 5.0;
             }
 
             //
@@ -543,8 +543,8 @@ namespace Product.Forms
             // captures the trend snapshot.
             if (!DataAcquisition.Busy)
             {
-                // The error is compared with the limit as a fraction. With a 0.02 limit, an error
-                // of 0.021 turns the message red.
+                // The error is compared with the limit in percent. With a 2% limit, an error of
+                // 2.1% turns the message red.
                 if (mti.RegistrationError > m_errorLimit)
                 {
                     this.Notify(string.Format("{0} - {1}", Strings.TestComplete, Strings.PossibleErrorPleaseCheckConnections), System.Drawing.Color.Red);
