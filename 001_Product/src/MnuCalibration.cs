@@ -24,8 +24,6 @@ namespace Product
                 this.AddItem
                     (Resources.Strings.AutoCalibrationCheckLoadBox,
                       null, null, LoadBoxCalibrationCheck_Choose);
-                this.AddItem(Resources.Strings.SeriesParallelCalibrationCheck, null, null, SeriesParallel_Choose);
-                this.AddItem(Resources.Strings.ThreePhaseCalibrationCheck, null, null, ThreePhase_Choose);
             }
         }
         #endregion
