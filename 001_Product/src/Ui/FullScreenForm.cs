@@ -601,7 +601,8 @@ namespace Ui
                 return;
             }
             string separator = CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator;
-            if (separator.IndexOf(c) >= 0)
+            TextBoxBase box = sender as TextBoxBase;
+            if (separator.IndexOf(c) >= 0 && (box == null || box.Text.Remove(box.SelectionStart, box.SelectionLength).IndexOf(separator) < 0))
             {
                 return;
             }
