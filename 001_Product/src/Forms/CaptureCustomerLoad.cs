@@ -398,7 +398,7 @@ namespace Product.Forms
 
         void skEditTestSessionNotes_Press(object sender, System.EventArgs e)
         {
-            if (LowLevel.DataDll.TORDENIA_IsEightSeries())
+            if (LowLevel.DataDll.TORDENIA_IsEightSeries() || !Program.Current.Site.IsValid)
             {
                 ComponentTestRecordInfo testRecord = Program.Current.Component;
                 if (testRecord != null)
