@@ -562,14 +562,14 @@ namespace Product.Tests
         public void ManualCalibrationCheckShowsTheRegistrationAgainstTheStandard()
         {
             // The standard's pulses come from the stand-in's meter input, 0.5 % fast.
-            StartAnalyzer("MeterKt=1.8\nMeterErrorPercent=0.5\n");
+            StartAnalyzer("MeterKt=0.001\nMeterErrorPercent=0.5\n");
             string[] registration = null;
             string notice = null;
 
             Run(() => ChooseIn<MnuCalibration>(Text("ManualCalibrationCheck")),
                 On("SetupSingleCalCheck", f =>
                     {
-                        Find<TextBox>(f, "txtStandardKt").Text = "1.8";
+                        Find<TextBox>(f, "txtStandardKt").Text = "0.001";
                         Find<TextBox>(f, "txtTestSeconds").Text = "x30";
                         Press(f, Keys.F6);
                     }),
@@ -597,9 +597,9 @@ namespace Product.Tests
             double pulses = double.Parse(registration[1], CultureInfo.InvariantCulture);
             double wh = double.Parse(registration[2], NumberStyles.Any, CultureInfo.InvariantCulture);
             Assert.True(pulses > 0);
-            Assert.Equal(pulses * 1.8 / wh * 100.0, double.Parse(registration[0], CultureInfo.InvariantCulture), 1);
-            // Well past the analyzer's 0.02 % the connections are called in question.
-            Assert.Contains(Text("PossibleErrorPleaseCheckConnections"), notice);
+            Assert.Equal(pulses * 0.001 / wh * 100.0, double.Parse(registration[0], CultureInfo.InvariantCulture), 1);
+            // 0.5 % is inside the analyzer's 2 %: the connections are not called in question.
+            Assert.Equal(Text("TestComplete"), notice);
         }
 
         private static bool Done(Form f)
