@@ -445,12 +445,11 @@ namespace Product.Tests
         [Fact]
         public void CtDemagnetizationSucceedsWhenTheBurdenNoLongerMovesTheSecondary()
         {
-            // Demagnetization runs only while no current input carries over 12 A, and waits 45 s
-            // after one from 10 to 12 A: the primary clamp reads 80 times the 0.12 A secondary. With 0.1 % less secondary per burden
+            // Demagnetization runs only while no secondary current carries over 12 A, and waits 45 s
+            // after one from 10 to 12 A: the readings' 4 A (160 A at the primary clamp) run at once. With 0.1 % less secondary per burden
             // step the secondary falls 0.30 % at the CT's 0.5 ohm burden class, inside the 0.6 %
             // its class allows: demagnetized at the first attempt.
-            const string lightLoad = "CurrentA=0.12\nCurrentB=0.12\nCurrentC=0.12\nTransformerRatio=80\n";
-            Device(lightLoad + "TransformerRatioErrorPercent=0.1\n");
+            Device("TransformerRatioErrorPercent=0.1\n");
             SelectSite(TestConst.TransformerTestMode.BurdenPlusRatio);
             using (Forms.CaptureCtDemagnetization demag = new Forms.CaptureCtDemagnetization(0))
             {
@@ -465,7 +464,7 @@ namespace Product.Tests
 
             // With 0.2 % less per step the secondary falls 0.60 % at the burden class, more than
             // 0.6 %: five attempts, then the demagnetization has failed.
-            Device(lightLoad + "TransformerRatioErrorPercent=0.2\n");
+            Device("TransformerRatioErrorPercent=0.2\n");
             using (Forms.CaptureCtDemagnetization demag = new Forms.CaptureCtDemagnetization(0))
             {
                 string attempt = null;
