@@ -284,6 +284,16 @@ namespace Product.Forms
 					m_entries.Add(new RecallEntry(row.DateTime, subject, Strings.TransducerTest,
 						delegate { ShowTransducerTest(sessionKey, testKey); }));
 				}
+
+				// Data trends: the file each trend was captured into.
+				PowerMasterDataSet.DataTrendFileDataTable trends = janitor.Add(new PowerMasterDataSet.DataTrendFileDataTable());
+				janitor.Add(Program.Database.DataTrendFileTableAdapter).FillByMasterTestRecordKey(trends, sessionKey);
+				foreach (PowerMasterDataSet.DataTrendFileRow row in trends.Rows)
+				{
+					string fileName = row.FileName;
+					m_entries.Add(new RecallEntry(row.DateTime, subject, Strings.DataTrend,
+						delegate { ShowDataTrend(fileName); }));
+				}
 			}
 		}
 
@@ -296,6 +306,15 @@ namespace Product.Forms
 			bool useFiveMinuteIntervals;
 			bool useInternalPulser;
 			TestData.ReadMeterTest(sessionKey, testKey, out useFiveMinuteIntervals, out useInternalPulser);
+			// A test without demand intervals stored its one overall interval.
+			if (!Program.EditedSiteTestSetup.DoCustomerLoadWithDemand)
+			{
+				using (DisplayCustomerLoad form = new DisplayCustomerLoad(Program.Old, Strings.CustomerLoadMeterTest, Strings.Overall, "All", Configuration.MeterTestErrorLimits))
+				{
+					form.ShowDialog();
+				}
+				return;
+			}
 			using (DisplayCustomerLoadWithDemand form = new DisplayCustomerLoadWithDemand(Program.Old, useFiveMinuteIntervals, useInternalPulser))
 			{
 				form.ShowDialog();
@@ -319,6 +338,15 @@ namespace Product.Forms
 			else
 			{
 				TestData.ReadPtTest(sessionKey, when);
+			}
+			// The stored mode of a CT test picks its display, as in TestAutomation.RunCtTest.
+			if (ctTest && Program.EditedSiteTestSetup.CtTestMode == TestConst.TransformerTestMode.BurdenOnly)
+			{
+				using (DisplayCtPtBurdenOnly form = new DisplayCtPtBurdenOnly(ctTest))
+				{
+					form.ShowDialog();
+				}
+				return;
 			}
 			using (DisplayCtPtWithRatio form = new DisplayCtPtWithRatio(ctTest))
 			{
@@ -363,6 +391,14 @@ namespace Product.Forms
 			TestData.ReadPhantomLoadDemandTest(sessionKey, testKey, out demandInterval, out actualDemand,
 				out meterDemand, out testAmps, out mode);
 			using (CapturePhantomLoadDemandTest form = new CapturePhantomLoadDemandTest(demandInterval, actualDemand, meterDemand, (float)testAmps, mode))
+			{
+				form.ShowDialog();
+			}
+		}
+
+		private void ShowDataTrend(string fileName)
+		{
+			using (DisplayDataTrendGraphs form = new DisplayDataTrendGraphs(new DataTrendSetup(fileName)))
 			{
 				form.ShowDialog();
 			}
