@@ -144,8 +144,9 @@ namespace Product {
             var bottom = rect.Bottom;
             var left = rect.Left;
             var y0UnscaledPixel = (top + bottom) / 2;
-            // Scaled so that +yScaleMax% maps to rect.Top and -yScaleMax% maps to rect.Bottom.
-            var y0PercentChange = y0UnscaledPixel / yScaleMax * 100;
+            // Scaled so that +yScaleMax% maps to rect.Top and -yScaleMax% maps to rect.Bottom:
+            // half the pane's height stands for yScaleMax%.
+            var y0PercentChange = (bottom - top) / 2 / yScaleMax * 100;
             
             // A percent change of 0% is represented by the center pixel
             // A percent change of +yScaleMax%, or -yScale%, is represented by the top, or bottom pixel
