@@ -537,28 +537,36 @@ namespace Product.Tests
         public void EventTableListsEachSignalLeavingItsBandWithItsStartAndStopTimes()
         {
             StartAnalyzer(0.5f, 0.0f, "");
-            // A recording of 32 signals: a reference record, then four records a second apart.
-            // Signal 0 rises 25 % at 1 s and is back at 3 s; signal 5 drops 20 % at 2 s for good.
-            string file = Path.Combine(m_folder, "trend.dat");
+            // A data trend file: its header, then a reference record and four records a second
+            // apart. SV A rises 25 % at 1 s and is back at 3 s; SI B drops 20 % at 2 s for good.
+            string file = Path.Combine(m_folder, "trend.datatrend");
             using (BinaryWriter w = new BinaryWriter(File.Create(file)))
             {
+                w.Write(1);
+                w.Write(0);
+                w.Write(string.Join(",", new string[45]) + "FPGA TIME");
+                w.Write("MeasurementsAvailable=21,42,51;MeasurementsSelected=21,42,51");
+                foreach (int part in new[] { 2025, 5, 1, 10, 0, 0, 0 })
+                {
+                    w.Write(part);
+                }
+                w.Write(0UL);
                 for (int record = 0; record < 5; record++)
                 {
-                    w.Write((double)record);
-                    for (int signal = 0; signal < 32; signal++)
+                    for (int field = 0; field < 44; field++)
                     {
                         float value = 100f;
-                        if (signal == 0 && (record == 1 || record == 2)) value = 125f;
-                        if (signal == 5 && record >= 2) value = 80f;
+                        if (field == 0 && (record == 1 || record == 2)) value = 125f;
+                        if (field == 5 && record >= 2) value = 80f;
                         w.Write(value);
                     }
+                    w.Write((ulong)record * DataTrendInterval.FPGA_TICKS_PER_SECOND);
                 }
             }
-            string[] labels = new string[32];
-            for (int i = 0; i < 32; i++)
-            {
-                labels[i] = "S" + i;
-            }
+            SelectedSignalList labels = new SelectedSignalList();
+            labels.Add(TestConst.MeasurementId.SV_A, "S0");
+            labels.Add(TestConst.MeasurementId.SI_B, "S5");
+            labels.Add(TestConst.MeasurementId.W_A, "S16");
 
             List<string> rows = new List<string>();
             // The band is 10 % below to 20 % above the reference.

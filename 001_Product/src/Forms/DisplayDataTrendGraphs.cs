@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
@@ -70,6 +71,11 @@ namespace Product.Forms
 		private long m_zoomOffsetStart;
 		private long m_zoomOffsetEnd;
 		private long m_cursor;
+		/// <summary>
+		/// The records the bottom graph was last loaded with: the first and how many.
+		/// </summary>
+		private long m_partStart;
+		private long m_partSize;
 
 		SelectedSignalList m_signals;
 
@@ -338,10 +344,12 @@ namespace Product.Forms
 
 		private void skMoveBottomLeft_Press(Object sender, EventArgs e)
 		{
+			MovePartGraph(m_partStart - m_partSize / 2, m_partSize);
 		}
 
 		private void skMoveBottomRight_Press(Object sender, EventArgs e)
 		{
+			MovePartGraph(m_partStart + m_partSize / 2, m_partSize);
 		}
 
 		private void skMoveTopLeft_Press(Object sender, EventArgs e)
@@ -390,10 +398,12 @@ namespace Product.Forms
 
 		private void skZoomInBottom_Press(Object sender, EventArgs e)
 		{
+			MovePartGraph(m_partStart + m_partSize / 4, m_partSize / 2);
 		}
 
 		private void skZoomOutBottom_Press(Object sender, EventArgs e)
 		{
+			MovePartGraph(m_partStart - m_partSize / 2, m_partSize * 2);
 		}
 
 		private void skEventViewZoomInBottom_Press(Object sender, EventArgs e)
@@ -408,6 +418,10 @@ namespace Product.Forms
 
 		private void skEventTable_Press(Object sender, EventArgs e)
 		{
+			using (frmEventTable table = new frmEventTable(m_setup.DataTrendFileSpec, m_signals, m_dataEnd, m_setup.EventLowRatio, m_setup.EventHighRatio))
+			{
+				table.ShowDialog();
+			}
 		}
 
 		private void skEventMode_Press(Object sender, EventArgs e)
@@ -425,6 +439,7 @@ namespace Product.Forms
 			// Zero width makes the first zoom in centre on m_zoomStart.
 			m_zoomEnd = 0;
 			m_currentEvent = 1;
+			ShowEvent();
 		}
 
 		private void skNormalMode_Press(Object sender, EventArgs e)
@@ -447,6 +462,7 @@ namespace Product.Forms
 			{
 				m_currentEvent = m_numEvents;
 			}
+			ShowEvent();
 		}
 
 		private void skNextEvent_Press(Object sender, EventArgs e)
@@ -459,6 +475,38 @@ namespace Product.Forms
 			{
 				m_currentEvent = 1;
 			}
+			ShowEvent();
+		}
+
+		/// <summary>
+		/// Shows event m_currentEvent (the events of all signals numbered from 1 in the order they
+		/// start) in the bottom graph: its records m_zoomStart..m_zoomEnd with as many again on
+		/// each side as the window m_zoomOffsetStart..m_zoomOffsetEnd. Records are found from the
+		/// event's seconds, the records being evenly spaced from the first to the last.
+		/// </summary>
+		private void ShowEvent()
+		{
+			List<PowerQualityEvent> events = new List<PowerQualityEvent>();
+			foreach (DataTrendView.Signal signal in fullGraph.View.SignalArray)
+			{
+				events.AddRange(signal.PowerQualityEvents);
+			}
+			m_numEvents = events.Count;
+			if (m_numEvents == 0)
+			{
+				return;
+			}
+			events.Sort(delegate(PowerQualityEvent a, PowerQualityEvent b) { return a.Start.CompareTo(b.Start); });
+			PowerQualityEvent shown = events[(int)m_currentEvent - 1];
+			float firstX = fullGraph.View.DataPointArray[0].X;
+			double recordsPerSecond = (m_dataEnd - 1) / (m_reader.TotalTimeSeconds - firstX);
+			m_zoomStart = (long)Math.Round((shown.Start - firstX) * recordsPerSecond);
+			m_zoomEnd = (long)Math.Round((shown.End - firstX) * recordsPerSecond);
+			long margin = m_zoomEnd - m_zoomStart + 2;
+			m_zoomOffsetStart = Math.Max(m_zoomStart - margin, 0);
+			m_zoomOffsetEnd = Math.Min(m_zoomEnd + margin + 1, m_dataEnd);
+			m_cursor = m_zoomStart;
+			LoadPartGraph(m_zoomOffsetStart, m_zoomOffsetEnd - m_zoomOffsetStart);
 		}
 
 		private void graph1_GotFocus(Object sender, EventArgs e)
@@ -479,7 +527,8 @@ namespace Product.Forms
 			DataTrendView graphComponents = fullGraph.View;
 			DataTrendSetup setup = m_reader.Setup;
 
-			graphComponents.LoadFromStream(m_reader, 0, m_reader.NumRecords, m_setup.EventHighRatio, m_setup.EventLowRatio);
+			m_dataEnd = m_reader.NumRecords;
+			graphComponents.LoadFromStream(m_reader, 0, m_dataEnd, m_setup.EventHighRatio, m_setup.EventLowRatio);
 
 			fullGraph.NeedFullRedraw(graphComponents.DefaultYScaleMax);
 		}
@@ -525,10 +574,22 @@ namespace Product.Forms
 			LoadPartGraph(0, numRecordsUsed);
 		}
 
+		/// <summary>
+		/// Shows windowSize records from startRecord in the bottom graph, both kept within the file
+		/// (at least two records).
+		/// </summary>
+		private void MovePartGraph(long startRecord, long windowSize)
+		{
+			windowSize = Math.Max(Math.Min(windowSize, m_dataEnd), 2);
+			LoadPartGraph(Math.Max(Math.Min(startRecord, m_dataEnd - windowSize), 0), windowSize);
+		}
+
 		private void LoadPartGraph(long startRecord, long windowSize)
 		{
 			DataTrendView graphComponents = partGraph.View;
 			graphComponents.LoadFromStream(m_reader, startRecord, windowSize, m_setup.EventHighRatio, m_setup.EventLowRatio);
+			m_partStart = startRecord;
+			m_partSize = windowSize;
 
 			partGraph.NeedFullRedraw(m_partGraphYScaleMax);
 

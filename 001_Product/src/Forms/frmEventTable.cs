@@ -1,30 +1,32 @@
 using Product.LowLevel;
 using Product.Resources;
 using System;
+using System.Collections.Generic;
 using System.Windows.Forms;
 using Ui;
 namespace Product.Forms
 {
     /// <summary>
-    /// Lists every out-of-band event in a recorded signal file. Each record is a double time
-    /// followed by 32 float signal values, and the first record sets the reference for each
-    /// signal's band.
+    /// Lists every out-of-band event of the given signals in a data trend file (read with
+    /// DataTrendFileReader, times in seconds from the start); the first record sets the
+    /// reference for each signal's band.
     /// </summary>
     public class frmEventTable : FullScreenForm
     {
-        private const int NUM_REC_VALUES = 32;
+        readonly TestConst.MeasurementId[] m_signalIds;
         readonly string[] m_signalLabels;
         readonly long m_dataEnd;
         readonly float m_minFlag;
         readonly float m_maxFlag;
         readonly string m_filename;
-        public frmEventTable(string fileNameCopy, string[] signalLabelsCopy,
+        public frmEventTable(string fileNameCopy, SelectedSignalList signalsCopy,
                                        long dataEndCopy, float minFlagCopy, float maxFlagCopy)
             : base(Strings.EventTable, DataDll.TORDENIA_IsSmallScreen())
         {
             InitializeComponent();
             m_filename = fileNameCopy;
-            m_signalLabels = signalLabelsCopy;
+            m_signalIds = signalsCopy.MeasurementIds;
+            m_signalLabels = new List<string>(signalsCopy.Values).ToArray();
             m_dataEnd = dataEndCopy;
             m_minFlag = minFlagCopy;
             m_maxFlag = maxFlagCopy;
@@ -47,34 +49,34 @@ namespace Product.Forms
         /// </summary>
         private void findEvents()
         {
-            System.IO.FileStream fs = System.IO.File.OpenRead(m_filename);
-            System.IO.BinaryReader r = new System.IO.BinaryReader(fs);
-            float[] sigMin = new float[32];
-            float[] sigMax = new float[32];
-            bool[] sigActive = new bool[32];
-            double[] sigStart = new double[32];
+            DataTrendFileReader r = new DataTrendFileReader(new DataTrendSetup(m_filename));
+            int numSignals = m_signalIds.Length;
+            float[] sigMin = new float[numSignals];
+            float[] sigMax = new float[numSignals];
+            bool[] sigActive = new bool[numSignals];
+            float[] sigStart = new float[numSignals];
             long eventNum = 0;
-            long[] eventNumArray = new long[32];
+            long[] eventNumArray = new long[numSignals];
             long i;
             long j;
             float dataPointValue = 0;
-            double lastTime = 0;
-            double time = 0;
+            float lastTime = 0;
+            float time = 0;
+            float[] record;
             string[] lvSubItems = new string[4];
             // The first record is read as the reference. Its time is skipped, and each value sets
             // a band scaled by the min and max flags. For example, a reference of 100 with flags
             // 0.1 and 0.2 gives a band of 90 to 120.
-            r.BaseStream.Seek(0, System.IO.SeekOrigin.Begin);
-            r.ReadDouble();
-            for (j = 0; j < 32; j++)
+            record = r.ReadSignalsFromStream(m_signalIds, out time);
+            for (j = 0; j < numSignals; j++)
             {
-                dataPointValue = r.ReadSingle();
+                dataPointValue = record[j];
                 // With a negative reference value, the scaled min lies above the scaled max, so
                 // every sample of that signal counts as out of band.
                 sigMin[j] = dataPointValue - (dataPointValue * m_minFlag);
                 sigMax[j] = dataPointValue + (dataPointValue * m_maxFlag);
             }
-            for (i = 0; i < 32; i++)
+            for (i = 0; i < numSignals; i++)
             {
                 sigActive[i] = false;
             }
@@ -82,10 +84,10 @@ namespace Product.Forms
             // further records, and a file shorter than that throws EndOfStreamException.
             for (i = 1; i < (long)m_dataEnd; i++)
             {
-                time = r.ReadDouble();
-                for (j = 0; j < 32; j++)
+                record = r.ReadSignalsFromStream(m_signalIds, out time);
+                for (j = 0; j < numSignals; j++)
                 {
-                    dataPointValue = r.ReadSingle();
+                    dataPointValue = record[j];
                     if (dataPointValue > sigMax[j] || dataPointValue < sigMin[j])
                     {
                         if (!sigActive[j])
@@ -117,7 +119,7 @@ namespace Product.Forms
             }
             // Events still open at the end of the file are closed at the last record's time. If no
             // record followed the reference, lastTime is still 0.
-            for (j = 0; j < 32; j++)
+            for (j = 0; j < numSignals; j++)
             {
                 if (sigActive[j])
                 {
@@ -128,8 +130,7 @@ namespace Product.Forms
                     lvEventTable.Items.Add(new ListViewItem(lvSubItems));
                 }
             }
-            r.Close();
-            fs.Close();
+            r.Dispose();
         }
 
         #region Dispose / Vanilla InitializeComponent
