@@ -1365,9 +1365,33 @@ namespace Product {
 			BasicTestData = null;
 		}
         /// <summary>
-        /// The stream is not used and the method always returns true.
+        /// The tables of the sites with their equipment and test setups, and of the test sessions
+        /// and the tests stored under them.
         /// </summary>
-        public static bool DumpSitesAndConfigurationToXML(Stream stream) {            
+        static readonly string[] SiteAndTestTables = {
+            "SiteDescription", "Meter", "CT", "PT", "AMR", "Transducer", "TestSetup", "PhantomLoadSetup", "PhantomLoadTest",
+            "MasterTestRecord", "ComponentTestRecord", "BasicTestData", "MeterTestMaster", "MeterTestIntervalDetail",
+            "CTTestMaster", "CTTestDetail", "PTTestMaster", "PTTestDetail", "CTBurdenMeasureMaster", "PTBurdenMeasureMaster",
+            "PhantomLoadDemandTestMaster", "RegisterTestMaster", "StandardTestMaster", "TransducerTestMaster",
+            "DataTrendFile", "CalibrationVerificationFile", "Harmonic", "Waveform" };
+        /// <summary>
+        /// Writes the tables of SiteAndTestTables to the stream as the XML of a PowerMasterDataSet,
+        /// the form the work queue download reads. The lists of choices (meter forms,
+        /// manufacturers, classes) stay out: a MeterForm table beside the sites' MeterForm column
+        /// stops the download from reading the XML. Returns false, with nothing written,
+        /// when there is neither a site nor a test without one (a component test record).
+        /// </summary>
+        public static bool DumpSitesAndConfigurationToXML(Stream stream) {
+            PowerMasterDataSet ds = new PowerMasterDataSet();
+            SqlCeConnection conn = Program.Database.OpenConnection;
+            foreach (string table in SiteAndTestTables) {
+                using (SqlCeDataAdapter adapter = new SqlCeDataAdapter("SELECT * FROM " + table, conn)) {
+                    adapter.Fill(ds.Tables[table]);
+                }
+            }
+            Program.Database.Close();
+            if (ds.SiteDescription.Rows.Count == 0 && ds.ComponentTestRecord.Rows.Count == 0) { return false; }
+            ds.WriteXml(stream);
             return true;
         }
     }
