@@ -668,5 +668,77 @@ namespace Product.Tests
             Assert.Equal(new[] { true, false, false }, Program.TestData.HasPtTests);
             Assert.False(Program.Current.Site.IsValid);
         }
+
+        [Fact]
+        public void RecallDataShowsAStoredDataTrendInTheTrendGraphs()
+        {
+            CreateSite("SITE-T", "Trend Co");
+            DatabaseKey sessionKey;
+            using (TordeniaSiteDescriptionTableAdapter adapter = Program.Database.SiteDescriptionTableAdapter)
+            {
+                PowerMasterDataSet.SiteDescriptionDataTable table = new PowerMasterDataSet.SiteDescriptionDataTable();
+                adapter.FillBySiteId(table, "SITE-T", false);
+                MasterTestRecordInfo mtr = MasterTestRecordInfo.Create(SiteInfo.Load(((PowerMasterDataSet.SiteDescriptionRow)table.Rows[0]).SiteKey, null));
+                mtr.Save();
+                sessionKey = mtr.Key;
+            }
+            // A trend of SV A as the analyzer writes it: its header, then five records a second
+            // apart, 120 V rising to 126 V from the third; the file's row as the capture stores it.
+            string file = Path.Combine(m_folder, "20250304_103000.datatrend");
+            using (BinaryWriter w = new BinaryWriter(File.Create(file)))
+            {
+                w.Write(1);
+                w.Write(0);
+                w.Write(string.Join(",", new string[45]) + "FPGA TIME");
+                w.Write("Site=SITE-T;IntervalLength=1;EventHighRatio=0.03;EventLowRatio=0.03;MeasurementsAvailable=21;MeasurementsSelected=21");
+                foreach (int part in new[] { 2025, 3, 4, 10, 30, 0, 0 })
+                {
+                    w.Write(part);
+                }
+                w.Write(0UL);
+                for (int record = 0; record < 5; record++)
+                {
+                    w.Write(record < 2 ? 120f : 126f);
+                    w.Write(new byte[43 * 4]);
+                    w.Write((ulong)record * DataTrendInterval.FPGA_TICKS_PER_SECOND);
+                }
+            }
+            DateTime when = new DateTime(2025, 3, 4, 10, 30, 0);
+            using (PowerMasterDataSet.DataTrendFileDataTable table = new PowerMasterDataSet.DataTrendFileDataTable())
+            using (TordeniaDataTrendFileTableAdapter adapter = Program.Database.DataTrendFileTableAdapter)
+            {
+                PowerMasterDataSet.DataTrendFileRow row = table.NewDataTrendFileRow();
+                row.DataTrendFile_Key = DatabaseKey.FromDateTime(when).Value;
+                row.MasterTestRecord_Key = sessionKey.Value;
+                row.DateTime = when;
+                row.FileName = file;
+                table.Rows.Add(row);
+                adapter.AdoTableAdapter.Update(table);
+            }
+
+            using (Forms.RecallDataForm form = new Forms.RecallDataForm())
+            {
+                string listed = null;
+                float[] shown = null;
+                Run(() => form.ShowDialog(),
+                    On("RecallDataForm", delegate(Form f) { listed = Find<ListView>(f, "lv").Items[0].SubItems[2].Text; }),
+                    Key("RecallDataForm", RightKey),
+                    Key("AlterDataTrendSetup", RightKey),
+                    On("DisplayDataTrendGraphs", delegate(Form f)
+                    {
+                        // The graphs read the file when first painted.
+                        f.Refresh();
+                        DataTrendView view = ((CustomControls.DataTrendDisplayGraph)Field(f, "fullGraph")).View;
+                        shown = new float[view.NumPointsInMemory];
+                        Array.Copy(view.SignalArray[0].Y, shown, shown.Length);
+                    }),
+                    Key("DisplayDataTrendGraphs", Keys.Escape),
+                    Key("RecallDataForm", Keys.Escape));
+
+                Assert.Equal(Text("DataTrend"), listed);
+                // The fifth record falls on the graph's right edge, past its last pixel.
+                Assert.Equal(new[] { 120f, 120f, 126f, 126f }, shown);
+            }
+        }
     }
 }
