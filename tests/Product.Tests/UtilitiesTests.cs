@@ -224,11 +224,13 @@ namespace Product.Tests
 
         /// <summary>
         /// A Meter Site Manager stand-in on 127.0.0.1: answers each request with the status and
-        /// body the answer function gives for its path, and records the requests.
+        /// body the answer function gives for its path, and records the requests and the bodies
+        /// posted.
         /// </summary>
         private sealed class SiteManager : IDisposable
         {
             public readonly List<string> Requests = new List<string>();
+            public readonly List<string> Posted = new List<string>();
             public readonly List<string> SerialNumbers = new List<string>();
             public readonly string Url;
             private readonly HttpListener m_listener = new HttpListener();
@@ -261,6 +263,10 @@ namespace Product.Tests
                 {
                     Requests.Add(context.Request.HttpMethod + " " + path);
                     SerialNumbers.Add(context.Request.Headers["X-Analyzer-Serial"]);
+                    if (context.Request.HttpMethod == "POST")
+                    {
+                        Posted.Add(new StreamReader(context.Request.InputStream).ReadToEnd());
+                    }
                 }
                 KeyValuePair<int, string> answer = m_answer(path);
                 byte[] bytes = Encoding.UTF8.GetBytes(answer.Value ?? "");
@@ -719,6 +725,39 @@ namespace Product.Tests
             }
             Assert.Equal(0, Count("MasterTestRecord"));
             Assert.Equal(1, Count("SiteDescription"));
+        }
+
+        [Fact]
+        public void UploadedSitesAndTestsAreWhatTheWorkQueueDownloadReadsBack()
+        {
+            StartAnalyzer("");
+            AddSiteWithSession("UP-2");
+            string uploaded = null;
+            string sites = "<WorkQueue><Sites><SiteId>1</SiteId><SiteName>UP-2</SiteName></Sites></WorkQueue>";
+            using (SiteManager server = new SiteManager(path => path == "/WorkQueue" ? Answer(200, sites)
+                    : path.StartsWith("/SiteData/") ? Answer(200, uploaded) : Answer(200, "")))
+            {
+                UseWebHost(server.Url);
+                Run(() => ChooseIn<MnuConfiguration>(Text("UploadToMeterSiteManager")),
+                    Prompt(Text("DoneUploadingData"), Keys.F6),
+                    Prompt(Text("DoYouWantToDeleteTestDataCurrentlyOnTheAnalyzer"), Keys.F1));
+                uploaded = server.Posted[server.Posted.Count - 1];
+                Assert.Contains("<MasterTestRecord>", uploaded);
+
+                // The site is gone from the analyzer; the download gets it back from the upload.
+                NonQuery("DELETE FROM SiteDescription");
+                Run(() => ChooseIn<MnuConfiguration>(Text("DownloadWorkQueue")),
+                    Prompt(Text("ThisProcessWillDeleteAllSiteAndTestData"), Keys.F6),
+                    On("frmSelectWorkQueue", f => Press(f, Keys.F6)));
+            }
+            DataTable stored = new DataTable();
+            using (System.Data.SqlServerCe.SqlCeDataAdapter adapter = new System.Data.SqlServerCe.SqlCeDataAdapter("SELECT SiteID, Customer FROM SiteDescription", Program.Database.OpenConnection))
+            {
+                adapter.Fill(stored);
+            }
+            Program.Database.Close();
+            Assert.Single(stored.Rows);
+            Assert.Equal(new object[] { "UP-2", "Customer UP-2" }, stored.Rows[0].ItemArray);
         }
     }
 }
