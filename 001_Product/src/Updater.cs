@@ -1,6 +1,5 @@
 using System;
 using System.Threading;
-using Microsoft.Win32.SafeHandles;
 
 namespace Product
 {
@@ -14,20 +13,19 @@ namespace Product
         private const int POLL_MILLISECONDS = 100;
 
         private readonly EventHandler m_handler;
-        private readonly WaitHandle m_event;
+        private readonly IntPtr m_event;
         private readonly Thread m_thread;
         private volatile bool m_enabled;
         private volatile bool m_disposed;
         private volatile int m_updateMilliseconds;
 
         /// <summary>
-        /// Calls the handler whenever the event behind the handle is signalled.
+        /// Calls the handler whenever the event behind the (coredll) handle is signalled.
         /// </summary>
         public Updater(EventHandler handler, IntPtr eventHandle)
             : this(handler)
         {
-            m_event = new AutoResetEvent(false);
-            m_event.SafeWaitHandle = new SafeWaitHandle(eventHandle, false);
+            m_event = eventHandle;
             m_thread.Start();
         }
 
@@ -67,10 +65,10 @@ namespace Product
             while (!m_disposed)
             {
                 bool fire;
-                if (m_event != null)
+                if (m_event != IntPtr.Zero)
                 {
                     // A short timeout lets Dispose end the thread.
-                    fire = m_event.WaitOne(POLL_MILLISECONDS, false);
+                    fire = WinApi.Event.WaitForSingleObject(m_event, POLL_MILLISECONDS) == WinApi.Event.WAIT_OBJECT_0;
                 }
                 else
                 {

@@ -17,10 +17,9 @@
  *     pulse count or time;
  *   - while the waveform generator runs, it sets the currents (and voltages, with WfgHasVoltage,
  *     when it drives them).
- * The program's named events (data ready, meter pulse, battery, WFG overload) are set through the
- * Mono runtime the program runs in, on the program's own Utility.NamedEvent, as the analyzer's low
- * level set the named kernel events on Windows CE: one thread of this library, attached to the
- * runtime, sets them in the application domain that last called in.
+ * The program's named events (data ready, meter pulse, battery, WFG overload) are Windows CE's
+ * named kernel events: this library sets them by name through coredll's event calls (the stand-in
+ * libcoredll.so beside it), where the program's Utility.NamedEvent opens them.
  *
  * Marshalling as Mono does it: bool is a 4-byte int, strings and StringBuilders without
  * CharSet.Unicode or LPWStr are UTF-8 char*, the others UTF-16.
@@ -277,7 +276,7 @@ static double cfg_phase(const char *name, int phase, const char *suffix, double 
 /* ------------------------------------------------------------------------------------------ */
 /* clock                                                                                       */
 
-static double mono_now(void)
+static double monotonic_now(void)
 {
     struct timespec ts;
     clock_gettime(CLOCK_MONOTONIC, &ts);
@@ -366,200 +365,54 @@ static struct {
 } W;
 
 /* ------------------------------------------------------------------------------------------ */
-/* named events of the program, reached through the Mono runtime                               */
+/* named events of the program, set by name through Windows CE's event calls (coredll.c)       */
 
-typedef void MonoObject;
-static struct {
-    int tried, ok;
-    void *(*domain_get)(void);
-    int32_t (*domain_get_id)(void *);
-    void *(*domain_get_by_id)(int32_t);
-    void *(*root_domain)(void);
-    int32_t (*domain_set)(void *, int32_t);
-    void *(*thread_attach)(void *);
-    void (*thread_detach)(void *);
-    void (*assembly_foreach)(void (*)(void *, void *), void *);
-    void *(*assembly_get_image)(void *);
-    void *(*class_from_name)(void *, const char *, const char *);
-    void *(*method_from_name)(void *, const char *, int);
-    MonoObject *(*runtime_invoke)(void *, void *, void **, MonoObject **);
-    int32_t (*runtime_is_shutting_down)(void);
-    int32_t (*domain_is_unloading)(void *);
-    void *(*enter_gc_safe)(void **);
-    void *(*thread_current)(void);
-    void *(*object_get_class)(void *);
-    void (*exit_gc_safe)(void *, void **);
-    volatile int haveDomain;
-    int32_t domainId;                  /* domain of the program that last called in (root: 0) */
-    void *eventClass;
-} M;
-
-/* The program's application domain going away (a test run ending): nothing is signalled there
- * any more. */
-static void domain_unloading(void *profiler, void *domain)
-{
-    (void)profiler;
-    if (M.haveDomain && M.domain_get_id(domain) == M.domainId)
-        M.haveDomain = 0;
-}
-
-static void mono_bind(void)
-{
-    if (M.tried)
-        return;
-    M.tried = 1;
-    M.domain_get = dlsym(RTLD_DEFAULT, "mono_domain_get");
-    M.domain_get_id = dlsym(RTLD_DEFAULT, "mono_domain_get_id");
-    M.domain_get_by_id = dlsym(RTLD_DEFAULT, "mono_domain_get_by_id");
-    M.root_domain = dlsym(RTLD_DEFAULT, "mono_get_root_domain");
-    M.domain_set = dlsym(RTLD_DEFAULT, "mono_domain_set");
-    M.thread_attach = dlsym(RTLD_DEFAULT, "mono_thread_attach");
-    M.thread_detach = dlsym(RTLD_DEFAULT, "mono_thread_detach");
-    M.assembly_foreach = dlsym(RTLD_DEFAULT, "mono_assembly_foreach");
-    M.assembly_get_image = dlsym(RTLD_DEFAULT, "mono_assembly_get_image");
-    M.class_from_name = dlsym(RTLD_DEFAULT, "mono_class_from_name");
-    M.method_from_name = dlsym(RTLD_DEFAULT, "mono_class_get_method_from_name");
-    M.runtime_invoke = dlsym(RTLD_DEFAULT, "mono_runtime_invoke");
-    M.runtime_is_shutting_down = dlsym(RTLD_DEFAULT, "mono_runtime_is_shutting_down");
-    M.domain_is_unloading = dlsym(RTLD_DEFAULT, "mono_domain_is_unloading");
-    M.enter_gc_safe = dlsym(RTLD_DEFAULT, "mono_threads_enter_gc_safe_region_unbalanced");
-    M.thread_current = dlsym(RTLD_DEFAULT, "mono_thread_current");
-    M.object_get_class = dlsym(RTLD_DEFAULT, "mono_object_get_class");
-    M.exit_gc_safe = dlsym(RTLD_DEFAULT, "mono_threads_exit_gc_safe_region_unbalanced");
-    M.ok = M.domain_get && M.domain_get_id && M.domain_get_by_id && M.root_domain && M.domain_set &&
-           M.thread_attach && M.thread_detach && M.domain_is_unloading && M.runtime_is_shutting_down &&
-           M.enter_gc_safe && M.exit_gc_safe && M.thread_current && M.object_get_class &&
-           M.assembly_foreach && M.assembly_get_image && M.class_from_name && M.method_from_name && M.runtime_invoke;
-    if (M.ok) {
-        void *(*profiler_create)(void *) = dlsym(RTLD_DEFAULT, "mono_profiler_create");
-        void (*on_unloading)(void *, void (*)(void *, void *)) =
-            dlsym(RTLD_DEFAULT, "mono_profiler_set_domain_unloading_callback");
-        if (profiler_create && on_unloading)
-            on_unloading(profiler_create(NULL), domain_unloading);
-    }
-}
-
-/* Remembers the application domain of the program calling in, where the events are set. */
-static void note_caller(void)
-{
-    mono_bind();
-    if (M.ok && M.domain_get()) {
-        M.domainId = M.domain_get_id(M.domain_get());
-        M.haveDomain = 1;
-    }
-}
-
-static void find_event_class(void *assembly, void *unused)
-{
-    void *image, *klass;
-    (void)unused;
-    if (M.eventClass)
-        return;
-    image = M.assembly_get_image(assembly);
-    klass = image ? M.class_from_name(image, "Utility", "NamedEvent") : NULL;
-    if (klass)
-        M.eventClass = klass;
-}
-
-/* The events, by the NamedEvent factory that makes each. */
 enum { EV_DATA_READY, EV_METER_PULSE, EV_BATTERY_LOW, EV_BATTERY_CRITICAL, EV_HEARTBEAT, EV_WFG_OVERLOAD, EV_COUNT };
-static const char *const EVENT_FACTORY[EV_COUNT] = { "CreateDataReadyEvent", "CreateMeterPulseEvent",
-    "CreateBatteryLowEvent", "CreateBatteryCriticalEvent", "CreateBatteryMonitorHeartbeatEvent",
-    "CreateWfgAmplitudeOverloadEvent" };
+static const char *const EVENT_NAME[EV_COUNT] = { "PowerMasterDataReady", "PowerMasterMeterPulse",
+    "PowerMasterBatteryLow", "PowerMasterBatteryCritical", "PowerMasterBatteryMonitorHeartbeat",
+    "PowerMasterWfgAmplitudeOverload" };
+#define EVENT_SET 3
 
-static pthread_mutex_t g_signalLock = PTHREAD_MUTEX_INITIALIZER;
-static pthread_cond_t g_signalWake = PTHREAD_COND_INITIALIZER;
-static unsigned g_signalPending;
-static int g_signalerStarted;
+static struct {
+    pthread_once_t once;
+    void *(*create)(void *, BOOL, BOOL, const WCHAR *);
+    BOOL (*modify)(void *, uint32_t);
+    BOOL (*close)(void *);
+} K = { PTHREAD_ONCE_INIT };
 
-/* Sets the program's named event made by the factory, in the program's domain. */
-static void deliver(const char *factory)
+/* coredll's event calls, from libcoredll.so beside this library. */
+static void kernel_bind(void)
 {
-    void *domain, *create, *set, *dispose;
-    MonoObject *ev, *exc = NULL;
-    if (!M.haveDomain || M.runtime_is_shutting_down())
+    Dl_info self;
+    char path[4096], *slash;
+    void *lib;
+    if (!dladdr((void *)kernel_bind, &self) || !self.dli_fname)
         return;
-    domain = M.domain_get_by_id(M.domainId);
-    if (!domain || M.domain_is_unloading(domain) || (domain != M.root_domain() && !M.domain_set(domain, 0)))
+    snprintf(path, sizeof path, "%s", self.dli_fname);
+    slash = strrchr(path, '/');
+    snprintf(slash ? slash + 1 : path, sizeof path - (slash ? (size_t)(slash + 1 - path) : 0), "libcoredll.so");
+    lib = dlopen(path, RTLD_NOW);
+    if (!lib)
         return;
-    if (!M.eventClass)
-        M.assembly_foreach(find_event_class, NULL);
-    if (M.eventClass) {
-        create = M.method_from_name(M.eventClass, factory, 0);
-        set = M.method_from_name(M.eventClass, "Set", 0);
-        dispose = M.method_from_name(M.eventClass, "Dispose", 0);
-        ev = create ? M.runtime_invoke(create, NULL, NULL, &exc) : NULL;
-        if (ev && !exc && set && dispose) {
-            M.runtime_invoke(set, ev, NULL, &exc);
-            exc = NULL;
-            M.runtime_invoke(dispose, ev, NULL, &exc);
-        }
-    }
-    if (domain != M.root_domain())
-        M.domain_set(M.root_domain(), 0);
+    K.modify = dlsym(lib, "EventModify");
+    K.close = dlsym(lib, "CloseHandle");
+    K.create = dlsym(lib, "CreateEventW");
 }
 
-/* The one thread that enters the runtime: attached once, it delivers the events asked for. */
-static void *signaler_main(void *arg)
-{
-    void *self, *setBackground;
-    int32_t yes = 1;
-    void *args[1] = { &yes };
-    MonoObject *exc = NULL;
-    (void)arg;
-    M.thread_attach(M.root_domain());
-    /* a background thread, which the runtime does not wait for when the program ends */
-    self = M.thread_current();
-    setBackground = self ? M.method_from_name(M.object_get_class(self), "set_IsBackground", 1) : NULL;
-    if (setBackground)
-        M.runtime_invoke(setBackground, self, args, &exc);
-    for (;;) {
-        unsigned pending;
-        int k;
-        void *stackdata, *cookie;
-        /* Waiting, the thread runs no managed code, so the runtime need not stop it (collection,
-         * unloading a domain); it looks every 200 ms whether the program is ending. */
-        cookie = M.enter_gc_safe(&stackdata);
-        pthread_mutex_lock(&g_signalLock);
-        while (!g_signalPending && !M.runtime_is_shutting_down()) {
-            struct timespec until;
-            clock_gettime(CLOCK_REALTIME, &until);
-            until.tv_nsec += 200000000L;
-            if (until.tv_nsec >= 1000000000L) {
-                until.tv_sec++;
-                until.tv_nsec -= 1000000000L;
-            }
-            pthread_cond_timedwait(&g_signalWake, &g_signalLock, &until);
-        }
-        pending = g_signalPending;
-        g_signalPending = 0;
-        pthread_mutex_unlock(&g_signalLock);
-        M.exit_gc_safe(cookie, &stackdata);
-        if (M.runtime_is_shutting_down())
-            break;
-        for (k = 0; k < EV_COUNT; k++)
-            if (pending & (1u << k))
-                deliver(EVENT_FACTORY[k]);
-    }
-    M.thread_detach(self);
-    return NULL;
-}
-
-/* Asks for the event to be set (by the signaler thread). */
+/* Sets the named event (manual-reset) for whoever has it open. */
 static void signal_event(int event)
 {
-    pthread_t thread;
-    mono_bind();
-    if (!M.ok || !M.haveDomain)
+    WCHAR name[64];
+    void *h;
+    pthread_once(&K.once, kernel_bind);
+    if (!K.create || !K.modify || !K.close)
         return;
-    pthread_mutex_lock(&g_signalLock);
-    g_signalPending |= 1u << event;
-    if (!g_signalerStarted && pthread_create(&thread, NULL, signaler_main, NULL) == 0) {
-        pthread_detach(thread);
-        g_signalerStarted = 1;
+    put_w(name, 64, EVENT_NAME[event]);
+    h = K.create(NULL, 1, 0, name);
+    if (h) {
+        K.modify(h, EVENT_SET);
+        K.close(h);
     }
-    pthread_cond_signal(&g_signalWake);
-    pthread_mutex_unlock(&g_signalLock);
 }
 
 /* A background thread calling tick() every period seconds while *on. */
@@ -727,7 +580,7 @@ static double meter_rate(const Reading *r)
 static void accumulate(void)
 {
     Reading r;
-    double now = mono_now(), hours, end = 0;
+    double now = monotonic_now(), hours, end = 0;
     int k, ended = 0, meterTest = S.acquisitionMode == ACQ_METER_TEST;
     if (!S.acquisitionOn || S.lastAccumulate == 0)
         return;
@@ -770,7 +623,7 @@ static void start_acquisition(int mode)
     S.acquisitionOn = 1;
     S.acquisitionMode = mode;
     S.endUnannounced = 0;
-    S.testStart = S.lastAccumulate = mono_now();
+    S.testStart = S.lastAccumulate = monotonic_now();
     S.stoppedSeconds = 0;
     S.testWallStart = time(NULL);
     memset(S.wh, 0, sizeof S.wh);
@@ -783,7 +636,7 @@ static void start_acquisition(int mode)
 /* Analyzer seconds the test has run (or ran, once stopped). */
 static double test_seconds(void)
 {
-    return S.acquisitionOn ? scaled(mono_now() - S.testStart) : S.stoppedSeconds;
+    return S.acquisitionOn ? scaled(monotonic_now() - S.testStart) : S.stoppedSeconds;
 }
 
 /* Pulses of the meter under test: its energy (pulse input 1 mode) per MeterKt, off by its error. */
@@ -820,7 +673,7 @@ static double pulse_poll_period(void) { return 0.1; }
 static void pulse_tick(void)
 {
     Reading r;
-    double now = mono_now(), kt = cfg_num("MeterKt", 1.8), before;
+    double now = monotonic_now(), kt = cfg_num("MeterKt", 1.8), before;
     pthread_mutex_lock(&g_lock);
     measure(&r, 0);
     before = g_monitorEnergy;
@@ -873,7 +726,6 @@ void TORDENIA_debug_log(const char *msg)
 
 BOOL TORDENIA_Init(void)
 {
-    note_caller();
     pthread_mutex_lock(&g_lock);
     g_setLoaded = 0; /* read the settings afresh */
     pthread_mutex_unlock(&g_lock);
@@ -1782,7 +1634,6 @@ BOOL TORDENIA_DoIntegratedTransformerTest(int phase, int secondaryChannel, int p
 
 BOOL TORDENIA_MonitorDataReady(BOOL on)
 {
-    note_caller();
     ticker_switch(&g_dataReady, on);
     return 1;
 }
@@ -1790,11 +1641,10 @@ BOOL TORDENIA_MonitorDataReady(BOOL on)
 BOOL TORDENIA_MonitorMeterPulses(BOOL on, BOOL needExternalPulse)
 {
     (void)needExternalPulse;
-    note_caller();
     if (on && !g_pulses.on) {
         pthread_mutex_lock(&g_lock);
         g_monitorEnergy = 0;
-        g_monitorLast = mono_now();
+        g_monitorLast = monotonic_now();
         pthread_mutex_unlock(&g_lock);
     }
     ticker_switch(&g_pulses, on);
@@ -1977,7 +1827,7 @@ static struct {
 
 static uint64_t fpga_ticks(void)
 {
-    return (uint64_t)(scaled(mono_now()) * FPGA_TICKS_PER_SECOND);
+    return (uint64_t)(scaled(monotonic_now()) * FPGA_TICKS_PER_SECOND);
 }
 
 static void trend_record(DataTrendInterval *d)
@@ -2049,7 +1899,7 @@ static void *trend_main(void *arg)
     for (next = T.interval; !g_trendStop && next <= T.duration + 1e-9; next += T.interval) {
         DataTrendInterval d;
         double left;
-        while (!g_trendStop && (left = next - (scaled(mono_now()) - T.start)) > 0)
+        while (!g_trendStop && (left = next - (scaled(monotonic_now()) - T.start)) > 0)
             sleep_scaled(left < scaled(0.05) ? left : scaled(0.05));
         if (g_trendStop)
             break;
@@ -2076,13 +1926,12 @@ void TORDENIA_DoDataTrending(const WCHAR *destinationFileSpec, BOOL pulseMode, i
 {
     pthread_t thread;
     (void)pulseMode;
-    note_caller();
     pthread_mutex_lock(&g_lock);
     unix_path(T.path, sizeof T.path, destinationFileSpec);
     get_w(T.selector, sizeof T.selector, selectorStatusString);
     T.interval = intervalLength > 0 ? intervalLength : 1;
     T.duration = hours * 3600.0 + minutes * 60.0 + seconds;
-    T.start = scaled(mono_now());
+    T.start = scaled(monotonic_now());
     T.startTicks = fpga_ticks();
     start_acquisition(ACQ_TREND);
     g_trendStop = 0;
@@ -2234,7 +2083,6 @@ BOOL TORDENIA_WFGSetup(const float *voltageValues, const float *voltageAngles, c
                        BOOL coarseOnly, int thdThreshold)
 {
     (void)syncMode; (void)rotation; (void)stabilizePhases; (void)usePrimary; (void)thdThreshold;
-    note_caller();
     W.lastResult = wfg_check(voltageValues, currentValues);
     W.lastError = W.lastResult ? -1 : 0;
     if (W.lastResult)
@@ -2489,8 +2337,8 @@ void TORDENIA_PIC16TimeInSeconds(int *timeinseconds)
 {
     static double start;
     if (start == 0)
-        start = mono_now();
-    *timeinseconds = (int)(mono_now() - start);
+        start = monotonic_now();
+    *timeinseconds = (int)(monotonic_now() - start);
 }
 
 /* ------------------------------------------------------------------------------------------ */

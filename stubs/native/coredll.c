@@ -1,7 +1,9 @@
 /*
  * Stand-in for coredll.dll, the Windows CE system library (kernel, GDI and user calls), for the
  * entry points WinApi imports: the file system and memory queries answer from this machine, the
- * display calls check their arguments and keep the object each device context has selected.
+ * events are kept in one table over pthreads (a named event is the same event for everyone who
+ * creates it by that name, as the low level in RenderTest.c does), the display calls check their
+ * arguments and keep the object each device context has selected.
  * Paths come as on the analyzer (\Flash\PowerMaster\...): the backslashes become slashes from
  * the root and each name is matched without regard to case (map_path.h), as MONO_IOMAP=all does
  * for the program's own file calls. Strings are UTF-16 (CharSet.Unicode).
@@ -15,6 +17,7 @@
 #include <sys/stat.h>
 #include <sys/statvfs.h>
 #include <sys/sysinfo.h>
+#include <time.h>
 #include <unistd.h>
 
 #include "map_path.h"
@@ -26,6 +29,14 @@ typedef uint16_t WCHAR;
 #define SYS_COLOR_INDEX_FLAG 0x40000000
 #define MAX_SYS_COLORS 32
 #define MAX_DCS 64
+#define MAX_EVENTS 64
+#define MAX_EVENT_NAME 64
+#define EVENT_RESET 2
+#define EVENT_SET 3
+#define WAIT_OBJECT_0 0u
+#define WAIT_TIMEOUT 0x102u
+#define WAIT_FAILED 0xFFFFFFFFu
+#define INFINITE 0xFFFFFFFFu
 
 static pthread_mutex_t g_lock = PTHREAD_MUTEX_INITIALIZER;
 
@@ -110,6 +121,124 @@ void GlobalMemoryStatus(MEMORYSTATUS *status)
     status->dwAvailPageFile = cap32((uint64_t)si.freeswap * unit);
     status->dwTotalVirtual = 0x80000000u;
     status->dwAvailVirtual = used < 0x80000000u ? 0x80000000u - (uint32_t)used : 0;
+}
+
+/* ------------------------------------------------------------------------------------------ */
+/* kernel: events; a handle is the event's place in the table plus one                         */
+
+static struct {
+    WCHAR name[MAX_EVENT_NAME];        /* empty: unnamed */
+    int opens;                         /* handles not yet closed; 0: the place is free */
+    int manualReset, set;
+} g_events[MAX_EVENTS];
+static pthread_cond_t g_eventChanged = PTHREAD_COND_INITIALIZER;
+
+static int same_name(const WCHAR *a, const WCHAR *b)
+{
+    while (*a && *a == *b)
+        a++, b++;
+    return *a == *b;
+}
+
+/* The event of that name if one is open (its state kept), else a new one. */
+void *CreateEventW(void *eventAttributes, BOOL manualReset, BOOL initialState, const WCHAR *name)
+{
+    int k, found = -1;
+    (void)eventAttributes;
+    pthread_mutex_lock(&g_lock);
+    for (k = 0; k < MAX_EVENTS && name && *name && found < 0; k++)
+        if (g_events[k].opens && same_name(g_events[k].name, name))
+            found = k;
+    for (k = 0; k < MAX_EVENTS && found < 0; k++) {
+        if (!g_events[k].opens) {
+            size_t n = 0;
+            while (name && name[n] && n + 1 < MAX_EVENT_NAME) {
+                g_events[k].name[n] = name[n];
+                n++;
+            }
+            g_events[k].name[n] = 0;
+            g_events[k].manualReset = manualReset;
+            g_events[k].set = initialState;
+            found = k;
+        }
+    }
+    if (found >= 0)
+        g_events[found].opens++;
+    pthread_mutex_unlock(&g_lock);
+    return found < 0 ? NULL : (void *)(intptr_t)(found + 1);
+}
+
+static int event_index(void *handle)
+{
+    intptr_t k = (intptr_t)handle - 1;
+    return k >= 0 && k < MAX_EVENTS && g_events[k].opens ? (int)k : -1;
+}
+
+/* SetEvent and ResetEvent of Windows CE. */
+BOOL EventModify(void *handle, uint32_t func)
+{
+    int k, ok;
+    pthread_mutex_lock(&g_lock);
+    k = event_index(handle);
+    ok = k >= 0 && (func == EVENT_SET || func == EVENT_RESET);
+    if (ok) {
+        g_events[k].set = func == EVENT_SET;
+        pthread_cond_broadcast(&g_eventChanged);
+    }
+    pthread_mutex_unlock(&g_lock);
+    return ok;
+}
+
+/* WAIT_OBJECT_0 plus the index of the first event set (an auto-reset one is reset by it), or
+ * WAIT_TIMEOUT; the program waits for any one of them (waitAll false). */
+uint32_t WaitForMultipleObjects(uint32_t count, void *const *handles, BOOL waitAll, uint32_t milliseconds)
+{
+    struct timespec until;
+    uint32_t k, result = waitAll ? WAIT_FAILED : WAIT_TIMEOUT;
+    clock_gettime(CLOCK_REALTIME, &until);
+    until.tv_sec += milliseconds / 1000;
+    until.tv_nsec += (long)(milliseconds % 1000) * 1000000L;
+    if (until.tv_nsec >= 1000000000L) {
+        until.tv_sec++;
+        until.tv_nsec -= 1000000000L;
+    }
+    pthread_mutex_lock(&g_lock);
+    while (result == WAIT_TIMEOUT) {
+        for (k = 0; k < count && result == WAIT_TIMEOUT; k++) {
+            int e = event_index(handles[k]);
+            if (e < 0) {
+                result = WAIT_FAILED;
+            } else if (g_events[e].set) {
+                g_events[e].set = g_events[e].manualReset;
+                result = WAIT_OBJECT_0 + k;
+            }
+        }
+        if (result != WAIT_TIMEOUT)
+            break;
+        if (milliseconds == INFINITE)
+            pthread_cond_wait(&g_eventChanged, &g_lock);
+        else if (pthread_cond_timedwait(&g_eventChanged, &g_lock, &until) == ETIMEDOUT)
+            break;
+    }
+    pthread_mutex_unlock(&g_lock);
+    return result;
+}
+
+uint32_t WaitForSingleObject(void *handle, uint32_t milliseconds)
+{
+    return WaitForMultipleObjects(1, &handle, 0, milliseconds);
+}
+
+/* The event goes with its last handle. */
+BOOL CloseHandle(void *handle)
+{
+    int k;
+    pthread_mutex_lock(&g_lock);
+    k = event_index(handle);
+    if (k >= 0)
+        g_events[k].opens--;
+    pthread_mutex_unlock(&g_lock);
+    return k >= 0;
 }
 
 /* ------------------------------------------------------------------------------------------ */

@@ -1,17 +1,16 @@
 using System;
-using System.Collections.Generic;
 using System.Threading;
 
 namespace Utility
 {
     /// <summary>
-    /// An event known by name, through which the analyzer's low level tells the program that
-    /// something happened: new data is ready, a meter pulse came, the battery is low or critical,
-    /// the battery monitor is alive, the waveform generator is overloaded. Every NamedEvent of the
-    /// same name in the process is the same event, as with the named kernel events of Windows CE:
-    /// the low level's instance sets it, the program's instances wait for it and reset it. The
-    /// event is manual-reset: once set it stays set until someone resets it. It starts not set
-    /// and lives as long as one instance of its name is not disposed.
+    /// A named kernel event of Windows CE (coredll's CreateEvent by name), through which the
+    /// analyzer's low level tells the program that something happened: new data is ready, a meter
+    /// pulse came, the battery is low or critical, the battery monitor is alive, the waveform
+    /// generator is overloaded. Every NamedEvent of the same name is the same event: the low level
+    /// sets it by name, the program's instances wait for it and reset it. The event is
+    /// manual-reset: once set it stays set until someone resets it. It starts not set and lives as
+    /// long as one handle of its name is not closed.
     /// </summary>
     public sealed class NamedEvent : IDisposable
     {
@@ -22,32 +21,13 @@ namespace Utility
         private const string BATTERY_MONITOR_HEARTBEAT = "PowerMasterBatteryMonitorHeartbeat";
         private const string WFG_AMPLITUDE_OVERLOAD = "PowerMasterWfgAmplitudeOverload";
 
-        /// <summary>
-        /// One event of the process and the number of instances open on it.
-        /// </summary>
-        private sealed class SharedEvent
-        {
-            public readonly EventWaitHandle Handle = new EventWaitHandle(false, EventResetMode.ManualReset);
-            public int OpenCount;
-        }
-
-        private static readonly Dictionary<string, SharedEvent> m_registry = new Dictionary<string, SharedEvent>();
-
         private readonly string m_name;
-        private SharedEvent m_event;
+        private IntPtr m_handle;
 
         private NamedEvent(string name)
         {
             m_name = name;
-            lock (m_registry)
-            {
-                if (!m_registry.TryGetValue(name, out m_event))
-                {
-                    m_event = new SharedEvent();
-                    m_registry.Add(name, m_event);
-                }
-                m_event.OpenCount++;
-            }
+            m_handle = WinApi.Event.CreateEvent(IntPtr.Zero, true, false, name);
         }
 
         public static NamedEvent CreateDataReadyEvent()
@@ -86,20 +66,12 @@ namespace Utility
         }
 
         /// <summary>
-        /// The operating system handle of the event, shared by every instance of this name, for
-        /// waiting on it (an Updater does). It stays valid while this instance is open.
+        /// The operating system handle of the event, for waiting on it through coredll (an Updater
+        /// does). It stays valid while this instance is open.
         /// </summary>
         public IntPtr Handle
         {
-            get { return Open().Handle.SafeWaitHandle.DangerousGetHandle(); }
-        }
-
-        /// <summary>
-        /// The event as a wait handle, shared by every instance of this name.
-        /// </summary>
-        internal WaitHandle WaitHandle
-        {
-            get { return Open().Handle; }
+            get { return Open(); }
         }
 
         /// <summary>
@@ -107,42 +79,34 @@ namespace Utility
         /// </summary>
         public void Set()
         {
-            Open().Handle.Set();
+            WinApi.Event.SetEvent(Open());
         }
 
         public void Reset()
         {
-            Open().Handle.Reset();
+            WinApi.Event.ResetEvent(Open());
         }
 
-        private SharedEvent Open()
+        private IntPtr Open()
         {
-            SharedEvent shared = m_event;
-            if (shared == null)
+            IntPtr handle = m_handle;
+            if (handle == IntPtr.Zero)
             {
                 throw new ObjectDisposedException(m_name);
             }
-            return shared;
+            return handle;
         }
 
         /// <summary>
-        /// Closes this instance. The event itself goes when the last instance of its name is
+        /// Closes this instance's handle. The event itself goes when the last handle of its name is
         /// closed; a second Dispose does nothing.
         /// </summary>
         public void Dispose()
         {
-            lock (m_registry)
+            IntPtr handle = Interlocked.Exchange(ref m_handle, IntPtr.Zero);
+            if (handle != IntPtr.Zero)
             {
-                if (m_event == null)
-                {
-                    return;
-                }
-                if (--m_event.OpenCount == 0)
-                {
-                    m_registry.Remove(m_name);
-                    m_event.Handle.Close();
-                }
-                m_event = null;
+                WinApi.Event.CloseHandle(handle);
             }
         }
     }

@@ -17,7 +17,7 @@ namespace Utility
         private readonly EventHandler m_signalled;
         private readonly EventHandler m_timeout;
         private readonly int m_intervalMilliseconds;
-        private readonly AutoResetEvent m_wake = new AutoResetEvent(false);
+        private readonly IntPtr m_wake = WinApi.Event.CreateEvent(IntPtr.Zero, false, false, null);
         private readonly object m_lock = new object();
         private bool m_active;
         private bool m_disposed;
@@ -54,13 +54,13 @@ namespace Utility
                 {
                     m_active = value;
                 }
-                m_wake.Set();
+                WinApi.Event.SetEvent(m_wake);
             }
         }
 
         private void Watch()
         {
-            WaitHandle[] handles = new WaitHandle[] { m_wake, m_event.WaitHandle };
+            IntPtr[] handles = new IntPtr[] { m_wake, m_event.Handle };
             while (true)
             {
                 bool active;
@@ -74,12 +74,12 @@ namespace Utility
                 }
                 if (!active)
                 {
-                    m_wake.WaitOne();
+                    WinApi.Event.WaitForSingleObject(m_wake, WinApi.Event.INFINITE);
                     continue;
                 }
 
-                int which = WaitHandle.WaitAny(handles, m_intervalMilliseconds, false);
-                if (which == 0)
+                uint which = WinApi.Event.WaitForMultipleObjects(2, handles, false, (uint)m_intervalMilliseconds);
+                if (which == WinApi.Event.WAIT_OBJECT_0)
                 {
                     // Woken by Active or Dispose: look at the state again.
                     continue;
@@ -91,7 +91,7 @@ namespace Utility
                         continue;
                     }
                 }
-                if (which == WaitHandle.WaitTimeout)
+                if (which == WinApi.Event.WAIT_TIMEOUT)
                 {
                     if (m_timeout != null)
                     {
@@ -108,6 +108,7 @@ namespace Utility
                 }
             }
             m_event.Dispose();
+            WinApi.Event.CloseHandle(m_wake);
         }
 
         /// <summary>
@@ -123,8 +124,9 @@ namespace Utility
                     return;
                 }
                 m_disposed = true;
+                // Set inside the lock: the thread, seeing m_disposed, closes the wake event.
+                WinApi.Event.SetEvent(m_wake);
             }
-            m_wake.Set();
         }
     }
 }
