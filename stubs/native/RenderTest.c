@@ -14,7 +14,7 @@
  *     harmonic spectrum and THD;
  *   - the meter under test gives one pulse per MeterKt Wh (VAh, VARh as the pulse input mode
  *     says) registering MeterErrorPercent fast; a meter test ends by itself at the test's
- *     pulse count or time;
+ *     time, or at its pulse count when it has no time;
  *   - while the waveform generator runs, it sets the currents (and voltages, with WfgHasVoltage,
  *     when it drives them).
  * The program's named events (data ready, meter pulse, battery, WFG overload) are Windows CE's
@@ -57,6 +57,9 @@ typedef uint16_t WCHAR;
 
 /* EnergyTestMode: VARh, VAh, Wh */
 enum { MODE_VARH = 0, MODE_VAH = 1, MODE_WH = 2 };
+
+/* GraphConst.DataMode */
+enum { DM_INSTANTANEOUS, DM_INTERVAL, DM_TEST_PERIOD };
 
 /* DataAcquisition.Mode */
 enum { ACQ_NORMAL, ACQ_METER_TEST, ACQ_RADIAN, ACQ_NIST, ACQ_TREND, ACQ_CT, ACQ_PT, ACQ_BURDEN };
@@ -453,7 +456,7 @@ static void ticker_switch(Ticker *t, int on)
 typedef struct {
     double v[MAX_PHASES], vang[MAX_PHASES], i[MAX_PHASES], iang[MAX_PHASES];
     double p[MAX_PHASES], q[MAX_PHASES], s[MAX_PHASES], pf[MAX_PHASES];
-    double vthd, ithd, freq;
+    double vthd[MAX_PHASES], ithd[MAX_PHASES], freq;
     double vh[MAX_HARMONICS], ih[MAX_HARMONICS]; /* percent of the fundamental per order */
 } Reading;
 
@@ -526,8 +529,8 @@ static void read_inputs(Reading *r, int primary)
     r->freq = wfg && W.baseFrequency > 0 ? W.baseFrequency : cfg_num("Frequency", S.frequencySetting);
 }
 
-static double vf_of(const Reading *r, int k) { return r->v[k] / sqrt(1 + r->vthd * r->vthd / 1e4); }
-static double if_of(const Reading *r, int k) { return r->i[k] / sqrt(1 + r->ithd * r->ithd / 1e4); }
+static double vf_of(const Reading *r, int k) { return r->v[k] / sqrt(1 + r->vthd[k] * r->vthd[k] / 1e4); }
+static double if_of(const Reading *r, int k) { return r->i[k] / sqrt(1 + r->ithd[k] * r->ithd[k] / 1e4); }
 
 /* Computes powers and totals; index 3 is the system. Ratios: bit 0 PT, bit 1 CT. */
 static void measure(Reading *r, int ratios)
@@ -536,8 +539,10 @@ static void measure(Reading *r, int ratios)
     read_inputs(r, ratios);
     harmonics("VoltageHarmonics", r->vh);
     harmonics("CurrentHarmonics", r->ih);
-    r->vthd = thd_of(r->vh);
-    r->ithd = thd_of(r->ih);
+    for (k = 0; k < MAX_PHASES; k++) {
+        r->vthd[k] = thd_of(r->vh);
+        r->ithd[k] = thd_of(r->ih);
+    }
     for (k = 0; k < PHASES; k++) {
         double phi = (r->vang[k] - r->iang[k]) * DEG;
         double vf = vf_of(r, k);
@@ -574,9 +579,19 @@ static double meter_rate(const Reading *r)
     return fabs(mode_qty(S.pulseMode[3], r->p[3], r->s[3], r->q[3])) * meter_gain();
 }
 
+/* Basic test data handed in by SetBasicTestData (recalled data): the display shows it until an
+ * acquisition starts again. */
+static struct {
+    int held;
+    Reading r;
+    char label[6][16];                 /* Va, Vb, Vc, Ia, Ib, Ic designators */
+    char mode[7][32];                  /* V, I, W, VA, VAR, VAR system and PF modes */
+} B;
+
 /* Sums the energies of the running test up to now (analyzer seconds). A meter test ends by
- * itself at the meter's testRevs-th pulse or after testSeconds, whichever comes first; the sums
- * then stop at that moment. */
+ * itself as the program reckons its time left: a timed test (testSeconds > 0) after testSeconds,
+ * a revolutions test (no seconds) at the meter's testRevs-th pulse; the sums then stop at that
+ * moment. */
 static void accumulate(void)
 {
     Reading r;
@@ -593,7 +608,7 @@ static void accumulate(void)
     }
     measure(&r, 0);
     hours = scaled(now - S.lastAccumulate) / 3600.0;
-    if (meterTest && S.testRevs > 0) {
+    if (meterTest && S.testSeconds <= 0 && S.testRevs > 0) {
         double kt = cfg_num("MeterKt", 1.8), rate = meter_rate(&r);
         double left = S.testRevs * kt - fabs(S.pulseEnergy[3]) * meter_gain();
         if (kt > 0 && rate > 0 && rate * hours >= left) {
@@ -620,6 +635,7 @@ static void accumulate(void)
 static void start_acquisition(int mode)
 {
     accumulate();
+    B.held = 0;
     S.acquisitionOn = 1;
     S.acquisitionMode = mode;
     S.endUnannounced = 0;
@@ -637,6 +653,28 @@ static void start_acquisition(int mode)
 static double test_seconds(void)
 {
     return S.acquisitionOn ? scaled(monotonic_now() - S.testStart) : S.stoppedSeconds;
+}
+
+/* The reading the display shows, and what the data mode makes of a power (times the factor
+ * returned): instantaneous the power; interval and test period the energy (Wh, VAh, VARh) over
+ * IntervalTimeBase seconds or over the seconds the test has run. Recalled basic test data is
+ * shown as it was taken (factor 1). */
+static double display_reading(Reading *r, int ratios, int dataMode)
+{
+    double factor = 1.0;
+    pthread_mutex_lock(&g_lock);
+    if (B.held) {
+        *r = B.r;
+    } else {
+        accumulate();
+        measure(r, ratios);
+        if (dataMode == DM_INTERVAL)
+            factor = (S.intervalTimeBase > 0 ? S.intervalTimeBase : 1) / 3600.0;
+        else if (dataMode == DM_TEST_PERIOD)
+            factor = test_seconds() / 3600.0;
+    }
+    pthread_mutex_unlock(&g_lock);
+    return factor;
 }
 
 /* Pulses of the meter under test: its energy (pulse input 1 mode) per MeterKt, off by its error. */
@@ -956,8 +994,8 @@ void TORDENIA_GetVectorData(float *Va, float *ThetaVa, float *Ia, float *ThetaIa
 {
     Reading r;
     (void)numgraphs;
-    (void)mode;
-    measure(&r, (enablePtRatio ? 1 : 0) | (enableCtRatio ? 2 : 0));
+    /* volts, amps and angles are the same in each data mode */
+    display_reading(&r, (enablePtRatio ? 1 : 0) | (enableCtRatio ? 2 : 0), mode);
     vector_phase(&r, 0, Va, ThetaVa, Ia, ThetaIa, PFa, ThetaPFa);
     vector_phase(&r, 1, Vb, ThetaVb, Ib, ThetaIb, PFb, ThetaPFb);
     vector_phase(&r, 2, Vc, ThetaVc, Ic, ThetaIc, PFc, ThetaPFc);
@@ -1049,14 +1087,34 @@ void TORDENIA_ADS1217Select(uint32_t mask) { (void)mask; }
 
 BOOL TORDENIA_HasDcMeasurement(void) { return cfg_flag("HasDcMeasurement", 1); }
 
-static const char *const VI_LABEL[6] = { "Va", "Vb", "Vc", "Ia", "Ib", "Ic" };
+static int adb_label(int slot, char *out, size_t cap);
+
+/* Label k of Va, Vb, Vc, Ia, Ib, Ic as the program names its inputs: the ADB table's label of the
+ * power pair's channel (e.g. SVan, SIa), S<V|I><phase> before it set one, none for a pair
+ * without the channel; the handed designator while recalled data is shown. */
+static void vi_label(int k, char *out, size_t cap)
+{
+    int phase = k % PHASES, current = k >= PHASES;
+    int ch = S.pairCount == 0 ? k : phase >= S.pairCount ? 0xFF : current ? S.pairI[phase] : S.pairV[phase];
+    if (B.held)
+        snprintf(out, cap, "%s", B.label[k]);
+    else if (ch == 0xFF)
+        out[0] = 0;
+    else if (!adb_label(ch, out, cap))
+        snprintf(out, cap, "S%c%c", current ? 'I' : 'V', 'a' + phase);
+}
 
 void TORDENIA_GetVectorLabels(WCHAR *va, WCHAR *vb, WCHAR *vc, WCHAR *ia, WCHAR *ib, WCHAR *ic)
 {
     WCHAR *out[6] = { va, vb, vc, ia, ib, ic };
+    char label[16];
     int k;
-    for (k = 0; k < 6; k++)
-        put_w(out[k], 10, VI_LABEL[k]);
+    pthread_mutex_lock(&g_lock);
+    for (k = 0; k < 6; k++) {
+        vi_label(k, label, sizeof label);
+        put_w(out[k], 10, label);
+    }
+    pthread_mutex_unlock(&g_lock);
 }
 
 static void multimeter_phase(const Reading *r, int k, double **o)
@@ -1073,8 +1131,8 @@ static void multimeter_phase(const Reading *r, int k, double **o)
     *o[8] = r->p[k];
     *o[9] = r->s[k];
     *o[10] = r->q[k];
-    *o[11] = r->vthd;
-    *o[12] = r->ithd;
+    *o[11] = r->vthd[k];
+    *o[12] = r->ithd[k];
     *o[13] = k < PHASES && r->p[k] != 0 ? (r->p[k] - pfund) / r->p[k] * 100.0 : 0;
     *o[14] = r->freq;
 }
@@ -1096,13 +1154,15 @@ void TORDENIA_GetMultimeterData(
     double *c[15] = { Vc, ThetaVc, Ic, ThetaIc, PFc, ThetaPFc, VFundc, IFundc, Wattc, VAc, VARc, THDVc, THDIc, THDPWRc, freqc };
     double *s[15] = { Vsys, ThetaVsys, Isys, ThetaIsys, PFsys, ThetaPFsys, VFundsys, IFundsys, Wattsys, VAsys, VARsys,
                       THDVsys, THDIsys, THDPWRsys, freqsys };
+    double **block[MAX_PHASES] = { a, b, c, s }, factor;
+    int k, q;
     (void)numgraphs;
-    (void)dataMode;
-    measure(&r, (enablePTRatios ? 1 : 0) | (enableCTRatios ? 2 : 0));
-    multimeter_phase(&r, 0, a);
-    multimeter_phase(&r, 1, b);
-    multimeter_phase(&r, 2, c);
-    multimeter_phase(&r, 3, s);
+    factor = display_reading(&r, (enablePTRatios ? 1 : 0) | (enableCTRatios ? 2 : 0), dataMode);
+    for (k = 0; k < MAX_PHASES; k++) {
+        multimeter_phase(&r, k, block[k]);
+        for (q = 8; q <= 10; q++) /* W, VA, VAR */
+            *block[k][q] *= factor;
+    }
 }
 
 BOOL TORDENIA_CanDoLoadBoxTransducerTesting(void) { return cfg_flag("CanDoLoadBoxTransducerTesting", 1); }
@@ -1598,7 +1658,9 @@ BOOL TORDENIA_IsAcquisitionOn(void)
 /* The transformer test of a phase: a CT when the primary channel measures current, else a PT.
  * The measured secondary current (voltage) of the phase comes from a primary TransformerRatio
  * times larger; each burden step lowers the secondary by TransformerRatioErrorPercent and delays
- * it by TransformerPhaseErrorDegrees more. Eight results, burden steps 1..maxBurden. */
+ * it by TransformerPhaseErrorDegrees more. Eight results, burden steps 1..maxBurden. A CT the
+ * load box drives (usingWFG) carries the current of the output the program drives, whatever the
+ * phase (the CT boost and bench-top tests drive its Ia output for each phase). */
 BOOL TORDENIA_DoIntegratedTransformerTest(int phase, int secondaryChannel, int primaryChannel, int maxBurden,
                                           int numOfDivWraps, int numOfMulWraps, double *srms, double *sphase, double *prms,
                                           double *pphase, BOOL usingWFG)
@@ -1606,21 +1668,23 @@ BOOL TORDENIA_DoIntegratedTransformerTest(int phase, int secondaryChannel, int p
     Reading r;
     double ratio = cfg_num("TransformerRatio", 40.0), err = cfg_num("TransformerRatioErrorPercent", 0.1);
     double shift = cfg_num("TransformerPhaseErrorDegrees", 0.05), primary, pang;
-    int k, isCurrent = 1, steps = maxBurden < 1 ? 1 : maxBurden > 8 ? 8 : maxBurden;
+    int k, isCurrent = 1, steps = maxBurden < 1 ? 1 : maxBurden > 8 ? 8 : maxBurden, src = phase;
     double secondary;
     (void)secondaryChannel;
     (void)numOfDivWraps;
     (void)numOfMulWraps;
-    (void)usingWFG;
     if (phase < 0 || phase >= PHASES || ratio <= 0)
         return 0;
     pthread_mutex_lock(&g_lock);
     measure(&r, 0);
     channel_signal(primaryChannel, &isCurrent);
+    for (k = PHASES - 1; usingWFG && isCurrent && W.running && k >= 0; k--)
+        if (W.i[k] > 0)
+            src = k;
     pthread_mutex_unlock(&g_lock);
-    secondary = isCurrent ? r.i[phase] : r.v[phase];
+    secondary = isCurrent ? r.i[src] : r.v[src];
     primary = secondary * ratio;
-    pang = isCurrent ? r.iang[phase] : r.vang[phase];
+    pang = isCurrent ? r.iang[src] : r.vang[src];
     for (k = 0; k < 8; k++) {
         int step = k < steps ? k : steps - 1;
         prms[k] = primary;
@@ -1724,12 +1788,13 @@ BOOL TORDENIA_GetBasicTestData(double *frequency, WCHAR *vDesignator_a, WCHAR *v
 {
     Reading r;
     WCHAR *des[6] = { vDesignator_a, vDesignator_b, vDesignator_c, iDesignator_a, iDesignator_b, iDesignator_c };
+    WCHAR *modes[7] = { vMode, iMode, wMode, vaMode, varMode, varSysMode, pfMode };
+    /* the display types in the order of the modes: V, I, P, S, Q, Q, PF */
+    static const int TYPE[7] = { 4, 5, 0, 2, 1, 1, 3 };
+    char label[16];
+    double factor = display_reading(&r, 0, dataMode);
     int k;
-    (void)dataMode;
-    measure(&r, 0);
     *frequency = r.freq;
-    for (k = 0; k < 6; k++)
-        put_w(des[k], 10, VI_LABEL[k]);
     for (k = 0; k < MAX_PHASES; k++) {
         vRms[k] = r.v[k];
         iRms[k] = r.i[k];
@@ -1738,30 +1803,30 @@ BOOL TORDENIA_GetBasicTestData(double *frequency, WCHAR *vDesignator_a, WCHAR *v
         vPhase[k] = r.vang[k];
         iPhase[k] = r.iang[k];
         pf[k] = r.pf[k];
-        watts[k] = r.p[k];
-        va[k] = r.s[k];
-        var[k] = r.q[k];
-        vThd[k] = r.vthd;
-        iThd[k] = r.ithd;
+        watts[k] = r.p[k] * factor;
+        va[k] = r.s[k] * factor;
+        var[k] = r.q[k] * factor;
+        vThd[k] = r.vthd[k];
+        iThd[k] = r.ithd[k];
     }
     *vSys = r.v[3];
     *iSys = r.i[3];
-    *wattsSys = r.p[3];
-    *vaSys = r.s[3];
-    *varSys = r.q[3];
+    *wattsSys = r.p[3] * factor;
+    *vaSys = r.s[3] * factor;
+    *varSys = r.q[3] * factor;
     pthread_mutex_lock(&g_lock);
-    put_w(vMode, 10, S.measurementType[4]);
-    put_w(iMode, 10, S.measurementType[5]);
-    put_w(wMode, 10, S.measurementType[0]);
-    put_w(vaMode, 10, S.measurementType[2]);
-    put_w(varMode, 10, S.measurementType[1]);
-    put_w(varSysMode, 10, S.measurementType[1]);
-    put_w(pfMode, 10, S.measurementType[3]);
+    for (k = 0; k < 6; k++) {
+        vi_label(k, label, sizeof label);
+        put_w(des[k], 10, label);
+    }
+    for (k = 0; k < 7; k++)
+        put_w(modes[k], 10, B.held ? B.mode[k] : S.measurementType[TYPE[k]]);
     pthread_mutex_unlock(&g_lock);
     return 1;
 }
 
-/* Recalled test data is shown by the program itself; the low level only takes it. */
+/* Recalled test data: the display shows it (GetBasicTestData, GetMultimeterData, GetVectorData,
+ * GetVectorLabels) until an acquisition starts. */
 BOOL TORDENIA_SetBasicTestData(double *frequency, const WCHAR *vDesignator_a, const WCHAR *vDesignator_b,
                                const WCHAR *vDesignator_c, const WCHAR *iDesignator_a, const WCHAR *iDesignator_b,
                                const WCHAR *iDesignator_c, const double *vRms, const double *iRms, const double *vPhase,
@@ -1771,11 +1836,38 @@ BOOL TORDENIA_SetBasicTestData(double *frequency, const WCHAR *vDesignator_a, co
                                const WCHAR *wMode, const WCHAR *vaMode, const WCHAR *varMode, const WCHAR *varSysMode,
                                const WCHAR *pfMode, int dataMode)
 {
-    (void)frequency; (void)vDesignator_a; (void)vDesignator_b; (void)vDesignator_c; (void)iDesignator_a;
-    (void)iDesignator_b; (void)iDesignator_c; (void)vRms; (void)iRms; (void)vPhase; (void)iPhase; (void)pf;
-    (void)watts; (void)va; (void)var; (void)vThd; (void)iThd; (void)vSys; (void)iSys; (void)wattsSys; (void)vaSys;
-    (void)varSys; (void)vMode; (void)iMode; (void)wMode; (void)vaMode; (void)varMode; (void)varSysMode; (void)pfMode;
-    (void)dataMode;
+    const WCHAR *des[6] = { vDesignator_a, vDesignator_b, vDesignator_c, iDesignator_a, iDesignator_b, iDesignator_c };
+    const WCHAR *modes[7] = { vMode, iMode, wMode, vaMode, varMode, varSysMode, pfMode };
+    Reading *r = &B.r;
+    int k;
+    (void)dataMode; /* the values are shown as they were taken */
+    pthread_mutex_lock(&g_lock);
+    memset(r, 0, sizeof *r);
+    r->freq = *frequency;
+    for (k = 0; k < PHASES; k++) {
+        r->v[k] = vRms[k];
+        r->i[k] = iRms[k];
+        r->vang[k] = vPhase[k];
+        r->iang[k] = iPhase[k];
+        r->pf[k] = pf[k];
+        r->p[k] = watts[k];
+        r->s[k] = va[k];
+        r->q[k] = var[k];
+        r->vthd[k] = vThd[k];
+        r->ithd[k] = iThd[k];
+    }
+    r->v[3] = *vSys;
+    r->i[3] = *iSys;
+    r->p[3] = *wattsSys;
+    r->s[3] = *vaSys;
+    r->q[3] = *varSys;
+    r->pf[3] = r->s[3] > 0 ? r->p[3] / r->s[3] : 1.0;
+    for (k = 0; k < 6; k++)
+        get_w(B.label[k], sizeof B.label[k], des[k]);
+    for (k = 0; k < 7; k++)
+        get_w(B.mode[k], sizeof B.mode[k], modes[k]);
+    B.held = 1;
+    pthread_mutex_unlock(&g_lock);
     return 1;
 }
 
@@ -1845,8 +1937,8 @@ static void trend_record(DataTrendInterval *d)
         d->f[20 + k] = (float)r.s[k];
         d->f[24 + k] = (float)r.q[k];
         d->f[28 + k] = (float)r.pf[k];
-        d->f[32 + k] = (float)r.vthd;
-        d->f[36 + k] = (float)r.ithd;
+        d->f[32 + k] = (float)r.vthd[k];
+        d->f[36 + k] = (float)r.ithd[k];
         d->f[40 + k] = (float)r.freq;
     }
     d->fpga_time = fpga_ticks();
@@ -1943,8 +2035,9 @@ void TORDENIA_DoDataTrending(const WCHAR *destinationFileSpec, BOOL pulseMode, i
 /* ------------------------------------------------------------------------------------------ */
 /* harmonics                                                                                   */
 
-/* Amplitudes (V or A) or percents of the fundamental for orders 1..maxHarmonics at indexes
- * 0..maxHarmonics-1, for the channels vindex and iindex; THDs in percent. */
+/* Amplitudes (V or A) or percents of the fundamental of each order at its own index (the graph
+ * plots index h at axis mark h), orders 1..maxHarmonics, for the channels vindex and iindex;
+ * THDs in percent. */
 void TORDENIA_CreateHarmonicData(float *vData, float *cData, int32_t vindex, int32_t iindex, double *vTHD, double *iTHD,
                                  int config, int harmonicsRepresentation)
 {
@@ -1954,13 +2047,14 @@ void TORDENIA_CreateHarmonicData(float *vData, float *cData, int32_t vindex, int
     measure(&r, 0);
     vk = channel_signal(vindex, &isCurrent);
     ik = channel_signal(iindex, &isCurrent);
+    vData[0] = cData[0] = 0; /* no direct current */
     for (h = 1; h <= S.maxHarmonics; h++) {
         double vf = vk >= 0 ? vf_of(&r, vk) : 0, f = ik >= 0 ? if_of(&r, ik) : 0;
-        vData[h - 1] = (float)(harmonicsRepresentation == 1 ? r.vh[h] : vf * r.vh[h] / 100.0);
-        cData[h - 1] = (float)(harmonicsRepresentation == 1 ? r.ih[h] : f * r.ih[h] / 100.0);
+        vData[h] = (float)(harmonicsRepresentation == 1 ? r.vh[h] : vf * r.vh[h] / 100.0);
+        cData[h] = (float)(harmonicsRepresentation == 1 ? r.ih[h] : f * r.ih[h] / 100.0);
     }
-    *vTHD = vk >= 0 ? r.vthd : 0;
-    *iTHD = ik >= 0 ? r.ithd : 0;
+    *vTHD = vk >= 0 ? r.vthd[vk] : 0;
+    *iTHD = ik >= 0 ? r.ithd[ik] : 0;
 }
 
 /* The orders present (above the minimum threshold) with their values for each phase. */

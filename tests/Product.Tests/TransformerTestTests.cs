@@ -480,45 +480,36 @@ namespace Product.Tests
 
         /// <summary>
         /// An analyzer whose load box drives current only: the 5 A the setup forms start with
-        /// flow out of its phase A current output through the CT's primary, which the stand-in
-        /// measures as phase A.
+        /// flow out of its phase A current output through the primary of the CT under test.
         /// </summary>
         private const string LoadBox = "WfgHasVoltage=false\nTimeScale=30\nTransformerRatio=80\nTransformerRatioErrorPercent=0.2\nTransformerPhaseErrorDegrees=0.1\n";
 
         [Fact]
-        public void CtBoostTestDrivesEachPhaseFromTheLoadBoxAndWarnsOfPhasesWithoutSignal()
+        public void CtBoostTestDrivesEachPhaseFromTheLoadBox()
         {
-            // Phase A's CT carries the drive: 5 A from a ratio of 80 less 0.2 % is 400 A over
-            // 4.99 A, 400.80:5 against 400:5. The drive was not moved to phases B and C, so their
-            // tests find no secondary or primary current, say so and fail.
+            // Each phase's CT carries the load box's Ia drive in turn: 5 A from a ratio of 80 less
+            // 0.2 % is 400 A over 4.99 A, 400.80:5 against 400:5.
             Device(LoadBox);
             SiteInfo site = SelectSite(TestConst.TransformerTestMode.BurdenPlusRatio);
-            List<string> warnings = new List<string>();
-            Action<Form> warning = delegate(Form form) { warnings.Add(((Ui.PromptForm)form).Message); };
-            string[] phaseA = null, phaseB = null;
+            string[][] phases = null;
 
             Choose("CTBoostTestingLoadBox",
                 Key("frmCtBoostTesting", Keys.F6),
                 Key("CaptureCtPtWithRatio", Keys.F6),
                 When("CaptureCtPtWithRatio", Tested("cprPanel1"), PressKey(Keys.F6)),
-                On("PromptForm", warning), Key("PromptForm", Keys.F1),
-                On("PromptForm", warning), Key("PromptForm", Keys.F1),
                 When("CaptureCtPtWithRatio", Tested("cprPanel2"), PressKey(Keys.F6)),
-                On("PromptForm", warning), Key("PromptForm", Keys.F1),
-                On("PromptForm", warning), Key("PromptForm", Keys.F1),
                 When("CaptureCtPtWithRatio", Tested("cprPanel3"), delegate(Form form)
                 {
-                    phaseA = PanelTexts(form, "cprPanel1");
-                    phaseB = PanelTexts(form, "cprPanel2");
+                    phases = new[] { PanelTexts(form, "cprPanel1"), PanelTexts(form, "cprPanel2"), PanelTexts(form, "cprPanel3") };
                 }),
                 Key("CaptureCtPtWithRatio", Keys.F6));
 
-            Assert.Equal(new[] { "400.80", "400 : 5", "0.20%", "0.100°", "400.00", "4.990", Text("Pass") }, phaseA);
-            Assert.Equal(Text("Fail"), phaseB[6]);
-            string low = Text("Problem") + ": ";
-            Assert.Equal(new[] { low + Text("LowSecondaryInput"), low + Text("LowPrimaryInput"), low + Text("LowSecondaryInput"), low + Text("LowPrimaryInput") },
-                warnings);
-            Assert.Contains("A 0.0 400.000 4.990 0.100", StoredCtTests(site.MasterTestRecord.Key));
+            string[] expected = { "400.80", "400 : 5", "0.20%", "0.100°", "400.00", "4.990", Text("Pass") };
+            Assert.Equal(new[] { expected, expected, expected }, phases);
+            List<string> stored = StoredCtTests(site.MasterTestRecord.Key);
+            Assert.Contains("A 0.0 400.000 4.990 0.100", stored);
+            Assert.Contains("B 0.0 400.000 4.990 0.100", stored);
+            Assert.Contains("C 0.0 400.000 4.990 0.100", stored);
         }
 
         [Fact]
