@@ -13,8 +13,8 @@
  *   - VoltageHarmonics / CurrentHarmonics ("order:percent of fundamental, ...") give the
  *     harmonic spectrum and THD;
  *   - the meter under test gives one pulse per MeterKt Wh (VAh, VARh as the pulse input mode
- *     says) registering MeterErrorPercent fast; a meter test ends by itself at the test's
- *     time, or at its pulse count when it has no time;
+ *     says) registering MeterErrorPercent fast; a meter test ends by itself on the meter's
+ *     first pulse after the test's time, or at its pulse count when it has no time;
  *   - while the waveform generator runs, it sets the currents (and voltages, with WfgHasVoltage,
  *     when it drives them).
  * The program's named events (data ready, meter pulse, battery, WFG overload) are Windows CE's
@@ -589,30 +589,35 @@ static struct {
 } B;
 
 /* Sums the energies of the running test up to now (analyzer seconds). A meter test ends by
- * itself as the program reckons its time left: a timed test (testSeconds > 0) after testSeconds,
- * a revolutions test (no seconds) at the meter's testRevs-th pulse; the sums then stop at that
- * moment. */
+ * itself as the program reckons its time left, on a pulse of the meter: a timed test
+ * (testSeconds > 0) at the first pulse once testSeconds have passed (at testSeconds when the
+ * meter gives none), a revolutions test (no seconds) at the testRevs-th pulse; the sums then
+ * stop at that moment. */
 static void accumulate(void)
 {
     Reading r;
-    double now = monotonic_now(), hours, end = 0;
-    int k, ended = 0, meterTest = S.acquisitionMode == ACQ_METER_TEST;
+    double now = monotonic_now(), hours, end = 0, kt = cfg_num("MeterKt", 1.8), rate, done;
+    int k, ended = 0, meterTest = S.acquisitionMode == ACQ_METER_TEST, pulsing;
     if (!S.acquisitionOn || S.lastAccumulate == 0)
         return;
-    if (meterTest && S.testSeconds > 0) {
+    measure(&r, 0);
+    rate = meter_rate(&r);
+    done = fabs(S.pulseEnergy[3]) * meter_gain();
+    pulsing = meterTest && kt > 0 && rate > 0;
+    if (meterTest && S.testSeconds > 0 && !pulsing) {
         end = S.testStart + S.testSeconds / timescale();
         if (now >= end) {
             now = end > S.lastAccumulate ? end : S.lastAccumulate;
             ended = 1;
         }
     }
-    measure(&r, 0);
     hours = scaled(now - S.lastAccumulate) / 3600.0;
-    if (meterTest && S.testSeconds <= 0 && S.testRevs > 0) {
-        double kt = cfg_num("MeterKt", 1.8), rate = meter_rate(&r);
-        double left = S.testRevs * kt - fabs(S.pulseEnergy[3]) * meter_gain();
-        if (kt > 0 && rate > 0 && rate * hours >= left) {
-            hours = left > 0 ? left / rate : 0;
+    if (pulsing && (S.testSeconds > 0 || S.testRevs > 0)) {
+        double secondsLeft = fmax(0, S.testSeconds - scaled(S.lastAccumulate - S.testStart));
+        double pulses = S.testSeconds > 0 ? ceil((done + rate * secondsLeft / 3600.0) / kt - 1e-9) : S.testRevs;
+        double left = fmax(0, pulses * kt - done);
+        if (rate * hours >= left) {
+            hours = left / rate;
             now = S.lastAccumulate + hours * 3600.0 / timescale();
             ended = 1;
         }
