@@ -13,14 +13,13 @@
  *   - VoltageHarmonics / CurrentHarmonics ("order:percent of fundamental, ...") give the
  *     harmonic spectrum and THD;
  *   - the meter under test gives one pulse per MeterKt Wh (VAh, VARh as the pulse input mode
- *     says) registering MeterErrorPercent fast; a meter test ends by itself at the test's
- *     pulse count or time;
+ *     says) registering MeterErrorPercent fast; a meter test ends by itself on the meter's
+ *     first pulse after the test's time, or at its pulse count when it has no time;
  *   - while the waveform generator runs, it sets the currents (and voltages, with WfgHasVoltage,
  *     when it drives them).
- * The program's named events (data ready, meter pulse, battery, WFG overload) are set through the
- * Mono runtime the program runs in, on the program's own Utility.NamedEvent, as the analyzer's low
- * level set the named kernel events on Windows CE: one thread of this library, attached to the
- * runtime, sets them in the application domain that last called in.
+ * The program's named events (data ready, meter pulse, battery, WFG overload) are Windows CE's
+ * named kernel events: this library sets them by name through coredll's event calls (the stand-in
+ * libcoredll.so beside it), where the program's Utility.NamedEvent opens them.
  *
  * Marshalling as Mono does it: bool is a 4-byte int, strings and StringBuilders without
  * CharSet.Unicode or LPWStr are UTF-8 char*, the others UTF-16.
@@ -58,6 +57,9 @@ typedef uint16_t WCHAR;
 
 /* EnergyTestMode: VARh, VAh, Wh */
 enum { MODE_VARH = 0, MODE_VAH = 1, MODE_WH = 2 };
+
+/* GraphConst.DataMode */
+enum { DM_INSTANTANEOUS, DM_INTERVAL, DM_TEST_PERIOD };
 
 /* DataAcquisition.Mode */
 enum { ACQ_NORMAL, ACQ_METER_TEST, ACQ_RADIAN, ACQ_NIST, ACQ_TREND, ACQ_CT, ACQ_PT, ACQ_BURDEN };
@@ -277,7 +279,7 @@ static double cfg_phase(const char *name, int phase, const char *suffix, double 
 /* ------------------------------------------------------------------------------------------ */
 /* clock                                                                                       */
 
-static double mono_now(void)
+static double monotonic_now(void)
 {
     struct timespec ts;
     clock_gettime(CLOCK_MONOTONIC, &ts);
@@ -366,200 +368,54 @@ static struct {
 } W;
 
 /* ------------------------------------------------------------------------------------------ */
-/* named events of the program, reached through the Mono runtime                               */
+/* named events of the program, set by name through Windows CE's event calls (coredll.c)       */
 
-typedef void MonoObject;
-static struct {
-    int tried, ok;
-    void *(*domain_get)(void);
-    int32_t (*domain_get_id)(void *);
-    void *(*domain_get_by_id)(int32_t);
-    void *(*root_domain)(void);
-    int32_t (*domain_set)(void *, int32_t);
-    void *(*thread_attach)(void *);
-    void (*thread_detach)(void *);
-    void (*assembly_foreach)(void (*)(void *, void *), void *);
-    void *(*assembly_get_image)(void *);
-    void *(*class_from_name)(void *, const char *, const char *);
-    void *(*method_from_name)(void *, const char *, int);
-    MonoObject *(*runtime_invoke)(void *, void *, void **, MonoObject **);
-    int32_t (*runtime_is_shutting_down)(void);
-    int32_t (*domain_is_unloading)(void *);
-    void *(*enter_gc_safe)(void **);
-    void *(*thread_current)(void);
-    void *(*object_get_class)(void *);
-    void (*exit_gc_safe)(void *, void **);
-    volatile int haveDomain;
-    int32_t domainId;                  /* domain of the program that last called in (root: 0) */
-    void *eventClass;
-} M;
-
-/* The program's application domain going away (a test run ending): nothing is signalled there
- * any more. */
-static void domain_unloading(void *profiler, void *domain)
-{
-    (void)profiler;
-    if (M.haveDomain && M.domain_get_id(domain) == M.domainId)
-        M.haveDomain = 0;
-}
-
-static void mono_bind(void)
-{
-    if (M.tried)
-        return;
-    M.tried = 1;
-    M.domain_get = dlsym(RTLD_DEFAULT, "mono_domain_get");
-    M.domain_get_id = dlsym(RTLD_DEFAULT, "mono_domain_get_id");
-    M.domain_get_by_id = dlsym(RTLD_DEFAULT, "mono_domain_get_by_id");
-    M.root_domain = dlsym(RTLD_DEFAULT, "mono_get_root_domain");
-    M.domain_set = dlsym(RTLD_DEFAULT, "mono_domain_set");
-    M.thread_attach = dlsym(RTLD_DEFAULT, "mono_thread_attach");
-    M.thread_detach = dlsym(RTLD_DEFAULT, "mono_thread_detach");
-    M.assembly_foreach = dlsym(RTLD_DEFAULT, "mono_assembly_foreach");
-    M.assembly_get_image = dlsym(RTLD_DEFAULT, "mono_assembly_get_image");
-    M.class_from_name = dlsym(RTLD_DEFAULT, "mono_class_from_name");
-    M.method_from_name = dlsym(RTLD_DEFAULT, "mono_class_get_method_from_name");
-    M.runtime_invoke = dlsym(RTLD_DEFAULT, "mono_runtime_invoke");
-    M.runtime_is_shutting_down = dlsym(RTLD_DEFAULT, "mono_runtime_is_shutting_down");
-    M.domain_is_unloading = dlsym(RTLD_DEFAULT, "mono_domain_is_unloading");
-    M.enter_gc_safe = dlsym(RTLD_DEFAULT, "mono_threads_enter_gc_safe_region_unbalanced");
-    M.thread_current = dlsym(RTLD_DEFAULT, "mono_thread_current");
-    M.object_get_class = dlsym(RTLD_DEFAULT, "mono_object_get_class");
-    M.exit_gc_safe = dlsym(RTLD_DEFAULT, "mono_threads_exit_gc_safe_region_unbalanced");
-    M.ok = M.domain_get && M.domain_get_id && M.domain_get_by_id && M.root_domain && M.domain_set &&
-           M.thread_attach && M.thread_detach && M.domain_is_unloading && M.runtime_is_shutting_down &&
-           M.enter_gc_safe && M.exit_gc_safe && M.thread_current && M.object_get_class &&
-           M.assembly_foreach && M.assembly_get_image && M.class_from_name && M.method_from_name && M.runtime_invoke;
-    if (M.ok) {
-        void *(*profiler_create)(void *) = dlsym(RTLD_DEFAULT, "mono_profiler_create");
-        void (*on_unloading)(void *, void (*)(void *, void *)) =
-            dlsym(RTLD_DEFAULT, "mono_profiler_set_domain_unloading_callback");
-        if (profiler_create && on_unloading)
-            on_unloading(profiler_create(NULL), domain_unloading);
-    }
-}
-
-/* Remembers the application domain of the program calling in, where the events are set. */
-static void note_caller(void)
-{
-    mono_bind();
-    if (M.ok && M.domain_get()) {
-        M.domainId = M.domain_get_id(M.domain_get());
-        M.haveDomain = 1;
-    }
-}
-
-static void find_event_class(void *assembly, void *unused)
-{
-    void *image, *klass;
-    (void)unused;
-    if (M.eventClass)
-        return;
-    image = M.assembly_get_image(assembly);
-    klass = image ? M.class_from_name(image, "Utility", "NamedEvent") : NULL;
-    if (klass)
-        M.eventClass = klass;
-}
-
-/* The events, by the NamedEvent factory that makes each. */
 enum { EV_DATA_READY, EV_METER_PULSE, EV_BATTERY_LOW, EV_BATTERY_CRITICAL, EV_HEARTBEAT, EV_WFG_OVERLOAD, EV_COUNT };
-static const char *const EVENT_FACTORY[EV_COUNT] = { "CreateDataReadyEvent", "CreateMeterPulseEvent",
-    "CreateBatteryLowEvent", "CreateBatteryCriticalEvent", "CreateBatteryMonitorHeartbeatEvent",
-    "CreateWfgAmplitudeOverloadEvent" };
+static const char *const EVENT_NAME[EV_COUNT] = { "PowerMasterDataReady", "PowerMasterMeterPulse",
+    "PowerMasterBatteryLow", "PowerMasterBatteryCritical", "PowerMasterBatteryMonitorHeartbeat",
+    "PowerMasterWfgAmplitudeOverload" };
+#define EVENT_SET 3
 
-static pthread_mutex_t g_signalLock = PTHREAD_MUTEX_INITIALIZER;
-static pthread_cond_t g_signalWake = PTHREAD_COND_INITIALIZER;
-static unsigned g_signalPending;
-static int g_signalerStarted;
+static struct {
+    pthread_once_t once;
+    void *(*create)(void *, BOOL, BOOL, const WCHAR *);
+    BOOL (*modify)(void *, uint32_t);
+    BOOL (*close)(void *);
+} K = { PTHREAD_ONCE_INIT };
 
-/* Sets the program's named event made by the factory, in the program's domain. */
-static void deliver(const char *factory)
+/* coredll's event calls, from libcoredll.so beside this library. */
+static void kernel_bind(void)
 {
-    void *domain, *create, *set, *dispose;
-    MonoObject *ev, *exc = NULL;
-    if (!M.haveDomain || M.runtime_is_shutting_down())
+    Dl_info self;
+    char path[4096], *slash;
+    void *lib;
+    if (!dladdr((void *)kernel_bind, &self) || !self.dli_fname)
         return;
-    domain = M.domain_get_by_id(M.domainId);
-    if (!domain || M.domain_is_unloading(domain) || (domain != M.root_domain() && !M.domain_set(domain, 0)))
+    snprintf(path, sizeof path, "%s", self.dli_fname);
+    slash = strrchr(path, '/');
+    snprintf(slash ? slash + 1 : path, sizeof path - (slash ? (size_t)(slash + 1 - path) : 0), "libcoredll.so");
+    lib = dlopen(path, RTLD_NOW);
+    if (!lib)
         return;
-    if (!M.eventClass)
-        M.assembly_foreach(find_event_class, NULL);
-    if (M.eventClass) {
-        create = M.method_from_name(M.eventClass, factory, 0);
-        set = M.method_from_name(M.eventClass, "Set", 0);
-        dispose = M.method_from_name(M.eventClass, "Dispose", 0);
-        ev = create ? M.runtime_invoke(create, NULL, NULL, &exc) : NULL;
-        if (ev && !exc && set && dispose) {
-            M.runtime_invoke(set, ev, NULL, &exc);
-            exc = NULL;
-            M.runtime_invoke(dispose, ev, NULL, &exc);
-        }
-    }
-    if (domain != M.root_domain())
-        M.domain_set(M.root_domain(), 0);
+    K.modify = dlsym(lib, "EventModify");
+    K.close = dlsym(lib, "CloseHandle");
+    K.create = dlsym(lib, "CreateEventW");
 }
 
-/* The one thread that enters the runtime: attached once, it delivers the events asked for. */
-static void *signaler_main(void *arg)
-{
-    void *self, *setBackground;
-    int32_t yes = 1;
-    void *args[1] = { &yes };
-    MonoObject *exc = NULL;
-    (void)arg;
-    M.thread_attach(M.root_domain());
-    /* a background thread, which the runtime does not wait for when the program ends */
-    self = M.thread_current();
-    setBackground = self ? M.method_from_name(M.object_get_class(self), "set_IsBackground", 1) : NULL;
-    if (setBackground)
-        M.runtime_invoke(setBackground, self, args, &exc);
-    for (;;) {
-        unsigned pending;
-        int k;
-        void *stackdata, *cookie;
-        /* Waiting, the thread runs no managed code, so the runtime need not stop it (collection,
-         * unloading a domain); it looks every 200 ms whether the program is ending. */
-        cookie = M.enter_gc_safe(&stackdata);
-        pthread_mutex_lock(&g_signalLock);
-        while (!g_signalPending && !M.runtime_is_shutting_down()) {
-            struct timespec until;
-            clock_gettime(CLOCK_REALTIME, &until);
-            until.tv_nsec += 200000000L;
-            if (until.tv_nsec >= 1000000000L) {
-                until.tv_sec++;
-                until.tv_nsec -= 1000000000L;
-            }
-            pthread_cond_timedwait(&g_signalWake, &g_signalLock, &until);
-        }
-        pending = g_signalPending;
-        g_signalPending = 0;
-        pthread_mutex_unlock(&g_signalLock);
-        M.exit_gc_safe(cookie, &stackdata);
-        if (M.runtime_is_shutting_down())
-            break;
-        for (k = 0; k < EV_COUNT; k++)
-            if (pending & (1u << k))
-                deliver(EVENT_FACTORY[k]);
-    }
-    M.thread_detach(self);
-    return NULL;
-}
-
-/* Asks for the event to be set (by the signaler thread). */
+/* Sets the named event (manual-reset) for whoever has it open. */
 static void signal_event(int event)
 {
-    pthread_t thread;
-    mono_bind();
-    if (!M.ok || !M.haveDomain)
+    WCHAR name[64];
+    void *h;
+    pthread_once(&K.once, kernel_bind);
+    if (!K.create || !K.modify || !K.close)
         return;
-    pthread_mutex_lock(&g_signalLock);
-    g_signalPending |= 1u << event;
-    if (!g_signalerStarted && pthread_create(&thread, NULL, signaler_main, NULL) == 0) {
-        pthread_detach(thread);
-        g_signalerStarted = 1;
+    put_w(name, 64, EVENT_NAME[event]);
+    h = K.create(NULL, 1, 0, name);
+    if (h) {
+        K.modify(h, EVENT_SET);
+        K.close(h);
     }
-    pthread_cond_signal(&g_signalWake);
-    pthread_mutex_unlock(&g_signalLock);
 }
 
 /* A background thread calling tick() every period seconds while *on. */
@@ -600,7 +456,7 @@ static void ticker_switch(Ticker *t, int on)
 typedef struct {
     double v[MAX_PHASES], vang[MAX_PHASES], i[MAX_PHASES], iang[MAX_PHASES];
     double p[MAX_PHASES], q[MAX_PHASES], s[MAX_PHASES], pf[MAX_PHASES];
-    double vthd, ithd, freq;
+    double vthd[MAX_PHASES], ithd[MAX_PHASES], freq;
     double vh[MAX_HARMONICS], ih[MAX_HARMONICS]; /* percent of the fundamental per order */
 } Reading;
 
@@ -673,8 +529,8 @@ static void read_inputs(Reading *r, int primary)
     r->freq = wfg && W.baseFrequency > 0 ? W.baseFrequency : cfg_num("Frequency", S.frequencySetting);
 }
 
-static double vf_of(const Reading *r, int k) { return r->v[k] / sqrt(1 + r->vthd * r->vthd / 1e4); }
-static double if_of(const Reading *r, int k) { return r->i[k] / sqrt(1 + r->ithd * r->ithd / 1e4); }
+static double vf_of(const Reading *r, int k) { return r->v[k] / sqrt(1 + r->vthd[k] * r->vthd[k] / 1e4); }
+static double if_of(const Reading *r, int k) { return r->i[k] / sqrt(1 + r->ithd[k] * r->ithd[k] / 1e4); }
 
 /* Computes powers and totals; index 3 is the system. Ratios: bit 0 PT, bit 1 CT. */
 static void measure(Reading *r, int ratios)
@@ -683,8 +539,10 @@ static void measure(Reading *r, int ratios)
     read_inputs(r, ratios);
     harmonics("VoltageHarmonics", r->vh);
     harmonics("CurrentHarmonics", r->ih);
-    r->vthd = thd_of(r->vh);
-    r->ithd = thd_of(r->ih);
+    for (k = 0; k < MAX_PHASES; k++) {
+        r->vthd[k] = thd_of(r->vh);
+        r->ithd[k] = thd_of(r->ih);
+    }
     for (k = 0; k < PHASES; k++) {
         double phi = (r->vang[k] - r->iang[k]) * DEG;
         double vf = vf_of(r, k);
@@ -721,30 +579,45 @@ static double meter_rate(const Reading *r)
     return fabs(mode_qty(S.pulseMode[3], r->p[3], r->s[3], r->q[3])) * meter_gain();
 }
 
+/* Basic test data handed in by SetBasicTestData (recalled data): the display shows it until an
+ * acquisition starts again. */
+static struct {
+    int held;
+    Reading r;
+    char label[6][16];                 /* Va, Vb, Vc, Ia, Ib, Ic designators */
+    char mode[7][32];                  /* V, I, W, VA, VAR, VAR system and PF modes */
+} B;
+
 /* Sums the energies of the running test up to now (analyzer seconds). A meter test ends by
- * itself at the meter's testRevs-th pulse or after testSeconds, whichever comes first; the sums
- * then stop at that moment. */
+ * itself as the program reckons its time left, on a pulse of the meter: a timed test
+ * (testSeconds > 0) at the first pulse once testSeconds have passed (at testSeconds when the
+ * meter gives none), a revolutions test (no seconds) at the testRevs-th pulse; the sums then
+ * stop at that moment. */
 static void accumulate(void)
 {
     Reading r;
-    double now = mono_now(), hours, end = 0;
-    int k, ended = 0, meterTest = S.acquisitionMode == ACQ_METER_TEST;
+    double now = monotonic_now(), hours, end = 0, kt = cfg_num("MeterKt", 1.8), rate, done;
+    int k, ended = 0, meterTest = S.acquisitionMode == ACQ_METER_TEST, pulsing;
     if (!S.acquisitionOn || S.lastAccumulate == 0)
         return;
-    if (meterTest && S.testSeconds > 0) {
+    measure(&r, 0);
+    rate = meter_rate(&r);
+    done = fabs(S.pulseEnergy[3]) * meter_gain();
+    pulsing = meterTest && kt > 0 && rate > 0;
+    if (meterTest && S.testSeconds > 0 && !pulsing) {
         end = S.testStart + S.testSeconds / timescale();
         if (now >= end) {
             now = end > S.lastAccumulate ? end : S.lastAccumulate;
             ended = 1;
         }
     }
-    measure(&r, 0);
     hours = scaled(now - S.lastAccumulate) / 3600.0;
-    if (meterTest && S.testRevs > 0) {
-        double kt = cfg_num("MeterKt", 1.8), rate = meter_rate(&r);
-        double left = S.testRevs * kt - fabs(S.pulseEnergy[3]) * meter_gain();
-        if (kt > 0 && rate > 0 && rate * hours >= left) {
-            hours = left > 0 ? left / rate : 0;
+    if (pulsing && (S.testSeconds > 0 || S.testRevs > 0)) {
+        double secondsLeft = fmax(0, S.testSeconds - scaled(S.lastAccumulate - S.testStart));
+        double pulses = S.testSeconds > 0 ? ceil((done + rate * secondsLeft / 3600.0) / kt - 1e-9) : S.testRevs;
+        double left = fmax(0, pulses * kt - done);
+        if (rate * hours >= left) {
+            hours = left / rate;
             now = S.lastAccumulate + hours * 3600.0 / timescale();
             ended = 1;
         }
@@ -767,10 +640,11 @@ static void accumulate(void)
 static void start_acquisition(int mode)
 {
     accumulate();
+    B.held = 0;
     S.acquisitionOn = 1;
     S.acquisitionMode = mode;
     S.endUnannounced = 0;
-    S.testStart = S.lastAccumulate = mono_now();
+    S.testStart = S.lastAccumulate = monotonic_now();
     S.stoppedSeconds = 0;
     S.testWallStart = time(NULL);
     memset(S.wh, 0, sizeof S.wh);
@@ -783,7 +657,29 @@ static void start_acquisition(int mode)
 /* Analyzer seconds the test has run (or ran, once stopped). */
 static double test_seconds(void)
 {
-    return S.acquisitionOn ? scaled(mono_now() - S.testStart) : S.stoppedSeconds;
+    return S.acquisitionOn ? scaled(monotonic_now() - S.testStart) : S.stoppedSeconds;
+}
+
+/* The reading the display shows, and what the data mode makes of a power (times the factor
+ * returned): instantaneous the power; interval and test period the energy (Wh, VAh, VARh) over
+ * IntervalTimeBase seconds or over the seconds the test has run. Recalled basic test data is
+ * shown as it was taken (factor 1). */
+static double display_reading(Reading *r, int ratios, int dataMode)
+{
+    double factor = 1.0;
+    pthread_mutex_lock(&g_lock);
+    if (B.held) {
+        *r = B.r;
+    } else {
+        accumulate();
+        measure(r, ratios);
+        if (dataMode == DM_INTERVAL)
+            factor = (S.intervalTimeBase > 0 ? S.intervalTimeBase : 1) / 3600.0;
+        else if (dataMode == DM_TEST_PERIOD)
+            factor = test_seconds() / 3600.0;
+    }
+    pthread_mutex_unlock(&g_lock);
+    return factor;
 }
 
 /* Pulses of the meter under test: its energy (pulse input 1 mode) per MeterKt, off by its error. */
@@ -820,7 +716,7 @@ static double pulse_poll_period(void) { return 0.1; }
 static void pulse_tick(void)
 {
     Reading r;
-    double now = mono_now(), kt = cfg_num("MeterKt", 1.8), before;
+    double now = monotonic_now(), kt = cfg_num("MeterKt", 1.8), before;
     pthread_mutex_lock(&g_lock);
     measure(&r, 0);
     before = g_monitorEnergy;
@@ -873,7 +769,6 @@ void TORDENIA_debug_log(const char *msg)
 
 BOOL TORDENIA_Init(void)
 {
-    note_caller();
     pthread_mutex_lock(&g_lock);
     g_setLoaded = 0; /* read the settings afresh */
     pthread_mutex_unlock(&g_lock);
@@ -1104,8 +999,8 @@ void TORDENIA_GetVectorData(float *Va, float *ThetaVa, float *Ia, float *ThetaIa
 {
     Reading r;
     (void)numgraphs;
-    (void)mode;
-    measure(&r, (enablePtRatio ? 1 : 0) | (enableCtRatio ? 2 : 0));
+    /* volts, amps and angles are the same in each data mode */
+    display_reading(&r, (enablePtRatio ? 1 : 0) | (enableCtRatio ? 2 : 0), mode);
     vector_phase(&r, 0, Va, ThetaVa, Ia, ThetaIa, PFa, ThetaPFa);
     vector_phase(&r, 1, Vb, ThetaVb, Ib, ThetaIb, PFb, ThetaPFb);
     vector_phase(&r, 2, Vc, ThetaVc, Ic, ThetaIc, PFc, ThetaPFc);
@@ -1197,14 +1092,34 @@ void TORDENIA_ADS1217Select(uint32_t mask) { (void)mask; }
 
 BOOL TORDENIA_HasDcMeasurement(void) { return cfg_flag("HasDcMeasurement", 1); }
 
-static const char *const VI_LABEL[6] = { "Va", "Vb", "Vc", "Ia", "Ib", "Ic" };
+static int adb_label(int slot, char *out, size_t cap);
+
+/* Label k of Va, Vb, Vc, Ia, Ib, Ic as the program names its inputs: the ADB table's label of the
+ * power pair's channel (e.g. SVan, SIa), S<V|I><phase> before it set one, none for a pair
+ * without the channel; the handed designator while recalled data is shown. */
+static void vi_label(int k, char *out, size_t cap)
+{
+    int phase = k % PHASES, current = k >= PHASES;
+    int ch = S.pairCount == 0 ? k : phase >= S.pairCount ? 0xFF : current ? S.pairI[phase] : S.pairV[phase];
+    if (B.held)
+        snprintf(out, cap, "%s", B.label[k]);
+    else if (ch == 0xFF)
+        out[0] = 0;
+    else if (!adb_label(ch, out, cap))
+        snprintf(out, cap, "S%c%c", current ? 'I' : 'V', 'a' + phase);
+}
 
 void TORDENIA_GetVectorLabels(WCHAR *va, WCHAR *vb, WCHAR *vc, WCHAR *ia, WCHAR *ib, WCHAR *ic)
 {
     WCHAR *out[6] = { va, vb, vc, ia, ib, ic };
+    char label[16];
     int k;
-    for (k = 0; k < 6; k++)
-        put_w(out[k], 10, VI_LABEL[k]);
+    pthread_mutex_lock(&g_lock);
+    for (k = 0; k < 6; k++) {
+        vi_label(k, label, sizeof label);
+        put_w(out[k], 10, label);
+    }
+    pthread_mutex_unlock(&g_lock);
 }
 
 static void multimeter_phase(const Reading *r, int k, double **o)
@@ -1221,8 +1136,8 @@ static void multimeter_phase(const Reading *r, int k, double **o)
     *o[8] = r->p[k];
     *o[9] = r->s[k];
     *o[10] = r->q[k];
-    *o[11] = r->vthd;
-    *o[12] = r->ithd;
+    *o[11] = r->vthd[k];
+    *o[12] = r->ithd[k];
     *o[13] = k < PHASES && r->p[k] != 0 ? (r->p[k] - pfund) / r->p[k] * 100.0 : 0;
     *o[14] = r->freq;
 }
@@ -1244,13 +1159,15 @@ void TORDENIA_GetMultimeterData(
     double *c[15] = { Vc, ThetaVc, Ic, ThetaIc, PFc, ThetaPFc, VFundc, IFundc, Wattc, VAc, VARc, THDVc, THDIc, THDPWRc, freqc };
     double *s[15] = { Vsys, ThetaVsys, Isys, ThetaIsys, PFsys, ThetaPFsys, VFundsys, IFundsys, Wattsys, VAsys, VARsys,
                       THDVsys, THDIsys, THDPWRsys, freqsys };
+    double **block[MAX_PHASES] = { a, b, c, s }, factor;
+    int k, q;
     (void)numgraphs;
-    (void)dataMode;
-    measure(&r, (enablePTRatios ? 1 : 0) | (enableCTRatios ? 2 : 0));
-    multimeter_phase(&r, 0, a);
-    multimeter_phase(&r, 1, b);
-    multimeter_phase(&r, 2, c);
-    multimeter_phase(&r, 3, s);
+    factor = display_reading(&r, (enablePTRatios ? 1 : 0) | (enableCTRatios ? 2 : 0), dataMode);
+    for (k = 0; k < MAX_PHASES; k++) {
+        multimeter_phase(&r, k, block[k]);
+        for (q = 8; q <= 10; q++) /* W, VA, VAR */
+            *block[k][q] *= factor;
+    }
 }
 
 BOOL TORDENIA_CanDoLoadBoxTransducerTesting(void) { return cfg_flag("CanDoLoadBoxTransducerTesting", 1); }
@@ -1746,7 +1663,9 @@ BOOL TORDENIA_IsAcquisitionOn(void)
 /* The transformer test of a phase: a CT when the primary channel measures current, else a PT.
  * The measured secondary current (voltage) of the phase comes from a primary TransformerRatio
  * times larger; each burden step lowers the secondary by TransformerRatioErrorPercent and delays
- * it by TransformerPhaseErrorDegrees more. Eight results, burden steps 1..maxBurden. */
+ * it by TransformerPhaseErrorDegrees more. Eight results, burden steps 1..maxBurden. A CT the
+ * load box drives (usingWFG) carries the current of the output the program drives, whatever the
+ * phase (the CT boost and bench-top tests drive its Ia output for each phase). */
 BOOL TORDENIA_DoIntegratedTransformerTest(int phase, int secondaryChannel, int primaryChannel, int maxBurden,
                                           int numOfDivWraps, int numOfMulWraps, double *srms, double *sphase, double *prms,
                                           double *pphase, BOOL usingWFG)
@@ -1754,21 +1673,23 @@ BOOL TORDENIA_DoIntegratedTransformerTest(int phase, int secondaryChannel, int p
     Reading r;
     double ratio = cfg_num("TransformerRatio", 40.0), err = cfg_num("TransformerRatioErrorPercent", 0.1);
     double shift = cfg_num("TransformerPhaseErrorDegrees", 0.05), primary, pang;
-    int k, isCurrent = 1, steps = maxBurden < 1 ? 1 : maxBurden > 8 ? 8 : maxBurden;
+    int k, isCurrent = 1, steps = maxBurden < 1 ? 1 : maxBurden > 8 ? 8 : maxBurden, src = phase;
     double secondary;
     (void)secondaryChannel;
     (void)numOfDivWraps;
     (void)numOfMulWraps;
-    (void)usingWFG;
     if (phase < 0 || phase >= PHASES || ratio <= 0)
         return 0;
     pthread_mutex_lock(&g_lock);
     measure(&r, 0);
     channel_signal(primaryChannel, &isCurrent);
+    for (k = PHASES - 1; usingWFG && isCurrent && W.running && k >= 0; k--)
+        if (W.i[k] > 0)
+            src = k;
     pthread_mutex_unlock(&g_lock);
-    secondary = isCurrent ? r.i[phase] : r.v[phase];
+    secondary = isCurrent ? r.i[src] : r.v[src];
     primary = secondary * ratio;
-    pang = isCurrent ? r.iang[phase] : r.vang[phase];
+    pang = isCurrent ? r.iang[src] : r.vang[src];
     for (k = 0; k < 8; k++) {
         int step = k < steps ? k : steps - 1;
         prms[k] = primary;
@@ -1782,7 +1703,6 @@ BOOL TORDENIA_DoIntegratedTransformerTest(int phase, int secondaryChannel, int p
 
 BOOL TORDENIA_MonitorDataReady(BOOL on)
 {
-    note_caller();
     ticker_switch(&g_dataReady, on);
     return 1;
 }
@@ -1790,11 +1710,10 @@ BOOL TORDENIA_MonitorDataReady(BOOL on)
 BOOL TORDENIA_MonitorMeterPulses(BOOL on, BOOL needExternalPulse)
 {
     (void)needExternalPulse;
-    note_caller();
     if (on && !g_pulses.on) {
         pthread_mutex_lock(&g_lock);
         g_monitorEnergy = 0;
-        g_monitorLast = mono_now();
+        g_monitorLast = monotonic_now();
         pthread_mutex_unlock(&g_lock);
     }
     ticker_switch(&g_pulses, on);
@@ -1874,12 +1793,13 @@ BOOL TORDENIA_GetBasicTestData(double *frequency, WCHAR *vDesignator_a, WCHAR *v
 {
     Reading r;
     WCHAR *des[6] = { vDesignator_a, vDesignator_b, vDesignator_c, iDesignator_a, iDesignator_b, iDesignator_c };
+    WCHAR *modes[7] = { vMode, iMode, wMode, vaMode, varMode, varSysMode, pfMode };
+    /* the display types in the order of the modes: V, I, P, S, Q, Q, PF */
+    static const int TYPE[7] = { 4, 5, 0, 2, 1, 1, 3 };
+    char label[16];
+    double factor = display_reading(&r, 0, dataMode);
     int k;
-    (void)dataMode;
-    measure(&r, 0);
     *frequency = r.freq;
-    for (k = 0; k < 6; k++)
-        put_w(des[k], 10, VI_LABEL[k]);
     for (k = 0; k < MAX_PHASES; k++) {
         vRms[k] = r.v[k];
         iRms[k] = r.i[k];
@@ -1888,30 +1808,30 @@ BOOL TORDENIA_GetBasicTestData(double *frequency, WCHAR *vDesignator_a, WCHAR *v
         vPhase[k] = r.vang[k];
         iPhase[k] = r.iang[k];
         pf[k] = r.pf[k];
-        watts[k] = r.p[k];
-        va[k] = r.s[k];
-        var[k] = r.q[k];
-        vThd[k] = r.vthd;
-        iThd[k] = r.ithd;
+        watts[k] = r.p[k] * factor;
+        va[k] = r.s[k] * factor;
+        var[k] = r.q[k] * factor;
+        vThd[k] = r.vthd[k];
+        iThd[k] = r.ithd[k];
     }
     *vSys = r.v[3];
     *iSys = r.i[3];
-    *wattsSys = r.p[3];
-    *vaSys = r.s[3];
-    *varSys = r.q[3];
+    *wattsSys = r.p[3] * factor;
+    *vaSys = r.s[3] * factor;
+    *varSys = r.q[3] * factor;
     pthread_mutex_lock(&g_lock);
-    put_w(vMode, 10, S.measurementType[4]);
-    put_w(iMode, 10, S.measurementType[5]);
-    put_w(wMode, 10, S.measurementType[0]);
-    put_w(vaMode, 10, S.measurementType[2]);
-    put_w(varMode, 10, S.measurementType[1]);
-    put_w(varSysMode, 10, S.measurementType[1]);
-    put_w(pfMode, 10, S.measurementType[3]);
+    for (k = 0; k < 6; k++) {
+        vi_label(k, label, sizeof label);
+        put_w(des[k], 10, label);
+    }
+    for (k = 0; k < 7; k++)
+        put_w(modes[k], 10, B.held ? B.mode[k] : S.measurementType[TYPE[k]]);
     pthread_mutex_unlock(&g_lock);
     return 1;
 }
 
-/* Recalled test data is shown by the program itself; the low level only takes it. */
+/* Recalled test data: the display shows it (GetBasicTestData, GetMultimeterData, GetVectorData,
+ * GetVectorLabels) until an acquisition starts. */
 BOOL TORDENIA_SetBasicTestData(double *frequency, const WCHAR *vDesignator_a, const WCHAR *vDesignator_b,
                                const WCHAR *vDesignator_c, const WCHAR *iDesignator_a, const WCHAR *iDesignator_b,
                                const WCHAR *iDesignator_c, const double *vRms, const double *iRms, const double *vPhase,
@@ -1921,11 +1841,38 @@ BOOL TORDENIA_SetBasicTestData(double *frequency, const WCHAR *vDesignator_a, co
                                const WCHAR *wMode, const WCHAR *vaMode, const WCHAR *varMode, const WCHAR *varSysMode,
                                const WCHAR *pfMode, int dataMode)
 {
-    (void)frequency; (void)vDesignator_a; (void)vDesignator_b; (void)vDesignator_c; (void)iDesignator_a;
-    (void)iDesignator_b; (void)iDesignator_c; (void)vRms; (void)iRms; (void)vPhase; (void)iPhase; (void)pf;
-    (void)watts; (void)va; (void)var; (void)vThd; (void)iThd; (void)vSys; (void)iSys; (void)wattsSys; (void)vaSys;
-    (void)varSys; (void)vMode; (void)iMode; (void)wMode; (void)vaMode; (void)varMode; (void)varSysMode; (void)pfMode;
-    (void)dataMode;
+    const WCHAR *des[6] = { vDesignator_a, vDesignator_b, vDesignator_c, iDesignator_a, iDesignator_b, iDesignator_c };
+    const WCHAR *modes[7] = { vMode, iMode, wMode, vaMode, varMode, varSysMode, pfMode };
+    Reading *r = &B.r;
+    int k;
+    (void)dataMode; /* the values are shown as they were taken */
+    pthread_mutex_lock(&g_lock);
+    memset(r, 0, sizeof *r);
+    r->freq = *frequency;
+    for (k = 0; k < PHASES; k++) {
+        r->v[k] = vRms[k];
+        r->i[k] = iRms[k];
+        r->vang[k] = vPhase[k];
+        r->iang[k] = iPhase[k];
+        r->pf[k] = pf[k];
+        r->p[k] = watts[k];
+        r->s[k] = va[k];
+        r->q[k] = var[k];
+        r->vthd[k] = vThd[k];
+        r->ithd[k] = iThd[k];
+    }
+    r->v[3] = *vSys;
+    r->i[3] = *iSys;
+    r->p[3] = *wattsSys;
+    r->s[3] = *vaSys;
+    r->q[3] = *varSys;
+    r->pf[3] = r->s[3] > 0 ? r->p[3] / r->s[3] : 1.0;
+    for (k = 0; k < 6; k++)
+        get_w(B.label[k], sizeof B.label[k], des[k]);
+    for (k = 0; k < 7; k++)
+        get_w(B.mode[k], sizeof B.mode[k], modes[k]);
+    B.held = 1;
+    pthread_mutex_unlock(&g_lock);
     return 1;
 }
 
@@ -1977,7 +1924,7 @@ static struct {
 
 static uint64_t fpga_ticks(void)
 {
-    return (uint64_t)(scaled(mono_now()) * FPGA_TICKS_PER_SECOND);
+    return (uint64_t)(scaled(monotonic_now()) * FPGA_TICKS_PER_SECOND);
 }
 
 static void trend_record(DataTrendInterval *d)
@@ -1995,8 +1942,8 @@ static void trend_record(DataTrendInterval *d)
         d->f[20 + k] = (float)r.s[k];
         d->f[24 + k] = (float)r.q[k];
         d->f[28 + k] = (float)r.pf[k];
-        d->f[32 + k] = (float)r.vthd;
-        d->f[36 + k] = (float)r.ithd;
+        d->f[32 + k] = (float)r.vthd[k];
+        d->f[36 + k] = (float)r.ithd[k];
         d->f[40 + k] = (float)r.freq;
     }
     d->fpga_time = fpga_ticks();
@@ -2049,7 +1996,7 @@ static void *trend_main(void *arg)
     for (next = T.interval; !g_trendStop && next <= T.duration + 1e-9; next += T.interval) {
         DataTrendInterval d;
         double left;
-        while (!g_trendStop && (left = next - (scaled(mono_now()) - T.start)) > 0)
+        while (!g_trendStop && (left = next - (scaled(monotonic_now()) - T.start)) > 0)
             sleep_scaled(left < scaled(0.05) ? left : scaled(0.05));
         if (g_trendStop)
             break;
@@ -2076,13 +2023,12 @@ void TORDENIA_DoDataTrending(const WCHAR *destinationFileSpec, BOOL pulseMode, i
 {
     pthread_t thread;
     (void)pulseMode;
-    note_caller();
     pthread_mutex_lock(&g_lock);
     unix_path(T.path, sizeof T.path, destinationFileSpec);
     get_w(T.selector, sizeof T.selector, selectorStatusString);
     T.interval = intervalLength > 0 ? intervalLength : 1;
     T.duration = hours * 3600.0 + minutes * 60.0 + seconds;
-    T.start = scaled(mono_now());
+    T.start = scaled(monotonic_now());
     T.startTicks = fpga_ticks();
     start_acquisition(ACQ_TREND);
     g_trendStop = 0;
@@ -2094,8 +2040,9 @@ void TORDENIA_DoDataTrending(const WCHAR *destinationFileSpec, BOOL pulseMode, i
 /* ------------------------------------------------------------------------------------------ */
 /* harmonics                                                                                   */
 
-/* Amplitudes (V or A) or percents of the fundamental for orders 1..maxHarmonics at indexes
- * 0..maxHarmonics-1, for the channels vindex and iindex; THDs in percent. */
+/* Amplitudes (V or A) or percents of the fundamental of each order at its own index (the graph
+ * plots index h at axis mark h), orders 1..maxHarmonics, for the channels vindex and iindex;
+ * THDs in percent. */
 void TORDENIA_CreateHarmonicData(float *vData, float *cData, int32_t vindex, int32_t iindex, double *vTHD, double *iTHD,
                                  int config, int harmonicsRepresentation)
 {
@@ -2105,13 +2052,14 @@ void TORDENIA_CreateHarmonicData(float *vData, float *cData, int32_t vindex, int
     measure(&r, 0);
     vk = channel_signal(vindex, &isCurrent);
     ik = channel_signal(iindex, &isCurrent);
+    vData[0] = cData[0] = 0; /* no direct current */
     for (h = 1; h <= S.maxHarmonics; h++) {
         double vf = vk >= 0 ? vf_of(&r, vk) : 0, f = ik >= 0 ? if_of(&r, ik) : 0;
-        vData[h - 1] = (float)(harmonicsRepresentation == 1 ? r.vh[h] : vf * r.vh[h] / 100.0);
-        cData[h - 1] = (float)(harmonicsRepresentation == 1 ? r.ih[h] : f * r.ih[h] / 100.0);
+        vData[h] = (float)(harmonicsRepresentation == 1 ? r.vh[h] : vf * r.vh[h] / 100.0);
+        cData[h] = (float)(harmonicsRepresentation == 1 ? r.ih[h] : f * r.ih[h] / 100.0);
     }
-    *vTHD = vk >= 0 ? r.vthd : 0;
-    *iTHD = ik >= 0 ? r.ithd : 0;
+    *vTHD = vk >= 0 ? r.vthd[vk] : 0;
+    *iTHD = ik >= 0 ? r.ithd[ik] : 0;
 }
 
 /* The orders present (above the minimum threshold) with their values for each phase. */
@@ -2234,7 +2182,6 @@ BOOL TORDENIA_WFGSetup(const float *voltageValues, const float *voltageAngles, c
                        BOOL coarseOnly, int thdThreshold)
 {
     (void)syncMode; (void)rotation; (void)stabilizePhases; (void)usePrimary; (void)thdThreshold;
-    note_caller();
     W.lastResult = wfg_check(voltageValues, currentValues);
     W.lastError = W.lastResult ? -1 : 0;
     if (W.lastResult)
@@ -2489,8 +2436,8 @@ void TORDENIA_PIC16TimeInSeconds(int *timeinseconds)
 {
     static double start;
     if (start == 0)
-        start = mono_now();
-    *timeinseconds = (int)(mono_now() - start);
+        start = monotonic_now();
+    *timeinseconds = (int)(monotonic_now() - start);
 }
 
 /* ------------------------------------------------------------------------------------------ */
