@@ -89,6 +89,35 @@ namespace Product.Tests
         }
 
         /// <summary>
+        /// A data trend file as the analyzer writes it: its header (version 1.0, the titles, the
+        /// setup's configuration string, the start time, FPGA ticks 0), then the records a second
+        /// apart, value(record, field) giving each of a record's 44 values.
+        /// </summary>
+        public static void WriteTrendFile(string file, string configuration, DateTime start, int records, Func<int, int, float> value)
+        {
+            using (BinaryWriter w = new BinaryWriter(File.Create(file)))
+            {
+                w.Write(1);
+                w.Write(0);
+                w.Write(string.Join(",", new string[45]) + "FPGA TIME");
+                w.Write(configuration);
+                foreach (int part in new[] { start.Year, start.Month, start.Day, start.Hour, start.Minute, start.Second, start.Millisecond })
+                {
+                    w.Write(part);
+                }
+                w.Write(0UL);
+                for (int record = 0; record < records; record++)
+                {
+                    for (int field = 0; field < 44; field++)
+                    {
+                        w.Write(value(record, field));
+                    }
+                    w.Write((ulong)record * DataTrendInterval.FPGA_TICKS_PER_SECOND);
+                }
+            }
+        }
+
+        /// <summary>
         /// The service type files the program ships, where ServiceType and the database upgrader
         /// look for them; the cached list of them is dropped so it is read again.
         /// </summary>

@@ -504,29 +504,13 @@ namespace Product.Tests
             // A data trend file: its header, then a reference record and four records a second
             // apart. SV A rises 25 % at 1 s and is back at 3 s; SI B drops 20 % at 2 s for good.
             string file = Path.Combine(m_folder, "trend.datatrend");
-            using (BinaryWriter w = new BinaryWriter(File.Create(file)))
-            {
-                w.Write(1);
-                w.Write(0);
-                w.Write(string.Join(",", new string[45]) + "FPGA TIME");
-                w.Write("MeasurementsAvailable=21,42,51;MeasurementsSelected=21,42,51");
-                foreach (int part in new[] { 2025, 5, 1, 10, 0, 0, 0 })
+            WriteTrendFile(file, "MeasurementsAvailable=21,42,51;MeasurementsSelected=21,42,51", new DateTime(2025, 5, 1, 10, 0, 0), 5,
+                delegate(int record, int field)
                 {
-                    w.Write(part);
-                }
-                w.Write(0UL);
-                for (int record = 0; record < 5; record++)
-                {
-                    for (int field = 0; field < 44; field++)
-                    {
-                        float value = 100f;
-                        if (field == 0 && (record == 1 || record == 2)) value = 125f;
-                        if (field == 5 && record >= 2) value = 80f;
-                        w.Write(value);
-                    }
-                    w.Write((ulong)record * DataTrendInterval.FPGA_TICKS_PER_SECOND);
-                }
-            }
+                    if (field == 0 && (record == 1 || record == 2)) return 125f;
+                    if (field == 5 && record >= 2) return 80f;
+                    return 100f;
+                });
             SelectedSignalList labels = new SelectedSignalList();
             labels.Add(TestConst.MeasurementId.SV_A, "S0");
             labels.Add(TestConst.MeasurementId.SI_B, "S5");

@@ -277,6 +277,17 @@ namespace Product.Tests
             }
         }
 
+        /// <summary>
+        /// A test session made and saved for the newest revision of a site.
+        /// </summary>
+        private static MasterTestRecordInfo CreateSession(string siteId)
+        {
+            int revisions;
+            MasterTestRecordInfo mtr = MasterTestRecordInfo.Create(SiteInfo.Load(LatestSite(siteId, out revisions).SiteKey, null));
+            mtr.Save();
+            return mtr;
+        }
+
         #endregion
 
         [Fact]
@@ -559,12 +570,7 @@ namespace Product.Tests
             CreateSite("SITE-D1", "Tested");
             CreateSite("SITE-D2", "Large");
             CreateSite("SITE-D3", "Small");
-            using (TordeniaSiteDescriptionTableAdapter adapter = Program.Database.SiteDescriptionTableAdapter)
-            {
-                PowerMasterDataSet.SiteDescriptionDataTable table = new PowerMasterDataSet.SiteDescriptionDataTable();
-                adapter.FillBySiteId(table, "SITE-D1", false);
-                MasterTestRecordInfo.Create(SiteInfo.Load(((PowerMasterDataSet.SiteDescriptionRow)table.Rows[0]).SiteKey, null)).Save();
-            }
+            CreateSession("SITE-D1");
             int revisions;
             string settings = Path.Combine(m_folder, "small.settings");
             File.WriteAllText(settings, "IsSmallScreen=1\n");
@@ -609,16 +615,8 @@ namespace Product.Tests
         public void TestSessionNotesAreSavedWithTheSessionAndShownAgain()
         {
             CreateSite("SITE-N", "Notes Inc");
-            using (TordeniaSiteDescriptionTableAdapter adapter = Program.Database.SiteDescriptionTableAdapter)
-            {
-                PowerMasterDataSet.SiteDescriptionDataTable table = new PowerMasterDataSet.SiteDescriptionDataTable();
-                adapter.FillBySiteId(table, "SITE-N", false);
-                SiteInfo site = SiteInfo.Load(((PowerMasterDataSet.SiteDescriptionRow)table.Rows[0]).SiteKey, null);
-                MasterTestRecordInfo mtr = MasterTestRecordInfo.Create(site);
-                mtr.Save();
-                site = SiteInfo.Load(site.Key, mtr);
-                Program.Current.Site = site;
-            }
+            MasterTestRecordInfo session = CreateSession("SITE-N");
+            Program.Current.Site = SiteInfo.Load(session.SiteKey, session);
 
             // Edit test session notes on the site menu: the comment typed and saved.
             using (MnuSite menu = new MnuSite())
@@ -649,16 +647,7 @@ namespace Product.Tests
         public void RecallDataListsTheStoredTestsAndShowsTheChosenOne()
         {
             CreateSite("SITE-R", "Recall Co");
-            DatabaseKey sessionKey;
-            using (TordeniaSiteDescriptionTableAdapter adapter = Program.Database.SiteDescriptionTableAdapter)
-            {
-                PowerMasterDataSet.SiteDescriptionDataTable table = new PowerMasterDataSet.SiteDescriptionDataTable();
-                adapter.FillBySiteId(table, "SITE-R", false);
-                SiteInfo site = SiteInfo.Load(((PowerMasterDataSet.SiteDescriptionRow)table.Rows[0]).SiteKey, null);
-                MasterTestRecordInfo mtr = MasterTestRecordInfo.Create(site);
-                mtr.Save();
-                sessionKey = mtr.Key;
-            }
+            DatabaseKey sessionKey = CreateSession("SITE-R").Key;
             // A PT test of phase a, stored as the PT test writes it.
             DateTime when = new DateTime(2025, 3, 4, 10, 30, 0);
             using (PowerMasterDataSet.PTTestMasterDataTable masters = new PowerMasterDataSet.PTTestMasterDataTable())
@@ -706,37 +695,13 @@ namespace Product.Tests
         public void RecallDataShowsAStoredDataTrendInTheTrendGraphs()
         {
             CreateSite("SITE-T", "Trend Co");
-            DatabaseKey sessionKey;
-            using (TordeniaSiteDescriptionTableAdapter adapter = Program.Database.SiteDescriptionTableAdapter)
-            {
-                PowerMasterDataSet.SiteDescriptionDataTable table = new PowerMasterDataSet.SiteDescriptionDataTable();
-                adapter.FillBySiteId(table, "SITE-T", false);
-                MasterTestRecordInfo mtr = MasterTestRecordInfo.Create(SiteInfo.Load(((PowerMasterDataSet.SiteDescriptionRow)table.Rows[0]).SiteKey, null));
-                mtr.Save();
-                sessionKey = mtr.Key;
-            }
+            DatabaseKey sessionKey = CreateSession("SITE-T").Key;
             // A trend of SV A as the analyzer writes it: its header, then five records a second
             // apart, 120 V rising to 126 V from the third; the file's row as the capture stores it.
             string file = Path.Combine(m_folder, "20250304_103000.datatrend");
-            using (BinaryWriter w = new BinaryWriter(File.Create(file)))
-            {
-                w.Write(1);
-                w.Write(0);
-                w.Write(string.Join(",", new string[45]) + "FPGA TIME");
-                w.Write("Site=SITE-T;IntervalLength=1;EventHighRatio=0.03;EventLowRatio=0.03;MeasurementsAvailable=21;MeasurementsSelected=21");
-                foreach (int part in new[] { 2025, 3, 4, 10, 30, 0, 0 })
-                {
-                    w.Write(part);
-                }
-                w.Write(0UL);
-                for (int record = 0; record < 5; record++)
-                {
-                    w.Write(record < 2 ? 120f : 126f);
-                    w.Write(new byte[43 * 4]);
-                    w.Write((ulong)record * DataTrendInterval.FPGA_TICKS_PER_SECOND);
-                }
-            }
             DateTime when = new DateTime(2025, 3, 4, 10, 30, 0);
+            WriteTrendFile(file, "Site=SITE-T;IntervalLength=1;EventHighRatio=0.03;EventLowRatio=0.03;MeasurementsAvailable=21;MeasurementsSelected=21",
+                when, 5, (record, field) => field > 0 ? 0f : record < 2 ? 120f : 126f);
             using (PowerMasterDataSet.DataTrendFileDataTable table = new PowerMasterDataSet.DataTrendFileDataTable())
             using (TordeniaDataTrendFileTableAdapter adapter = Program.Database.DataTrendFileTableAdapter)
             {
