@@ -62,7 +62,6 @@ namespace Product
                     if (DataAcquisition.CanDoLoadBoxTesting && !DataDll.TORDENIA_IsThreeSeries())
                     {
                         AddItem(Strings.CTBoostTestingLoadBox, null, null, CtBoostLoadBoxTest_Choose);
-                        AddItem(Strings.CTBenchTopTestingLoadBox, null, null, CtLoadBoxTest_Choose);
                     }
                 }
             }
@@ -159,8 +158,8 @@ namespace Product
         }
 
         /// <summary>
-        /// Offered beside the boost test; the dialog result is ignored and the menu closes either
-        /// way.
+        /// Not registered as a menu item in the constructor; the dialog result is ignored and the
+        /// menu closes either way.
         /// </summary>
         private void CtLoadBoxTest_Choose(object sender, Ui.Menu.MenuItemEventArgs e)
         {

@@ -528,24 +528,29 @@ namespace Product.Tests
             }
             string[] shown = null;
 
-            Choose("CTBenchTopTestingLoadBox",
-                On("SetUpBenchTopCtTest", delegate(Form form)
-                {
-                    ComboBox cts = Find<ComboBox>(form, "cboCt");
-                    for (int i = 0; i < cts.Items.Count; i++)
+            // The bench-top test is not on the menu: its handler is called as it stands.
+            using (MnuTransformerTesting menu = new MnuTransformerTesting())
+            {
+                Assert.Throws<InvalidOperationException>(() => IndexOfItem(menu, Text("CTBenchTopTestingLoadBox")));
+                Run(() => typeof(MnuTransformerTesting).GetMethod("CtLoadBoxTest_Choose", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(menu, new object[] { menu, null }),
+                    On("SetUpBenchTopCtTest", delegate(Form form)
                     {
-                        if (cts.GetItemText(cts.Items[i]).Contains("Bench CT"))
+                        ComboBox cts = Find<ComboBox>(form, "cboCt");
+                        for (int i = 0; i < cts.Items.Count; i++)
                         {
-                            cts.SelectedIndex = i;
+                            if (cts.GetItemText(cts.Items[i]).Contains("Bench CT"))
+                            {
+                                cts.SelectedIndex = i;
+                            }
                         }
-                    }
-                    Find<TextBox>(form, "txtSN").Text = "BT-0001";
-                }),
-                Key("SetUpBenchTopCtTest", Keys.F6),
-                Key("CaptureCtPtWithRatio", Keys.F6),
-                When("CaptureCtPtWithRatio", Tested("cprPanel1"), delegate(Form form) { shown = PanelTexts(form, "cprPanel1"); }),
-                Key("CaptureCtPtWithRatio", Keys.F6),
-                Key("SetUpBenchTopCtTest", Keys.Escape));
+                        Find<TextBox>(form, "txtSN").Text = "BT-0001";
+                    }),
+                    Key("SetUpBenchTopCtTest", Keys.F6),
+                    Key("CaptureCtPtWithRatio", Keys.F6),
+                    When("CaptureCtPtWithRatio", Tested("cprPanel1"), delegate(Form form) { shown = PanelTexts(form, "cprPanel1"); }),
+                    Key("CaptureCtPtWithRatio", Keys.F6),
+                    Key("SetUpBenchTopCtTest", Keys.Escape));
+            }
 
             Assert.Equal(new[] { "200.40", "200 : 5", "0.20%", "0.100°", "200.00", "4.990", Text("Pass") }, shown);
             // The site's phase A CT is its own again.

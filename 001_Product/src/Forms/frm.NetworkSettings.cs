@@ -355,15 +355,16 @@ namespace Product.Forms
         private void skTestTcpConnection_Press(object sender, EventArgs e) 
         {
 
-            // The connection is checked with the machine of the web host on screen (its address
-            // and port), apart from the Meter Site Manager test.
-            string host;
-            string url;
+            // Fixed public host used as a general internet check, apart from the configured web
+            // host.
+            string host = "www.google.com";
+
+      
+
+            string url = "http://" + host;
             try
             {
-                Uri webHost = new Uri(Configuration.GetWebHostString(WebHostType, WebHostName, WebHostType));
-                host = webHost.Host;
-                url = webHost.GetLeftPart(UriPartial.Authority);
+                
                 // Resolves the name first so a DNS failure is reported through the catch block
                 // before any HTTP attempt.
                 IPHostEntry ipHostEntry = Dns.GetHostEntry(host);
