@@ -334,6 +334,42 @@ namespace Product.Tests
             }
         }
 
+        [Fact]
+        public void SystemTimePickedFromTheOpenListsIsSet()
+        {
+            StartAnalyzer("");
+            DateTime before = WinApi.SystemTime.GetLocalTime();
+            System.Diagnostics.Stopwatch elapsed = System.Diagnostics.Stopwatch.StartNew();
+            WinApi.SystemTime.SetLocalTime(new DateTime(2030, 3, 10, 10, 20, 30));
+            MethodInfo wndProc = typeof(Control).GetMethod("WndProc", BindingFlags.Instance | BindingFlags.NonPublic);
+            try
+            {
+                // Each box in turn takes the focus and gets the keys as the message loop hands
+                // them on: Down picks the next item, as in the open list, and Enter ends the pick.
+                Run(() => ChooseIn<MnuSystem>(Text("SetSystemTime")),
+                    On("SystemDateTimeForm", f =>
+                        {
+                            foreach (string name in new[] { "cboMonth", "cboDay", "cboYear", "cboHour12", "cboMinute" })
+                            {
+                                ComboBox box = Find<ComboBox>(f, name);
+                                box.Focus();
+                                wndProc.Invoke(box, new object[] { Message.Create(box.Handle, 0x100, (IntPtr)Keys.Down, IntPtr.Zero) });
+                                wndProc.Invoke(box, new object[] { Message.Create(box.Handle, 0x100, (IntPtr)Keys.Enter, IntPtr.Zero) });
+                                wndProc.Invoke(box, new object[] { Message.Create(box.Handle, 0x102, (IntPtr)'\r', IntPtr.Zero) });
+                            }
+                            Press(f, Keys.F6);
+                        }));
+
+                // The clock runs on from the time the boxes showed at Save.
+                TimeSpan off = WinApi.SystemTime.GetLocalTime() - new DateTime(2031, 4, 11, 11, 21, 30);
+                Assert.InRange(off.TotalSeconds, 0, 60);
+            }
+            finally
+            {
+                WinApi.SystemTime.SetLocalTime(before + elapsed.Elapsed);
+            }
+        }
+
         private static void SetAndShowDateFormat()
         {
             string pattern = null;

@@ -919,6 +919,7 @@ namespace Product.Forms
             // 
             // cboHour24
             // 
+            this.cboHour24.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cboHour24.Location = new System.Drawing.Point(40, 202);
             this.cboHour24.Name = "cboHour24";
             this.cboHour24.Size = new System.Drawing.Size(70, 23);
@@ -926,6 +927,7 @@ namespace Product.Forms
             // 
             // cboMinute
             // 
+            this.cboMinute.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cboMinute.Location = new System.Drawing.Point(116, 202);
             this.cboMinute.Name = "cboMinute";
             this.cboMinute.Size = new System.Drawing.Size(70, 23);
@@ -933,6 +935,7 @@ namespace Product.Forms
             // 
             // cboSecond
             // 
+            this.cboSecond.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cboSecond.Location = new System.Drawing.Point(192, 202);
             this.cboSecond.Name = "cboSecond";
             this.cboSecond.Size = new System.Drawing.Size(70, 23);
@@ -940,6 +943,7 @@ namespace Product.Forms
             // 
             // cboAmPm
             // 
+            this.cboAmPm.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cboAmPm.Location = new System.Drawing.Point(268, 202);
             this.cboAmPm.Name = "cboAmPm";
             this.cboAmPm.Size = new System.Drawing.Size(70, 23);
@@ -958,6 +962,7 @@ namespace Product.Forms
             // 
             // cboMonth
             // 
+            this.cboMonth.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cboMonth.Location = new System.Drawing.Point(146, 323);
             this.cboMonth.Name = "cboMonth";
             this.cboMonth.Size = new System.Drawing.Size(145, 23);
@@ -965,6 +970,7 @@ namespace Product.Forms
             // 
             // cboDay
             // 
+            this.cboDay.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cboDay.Location = new System.Drawing.Point(297, 323);
             this.cboDay.Name = "cboDay";
             this.cboDay.Size = new System.Drawing.Size(78, 23);
@@ -973,6 +979,7 @@ namespace Product.Forms
             // 
             // cboYear
             // 
+            this.cboYear.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cboYear.Location = new System.Drawing.Point(40, 323);
             this.cboYear.Name = "cboYear";
             this.cboYear.Size = new System.Drawing.Size(100, 23);
@@ -1036,6 +1043,7 @@ namespace Product.Forms
             // 
             // cboHour12
             // 
+            this.cboHour12.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cboHour12.Location = new System.Drawing.Point(453, 202);
             this.cboHour12.Name = "cboHour12";
             this.cboHour12.Size = new System.Drawing.Size(70, 23);
