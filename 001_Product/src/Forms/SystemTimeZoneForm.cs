@@ -178,6 +178,7 @@ namespace Product.Forms
 			// 
 			this.cboTimeZone.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)
 						| System.Windows.Forms.AnchorStyles.Right)));
+			this.cboTimeZone.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
 			this.cboTimeZone.Location = new System.Drawing.Point(43, 150);
 			this.cboTimeZone.Name = "cboTimeZone";
 			this.cboTimeZone.Size = new System.Drawing.Size(552, 23);
