@@ -400,6 +400,48 @@ namespace Product.Tests
             Assert.False(Program.Current.Site.IsValid);
         }
 
+        [Fact]
+        public void DeselectSiteOnTheMainMenuRepaintsTheCaptionWithNoSite()
+        {
+            CreateSite("SITE-1", "Caption Co");
+            // As the start does: the stand-in's serial number is good, so Select site is offered,
+            // and the selected site is painted on the caption bars by the start's own painter.
+            FieldInfo goodSerial = typeof(Program).GetField("m_analyzerHasGoodSerialNumber", BindingFlags.NonPublic | BindingFlags.Static);
+            goodSerial.SetValue(null, true);
+            PaintEventHandler caption = (PaintEventHandler)Delegate.CreateDelegate(typeof(PaintEventHandler),
+                typeof(Program).GetMethod("CaptionBarEnhancedPaint", BindingFlags.NonPublic | BindingFlags.Static));
+            Ui.CaptionBar.SystemWidePaintDelegate += caption;
+            string painted = null;
+            try
+            {
+                // Select site SITE-1 on the main menu, then Deselect site; Update paints the
+                // menu's caption bar only if it is waiting to be painted.
+                using (MnuMain menu = new MnuMain())
+                {
+                    menu.SelectedIndex = IndexOfItem(menu, Text("SelectSite"));
+                    Run(() => menu.ShowDialog(Program.SmallScreen),
+                        Key("MnuMain", Keys.Return),
+                        On("frmSiteView", delegate(Form form) { Find<ListView>(form, "lv").Items[0].Focused = true; }),
+                        Key("frmSiteView", Keys.F6),
+                        Key("frmMasterTestRecord", RightKey),
+                        On("MnuMain", delegate(Form form) { menu.SelectedIndex = IndexOfItem(menu, Text("DeselectSite")); }),
+                        Key("MnuMain", Keys.Return),
+                        On("MnuMain", delegate(Form form)
+                        {
+                            menu.CaptionBar.Update();
+                            painted = (string)typeof(Program).GetField("m_captionBarEnhancedText", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+                            form.Close();
+                        }));
+                }
+            }
+            finally
+            {
+                Ui.CaptionBar.SystemWidePaintDelegate -= caption;
+                goodSerial.SetValue(null, false);
+            }
+            Assert.Equal(Text("SelectedSite") + ": " + Text("None"), painted);
+        }
+
         /// <summary>
         /// The site editor of the large or the small screen, for an existing site.
         /// </summary>

@@ -133,14 +133,15 @@ namespace Ui
         }
 
         /// <summary>
-        /// Empties the menu; the next item added is highlighted.
+        /// Empties the menu; the next item added is highlighted. The caption bar is repainted
+        /// with it, since it shows the selected site, which a rebuilt menu may follow.
         /// </summary>
         public void ClearItems()
         {
             m_items.Clear();
             m_selectedIndex = -1;
             m_firstVisibleIndex = 0;
-            Invalidate();
+            Invalidate(true);
         }
 
         /// <summary>
