@@ -1,8 +1,12 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
 using Microsoft.Win32;
 using Xunit;
 using static Product.Tests.FormHelpers;
@@ -151,6 +155,66 @@ namespace Product.Tests
                 {
                     File.WriteAllText(updateFile, savedUpdate);
                 }
+            }
+        }
+
+        [Fact]
+        public void LowBatteryNoticeShowsItsTextAndThenGoes()
+        {
+            // Off mains at 10 % (under the low mark, 15 %) the battery monitor signals low battery
+            // every second, and the program's watcher shows the notice from its own thread.
+            string file = Path.Combine(Path.GetTempPath(), "StartTests." + Guid.NewGuid().ToString("N") + ".settings");
+            string saved = Environment.GetEnvironmentVariable("ANALYZER_DEVICE_SETTINGS");
+            File.WriteAllText(file, "PluggedIntoAC=0\nBatteryPercent=10\nBatteryMonitorSeconds=1\n");
+            Environment.SetEnvironmentVariable("ANALYZER_DEVICE_SETTINGS", file);
+            typeof(Program).GetMethod("CreateBatteryWatchers", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
+            DataAcquisition.Init();
+            Program.EnableBatteryWatchers = true;
+            try
+            {
+                Ui.PopupMessageForm popup = null;
+                for (int i = 0; i < 100 && popup == null; i++)
+                {
+                    Thread.Sleep(100);
+                    popup = Application.OpenForms.OfType<Ui.PopupMessageForm>().FirstOrDefault();
+                }
+                Program.EnableBatteryWatchers = false;
+                Thread.Sleep(1000);
+
+                // What the screen shows where the message is: its text on the popup's colour.
+                Label message = (Label)Field(popup, "m_message");
+                Assert.Equal(Text("BatteryLowPleaseConnecttoOutletorShutDown"), message.Text);
+                Rectangle area = message.RectangleToScreen(message.ClientRectangle);
+                int back = 0, dark = 0;
+                using (Bitmap screen = new Bitmap(area.Width, area.Height))
+                {
+                    using (Graphics g = Graphics.FromImage(screen))
+                    {
+                        g.CopyFromScreen(area.Location, Point.Empty, area.Size);
+                    }
+                    for (int x = 0; x < area.Width; x++)
+                    {
+                        for (int y = 0; y < area.Height; y++)
+                        {
+                            Color c = screen.GetPixel(x, y);
+                            back += (c.ToArgb() == popup.BackColor.ToArgb()) ? 1 : 0;
+                            dark += (c.GetBrightness() < 0.3) ? 1 : 0;
+                        }
+                    }
+                }
+                Assert.True(back > area.Width * area.Height / 2 && dark > 100, back + " background and " + dark + " text pixels");
+
+                for (int i = 0; i < 60 && !popup.IsDisposed; i++)
+                {
+                    Thread.Sleep(100);
+                }
+                Assert.True(popup.IsDisposed);
+            }
+            finally
+            {
+                Program.EnableBatteryWatchers = false;
+                Environment.SetEnvironmentVariable("ANALYZER_DEVICE_SETTINGS", saved);
+                File.Delete(file);
             }
         }
 

@@ -59,6 +59,18 @@ namespace Ui
         }
 
         /// <summary>
+        /// Repaints the popup and its message and bar at once, as Refresh does on the analyzer;
+        /// Mono's Update paints only the form itself, and the popup may be on a thread with no
+        /// message loop to paint the rest.
+        /// </summary>
+        public override void Refresh()
+        {
+            base.Refresh();
+            m_message.Update();
+            m_progress.Update();
+        }
+
+        /// <summary>
         /// Lays the popup out for the analyzer's small display.
         /// </summary>
         public void SetToSmallScreen()
