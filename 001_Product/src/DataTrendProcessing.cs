@@ -173,8 +173,8 @@ namespace Product
             int numSignals = m_view.NumSignals;
             DataTrendView.Signal[] signalArray = m_view.SignalArray;
             DataTrendView.DataPoint[] dataPointArray = m_view.DataPointArray;
-            var indexOfMaxAbsoluteChangeInAllTests = 0;
-            var maxOfMaxAbsoluteChangeInAllTests = 0.0f;
+            var indexOfMaxPercentChangeInAllTests = 0;
+            var maxOfMaxPercentChangeInAllTests = 0.0f;
 
             var numPointsInMemory = m_view.NumPointsInMemory;
             for (int s = 0; s < numSignals; s++)
@@ -215,15 +215,13 @@ namespace Product
                 }
                 // The comparison is strict, so ties keep the lower signal. If no signal changed at
                 // all, signal 0 is used.
-                if (signal.MaxAbsoluteChange > maxOfMaxAbsoluteChangeInAllTests)
+                if (signal.MaxPercentChange > maxOfMaxPercentChangeInAllTests)
                 {
-                    maxOfMaxAbsoluteChangeInAllTests = signal.MaxAbsoluteChange;
-                    indexOfMaxAbsoluteChangeInAllTests = s;
+                    maxOfMaxPercentChangeInAllTests = signal.MaxPercentChange;
+                    indexOfMaxPercentChangeInAllTests = s;
                 }
             }
-            // The signal is chosen by absolute change, but it reports that signal's percent
-            // change.
-            m_view.GreatestPercentChange = signalArray[indexOfMaxAbsoluteChangeInAllTests].MaxPercentChange;
+            m_view.GreatestPercentChange = signalArray[indexOfMaxPercentChangeInAllTests].MaxPercentChange;
         }
 
         //--------------------------------------------------------------------

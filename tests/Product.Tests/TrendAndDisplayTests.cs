@@ -224,6 +224,38 @@ namespace Product.Tests
             Assert.Equal(6.667f, view.GreatestPercentChange, 2);
         }
 
+        [Fact]
+        public void TrendGraphsOpenOnAScaleHoldingTheGreatestPercentChangeOfAllSignals()
+        {
+            // From the eleventh record on, SV A is up 5 % (6 V), SI B 20 % (1 A) and V THD A 41 %
+            // (1.23 %): the greatest change in its own units is SV A's, the greatest in percent
+            // THD's.
+            string file = Path.Combine(Path.GetTempPath(), "TrendAndDisplayTests." + Guid.NewGuid().ToString("N") + ".datatrend");
+            WriteTrendFile(file, "IntervalLength=1;EventHighRatio=0.03;EventLowRatio=0.03;MeasurementsAvailable=21,42,91;MeasurementsSelected=21,42,91",
+                new DateTime(2025, 3, 4, 10, 30, 0), 20, (record, field) => (field == 0 ? 120f : field == 5 ? 5f : field == 32 ? 3f : 0f)
+                    * (record < 10 ? 1f : field == 0 ? 1.05f : field == 5 ? 1.2f : 1.41f));
+            double[] scales = null;
+            try
+            {
+                // The graphs ask for the setup (AlterDataTrendSetup) as they are made.
+                WhileShown(delegate { using (DisplayDataTrendGraphs graphs = new DisplayDataTrendGraphs(new DataTrendSetup(file))) graphs.ShowDialog(); },
+                    new Step("AlterDataTrendSetup", 0, setup => Press(setup, Keys.F6)),
+                    new Step("DisplayDataTrendGraphs", 0, delegate(Form f)
+                    {
+                        // The graphs read the file when first painted.
+                        f.Refresh();
+                        scales = new[] { ((DataTrendDisplayGraph)Field(f, "fullGraph")).YScaleMax, ((DataTrendDisplayGraph)Field(f, "partGraph")).YScaleMax };
+                        f.Close();
+                    }));
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+            // 41 % is shown on the next round scale above it in both graphs.
+            Assert.Equal(new[] { 50.0, 50.0 }, scales);
+        }
+
         /// <summary>
         /// Runs action on a database of its own in place of the program's, and puts the
         /// program's configuration file back afterwards.
