@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
 using System.Globalization;
@@ -254,6 +255,47 @@ namespace Product.Tests
             }
             // 41 % is shown on the next round scale above it in both graphs.
             Assert.Equal(new[] { 50.0, 50.0 }, scales);
+        }
+
+        [Fact]
+        public void EventModePlusHalvesTheBottomGraphsWindowAroundTheEventAndMinusDoublesIt()
+        {
+            // 40 records a second apart; SV A is 10 V over its 120 V reference in records 20 to 25.
+            string file = Path.Combine(Path.GetTempPath(), "TrendAndDisplayTests." + Guid.NewGuid().ToString("N") + ".datatrend");
+            WriteTrendFile(file, "IntervalLength=1;EventHighRatio=0.05;EventLowRatio=0.05;MeasurementsAvailable=21;MeasurementsSelected=21",
+                new DateTime(2025, 3, 4, 10, 30, 0), 40, (record, field) => field > 0 ? 0f : record >= 20 && record <= 25 ? 130f : 120f);
+            List<long[]> windows = new List<long[]>();
+            Action<Form> shown = delegate(Form f)
+            {
+                // The first record shown and the number shown; the last record of the window falls
+                // on the graph's right edge, past its last pixel.
+                DataTrendView view = ((DataTrendDisplayGraph)Field(f, "partGraph")).View;
+                windows.Add(new long[] { view.StartPointIndex, view.NumPointsInMemory + 1 });
+            };
+            try
+            {
+                // The graphs ask for the setup (AlterDataTrendSetup) as they are made.
+                WhileShown(delegate { using (DisplayDataTrendGraphs graphs = new DisplayDataTrendGraphs(new DataTrendSetup(file))) graphs.ShowDialog(); },
+                    new Step("AlterDataTrendSetup", 0, setup => Press(setup, Keys.F6)),
+                    new Step("DisplayDataTrendGraphs", 0, delegate(Form f)
+                    {
+                        f.Refresh();
+                        foreach (Keys key in new[] { Keys.F1, Keys.F3, Keys.F2 })
+                        {
+                            // Event mode, then "+", then "-".
+                            Press(f, key);
+                            shown(f);
+                        }
+                        f.Close();
+                    }));
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+            // The event's six records with as many again on each side, then the middle half
+            // around the event, then twice that again.
+            Assert.Equal(new[] { new long[] { 13, 20 }, new long[] { 17, 10 }, new long[] { 12, 20 } }, windows.ToArray());
         }
 
         /// <summary>

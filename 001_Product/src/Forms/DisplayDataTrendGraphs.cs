@@ -691,6 +691,7 @@ namespace Product.Forms
 				} else if (m_cursor > m_zoomOffsetEnd - 1) {
 					m_cursor = m_zoomOffsetEnd - 1;
 				}
+				LoadPartGraph(m_zoomOffsetStart, m_zoomOffsetEnd - m_zoomOffsetStart);
 			}
 		}
 
@@ -733,6 +734,11 @@ namespace Product.Forms
 				m_cursor = m_zoomOffsetStart;
 			} else if (m_cursor > m_zoomOffsetEnd) {
 				m_cursor = m_zoomOffsetEnd;
+			}
+			// With no event shown there is no window to widen.
+			if (m_zoomOffsetEnd > m_zoomOffsetStart)
+			{
+				LoadPartGraph(m_zoomOffsetStart, m_zoomOffsetEnd - m_zoomOffsetStart);
 			}
 		}
 
