@@ -173,8 +173,8 @@ namespace Product
             int numSignals = m_view.NumSignals;
             DataTrendView.Signal[] signalArray = m_view.SignalArray;
             DataTrendView.DataPoint[] dataPointArray = m_view.DataPointArray;
-            var indexOfMaxPercentChangeInAllTests = 0;
-            var maxOfMaxPercentChangeInAllTests = 0.0f;
+            var indexOfMaxAbsoluteChangeInAllTests = 0;
+            var maxOfMaxAbsoluteChangeInAllTests = 0.0f;
 
             var numPointsInMemory = m_view.NumPointsInMemory;
             for (int s = 0; s < numSignals; s++)
@@ -215,13 +215,13 @@ namespace Product
                 }
                 // The comparison is strict, so ties keep the lower signal. If no signal changed at
                 // all, signal 0 is used.
-                if (signal.MaxPercentChange > maxOfMaxPercentChangeInAllTests)
+                if (signal.MaxPercentChange > maxOfMaxAbsoluteChangeInAllTests)
                 {
-                    maxOfMaxPercentChangeInAllTests = signal.MaxPercentChange;
-                    indexOfMaxPercentChangeInAllTests = s;
+                    maxOfMaxAbsoluteChangeInAllTests = signal.MaxPercentChange;
+                    indexOfMaxAbsoluteChangeInAllTests = s;
                 }
             }
-            m_view.GreatestPercentChange = signalArray[indexOfMaxPercentChangeInAllTests].MaxPercentChange;
+            m_view.GreatestPercentChange = signalArray[indexOfMaxAbsoluteChangeInAllTests].MaxPercentChange;
         }
 
         //--------------------------------------------------------------------
