@@ -215,14 +215,12 @@ namespace Product
                 }
                 // The comparison is strict, so ties keep the lower signal. If no signal changed at
                 // all, signal 0 is used.
-                if (signal.MaxAbsoluteChange > maxOfMaxAbsoluteChangeInAllTests)
+                if (signal.MaxPercentChange > maxOfMaxAbsoluteChangeInAllTests)
                 {
-                    maxOfMaxAbsoluteChangeInAllTests = signal.MaxAbsoluteChange;
+                    maxOfMaxAbsoluteChangeInAllTests = signal.MaxPercentChange;
                     indexOfMaxAbsoluteChangeInAllTests = s;
                 }
             }
-            // The signal is chosen by absolute change, but it reports that signal's percent
-            // change.
             m_view.GreatestPercentChange = signalArray[indexOfMaxAbsoluteChangeInAllTests].MaxPercentChange;
         }
 

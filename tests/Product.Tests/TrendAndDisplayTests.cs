@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
 using System.Globalization;
@@ -222,6 +223,79 @@ namespace Product.Tests
             Assert.Equal(new object[] { 8f, 8f, PowerQuality.High }, new object[] { events[2].Start, events[2].End, events[2].Type });
             // 8 V above 120 V is the greatest change: 6.67 %.
             Assert.Equal(6.667f, view.GreatestPercentChange, 2);
+        }
+
+        [Fact]
+        public void TrendGraphsOpenOnAScaleHoldingTheGreatestPercentChangeOfAllSignals()
+        {
+            // From the eleventh record on, SV A is up 5 % (6 V), SI B 20 % (1 A) and V THD A 41 %
+            // (1.23 %): the greatest change in its own units is SV A's, the greatest in percent
+            // THD's.
+            string file = Path.Combine(Path.GetTempPath(), "TrendAndDisplayTests." + Guid.NewGuid().ToString("N") + ".datatrend");
+            WriteTrendFile(file, "IntervalLength=1;EventHighRatio=0.03;EventLowRatio=0.03;MeasurementsAvailable=21,42,91;MeasurementsSelected=21,42,91",
+                new DateTime(2025, 3, 4, 10, 30, 0), 20, (record, field) => (field == 0 ? 120f : field == 5 ? 5f : field == 32 ? 3f : 0f)
+                    * (record < 10 ? 1f : field == 0 ? 1.05f : field == 5 ? 1.2f : 1.41f));
+            double[] scales = null;
+            try
+            {
+                // The graphs ask for the setup (AlterDataTrendSetup) as they are made.
+                WhileShown(delegate { using (DisplayDataTrendGraphs graphs = new DisplayDataTrendGraphs(new DataTrendSetup(file))) graphs.ShowDialog(); },
+                    new Step("AlterDataTrendSetup", 0, setup => Press(setup, Keys.F6)),
+                    new Step("DisplayDataTrendGraphs", 0, delegate(Form f)
+                    {
+                        // The graphs read the file when first painted.
+                        f.Refresh();
+                        scales = new[] { ((DataTrendDisplayGraph)Field(f, "fullGraph")).YScaleMax, ((DataTrendDisplayGraph)Field(f, "partGraph")).YScaleMax };
+                        f.Close();
+                    }));
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+            // 41 % is shown on the next round scale above it in both graphs.
+            Assert.Equal(new[] { 50.0, 50.0 }, scales);
+        }
+
+        [Fact]
+        public void EventModePlusHalvesTheBottomGraphsWindowAroundTheEventAndMinusDoublesIt()
+        {
+            // 40 records a second apart; SV A is 10 V over its 120 V reference in records 20 to 25.
+            string file = Path.Combine(Path.GetTempPath(), "TrendAndDisplayTests." + Guid.NewGuid().ToString("N") + ".datatrend");
+            WriteTrendFile(file, "IntervalLength=1;EventHighRatio=0.05;EventLowRatio=0.05;MeasurementsAvailable=21;MeasurementsSelected=21",
+                new DateTime(2025, 3, 4, 10, 30, 0), 40, (record, field) => field > 0 ? 0f : record >= 20 && record <= 25 ? 130f : 120f);
+            List<long[]> windows = new List<long[]>();
+            Action<Form> shown = delegate(Form f)
+            {
+                // The first record shown and the number shown; the last record of the window falls
+                // on the graph's right edge, past its last pixel.
+                DataTrendView view = ((DataTrendDisplayGraph)Field(f, "partGraph")).View;
+                windows.Add(new long[] { view.StartPointIndex, view.NumPointsInMemory + 1 });
+            };
+            try
+            {
+                // The graphs ask for the setup (AlterDataTrendSetup) as they are made.
+                WhileShown(delegate { using (DisplayDataTrendGraphs graphs = new DisplayDataTrendGraphs(new DataTrendSetup(file))) graphs.ShowDialog(); },
+                    new Step("AlterDataTrendSetup", 0, setup => Press(setup, Keys.F6)),
+                    new Step("DisplayDataTrendGraphs", 0, delegate(Form f)
+                    {
+                        f.Refresh();
+                        foreach (Keys key in new[] { Keys.F1, Keys.F3, Keys.F2 })
+                        {
+                            // Event mode, then "+", then "-".
+                            Press(f, key);
+                            shown(f);
+                        }
+                        f.Close();
+                    }));
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+            // The event's six records with as many again on each side, then the middle half
+            // around the event, then twice that again.
+            Assert.Equal(new[] { new long[] { 13, 20 }, new long[] { 17, 10 }, new long[] { 12, 20 } }, windows.ToArray());
         }
 
         /// <summary>
