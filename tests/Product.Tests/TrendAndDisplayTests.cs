@@ -225,17 +225,15 @@ namespace Product.Tests
             Assert.Equal(6.667f, view.GreatestPercentChange, 2);
         }
 
-        [Fact]
-        public void TrendGraphsOpenOnAScaleHoldingTheGreatestPercentChangeOfAllSignals()
+        /// <summary>
+        /// Writes a trend file of the records given (the setup's configuration string, one record
+        /// a second), opens the data trend graphs over it through their setup (F6) and acts on the
+        /// graphs once they have read the file; the graphs are closed and the file deleted after.
+        /// </summary>
+        private static void OnTrendGraphs(string configuration, int records, Func<int, int, float> value, Action<Form> act)
         {
-            // From the eleventh record on, SV A is up 5 % (6 V), SI B 20 % (1 A) and V THD A 41 %
-            // (1.23 %): the greatest change in its own units is SV A's, the greatest in percent
-            // THD's.
             string file = Path.Combine(Path.GetTempPath(), "TrendAndDisplayTests." + Guid.NewGuid().ToString("N") + ".datatrend");
-            WriteTrendFile(file, "IntervalLength=1;EventHighRatio=0.03;EventLowRatio=0.03;MeasurementsAvailable=21,42,91;MeasurementsSelected=21,42,91",
-                new DateTime(2025, 3, 4, 10, 30, 0), 20, (record, field) => (field == 0 ? 120f : field == 5 ? 5f : field == 32 ? 3f : 0f)
-                    * (record < 10 ? 1f : field == 0 ? 1.05f : field == 5 ? 1.2f : 1.41f));
-            double[] scales = null;
+            WriteTrendFile(file, configuration, new DateTime(2025, 3, 4, 10, 30, 0), records, value);
             try
             {
                 // The graphs ask for the setup (AlterDataTrendSetup) as they are made.
@@ -245,7 +243,7 @@ namespace Product.Tests
                     {
                         // The graphs read the file when first painted.
                         f.Refresh();
-                        scales = new[] { ((DataTrendDisplayGraph)Field(f, "fullGraph")).YScaleMax, ((DataTrendDisplayGraph)Field(f, "partGraph")).YScaleMax };
+                        act(f);
                         f.Close();
                     }));
             }
@@ -253,6 +251,19 @@ namespace Product.Tests
             {
                 File.Delete(file);
             }
+        }
+
+        [Fact]
+        public void TrendGraphsOpenOnAScaleHoldingTheGreatestPercentChangeOfAllSignals()
+        {
+            // From the eleventh record on, SV A is up 5 % (6 V), SI B 20 % (1 A) and V THD A 41 %
+            // (1.23 %): the greatest change in its own units is SV A's, the greatest in percent
+            // THD's.
+            double[] scales = null;
+            OnTrendGraphs("IntervalLength=1;EventHighRatio=0.03;EventLowRatio=0.03;MeasurementsAvailable=21,42,91;MeasurementsSelected=21,42,91",
+                20, (record, field) => (field == 0 ? 120f : field == 5 ? 5f : field == 32 ? 3f : 0f)
+                    * (record < 10 ? 1f : field == 0 ? 1.05f : field == 5 ? 1.2f : 1.41f),
+                f => scales = new[] { ((DataTrendDisplayGraph)Field(f, "fullGraph")).YScaleMax, ((DataTrendDisplayGraph)Field(f, "partGraph")).YScaleMax });
             // 41 % is shown on the next round scale above it in both graphs.
             Assert.Equal(new[] { 50.0, 50.0 }, scales);
         }
@@ -261,38 +272,20 @@ namespace Product.Tests
         public void EventModePlusHalvesTheBottomGraphsWindowAroundTheEventAndMinusDoublesIt()
         {
             // 40 records a second apart; SV A is 10 V over its 120 V reference in records 20 to 25.
-            string file = Path.Combine(Path.GetTempPath(), "TrendAndDisplayTests." + Guid.NewGuid().ToString("N") + ".datatrend");
-            WriteTrendFile(file, "IntervalLength=1;EventHighRatio=0.05;EventLowRatio=0.05;MeasurementsAvailable=21;MeasurementsSelected=21",
-                new DateTime(2025, 3, 4, 10, 30, 0), 40, (record, field) => field > 0 ? 0f : record >= 20 && record <= 25 ? 130f : 120f);
             List<long[]> windows = new List<long[]>();
-            Action<Form> shown = delegate(Form f)
-            {
-                // The first record shown and the number shown; the last record of the window falls
-                // on the graph's right edge, past its last pixel.
-                DataTrendView view = ((DataTrendDisplayGraph)Field(f, "partGraph")).View;
-                windows.Add(new long[] { view.StartPointIndex, view.NumPointsInMemory + 1 });
-            };
-            try
-            {
-                // The graphs ask for the setup (AlterDataTrendSetup) as they are made.
-                WhileShown(delegate { using (DisplayDataTrendGraphs graphs = new DisplayDataTrendGraphs(new DataTrendSetup(file))) graphs.ShowDialog(); },
-                    new Step("AlterDataTrendSetup", 0, setup => Press(setup, Keys.F6)),
-                    new Step("DisplayDataTrendGraphs", 0, delegate(Form f)
+            OnTrendGraphs("IntervalLength=1;EventHighRatio=0.05;EventLowRatio=0.05;MeasurementsAvailable=21;MeasurementsSelected=21",
+                40, (record, field) => field > 0 ? 0f : record >= 20 && record <= 25 ? 130f : 120f, delegate(Form f)
+                {
+                    foreach (Keys key in new[] { Keys.F1, Keys.F3, Keys.F2 })
                     {
-                        f.Refresh();
-                        foreach (Keys key in new[] { Keys.F1, Keys.F3, Keys.F2 })
-                        {
-                            // Event mode, then "+", then "-".
-                            Press(f, key);
-                            shown(f);
-                        }
-                        f.Close();
-                    }));
-            }
-            finally
-            {
-                File.Delete(file);
-            }
+                        // Event mode, then "+", then "-"; after each, the first record shown and
+                        // the number shown (the last record of the window falls on the graph's
+                        // right edge, past its last pixel).
+                        Press(f, key);
+                        DataTrendView view = ((DataTrendDisplayGraph)Field(f, "partGraph")).View;
+                        windows.Add(new long[] { view.StartPointIndex, view.NumPointsInMemory + 1 });
+                    }
+                });
             // The event's six records with as many again on each side, then the middle half
             // around the event, then twice that again.
             Assert.Equal(new[] { new long[] { 13, 20 }, new long[] { 17, 10 }, new long[] { 12, 20 } }, windows.ToArray());
