@@ -228,9 +228,10 @@ namespace Product.Tests
         /// <summary>
         /// Writes a trend file of the records given (the setup's configuration string, one record
         /// a second), opens the data trend graphs over it through their setup (F6) and acts on the
-        /// graphs once they have read the file; the graphs are closed and the file deleted after.
+        /// graphs once they have read the file, after adjust has acted on the setup if given; the
+        /// graphs are closed and the file deleted after.
         /// </summary>
-        private static void OnTrendGraphs(string configuration, int records, Func<int, int, float> value, Action<Form> act)
+        private static void OnTrendGraphs(string configuration, int records, Func<int, int, float> value, Action<Form> act, Action<Form> adjust = null)
         {
             string file = Path.Combine(Path.GetTempPath(), "TrendAndDisplayTests." + Guid.NewGuid().ToString("N") + ".datatrend");
             WriteTrendFile(file, configuration, new DateTime(2025, 3, 4, 10, 30, 0), records, value);
@@ -238,7 +239,14 @@ namespace Product.Tests
             {
                 // The graphs ask for the setup (AlterDataTrendSetup) as they are made.
                 WhileShown(delegate { using (DisplayDataTrendGraphs graphs = new DisplayDataTrendGraphs(new DataTrendSetup(file))) graphs.ShowDialog(); },
-                    new Step("AlterDataTrendSetup", 0, setup => Press(setup, Keys.F6)),
+                    new Step("AlterDataTrendSetup", 0, delegate(Form setup)
+                    {
+                        if (adjust != null)
+                        {
+                            adjust(setup);
+                        }
+                        Press(setup, Keys.F6);
+                    }),
                     new Step("DisplayDataTrendGraphs", 0, delegate(Form f)
                     {
                         // The graphs read the file when first painted.
@@ -289,6 +297,20 @@ namespace Product.Tests
             // The event's six records with as many again on each side, then the middle half
             // around the event, then twice that again.
             Assert.Equal(new[] { new long[] { 13, 20 }, new long[] { 17, 10 }, new long[] { 12, 20 } }, windows.ToArray());
+        }
+
+        [Fact]
+        public void TrendGraphsMarkEventsByTheLimitsEditedInTheirSetup()
+        {
+            // SV A is 10 V (8.3 %) over its 120 V reference in records 20 to 25: an event by the
+            // file's 5 % limits, none by the 90 % set in the setup.
+            int events = -1;
+            OnTrendGraphs("IntervalLength=1;EventHighRatio=0.05;EventLowRatio=0.05;MeasurementsAvailable=21;MeasurementsSelected=21",
+                40, (record, field) => field > 0 ? 0f : record >= 20 && record <= 25 ? 130f : 120f,
+                f => events = ((DataTrendDisplayGraph)Field(f, "fullGraph")).View.SignalArray[0].PowerQualityEvents.Count
+                    + ((DataTrendDisplayGraph)Field(f, "partGraph")).View.SignalArray[0].PowerQualityEvents.Count,
+                setup => { Write("txtEventHi", "90")(setup); Write("txtEventLo", "90")(setup); });
+            Assert.Equal(0, events);
         }
 
         /// <summary>

@@ -141,9 +141,9 @@ namespace Product.Forms
 				m_needClose = !(adts.ShowDialog() == DialogResult.OK);
 				if (!m_needClose)
 				{
-					// Only the local parameter changes; m_setup keeps the setup passed in, while
-					// the signals below come from the edited setup.
-					setup = adts.Setup;
+					// The graphs and the event table take the signals and event limits from the
+					// edited setup.
+					m_setup = setup = adts.Setup;
 				}
 			}
 
