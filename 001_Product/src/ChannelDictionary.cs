@@ -94,6 +94,11 @@ namespace Product
                 return;
             }
 
+            // drop the reverse entry of this label's previous channel
+            int oldChannel;
+            if (m_forward.TryGetValue(newString, out oldChannel) && oldChannel >= 0)
+                m_reverse.Remove(oldChannel);
+
             // remove the other mapping from that channel to another name
             // convenient I've pushed such code into RemoveChannel
             RemoveChannel(newChannel);
