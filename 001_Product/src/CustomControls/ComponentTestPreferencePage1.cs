@@ -392,10 +392,10 @@ namespace Product.CustomControls
                 SpecialLists.EnergyTestModeOptions.GetSelectedValue(cboMode1In,
                 2);
 
-            // Convert.ToInt16 throws FormatException on empty or non-numeric text and
-            // OverflowException outside -32768..32767. The result is then cast to ushort.
-            Configuration.Kh1Output = (ushort)Convert.ToInt16(txtKh1Out.Text);
-            Configuration.Kh1Input = (ushort)Convert.ToInt16(txtKh1In.Text);
+            // Convert.ToUInt16 throws FormatException on empty or non-numeric text and
+            // OverflowException outside 0..65535.
+            Configuration.Kh1Output = Convert.ToUInt16(txtKh1Out.Text);
+            Configuration.Kh1Input = Convert.ToUInt16(txtKh1In.Text);
             Configuration.MeasurementIntervalTimeBase = SelectedIntervalLength;
         }
 
