@@ -442,6 +442,7 @@ namespace Product.CustomControls
             Configuration.SystemFrequency = SelectedFrequency;
             Configuration.VectorClockPosition = VectorDiagramPlacement;
             Configuration.Backlight = SelectedBacklight;
+            Configuration.Language = Language;
         }
         #endregion
 
@@ -1005,6 +1006,7 @@ namespace Product.CustomControls
             this.chkEnableAudioFeedback.Size = new System.Drawing.Size(184, 20);
             this.chkEnableAudioFeedback.TabIndex = 2;
             this.chkEnableAudioFeedback.Text = "Enable audio feedback";
+            this.chkEnableAudioFeedback.CheckStateChanged += new System.EventHandler(this.chkEnableAudioFeedback_CheckStateChanged);
             // 
             // lblGeneralVolume
             // 
