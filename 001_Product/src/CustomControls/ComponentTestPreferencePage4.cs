@@ -110,7 +110,7 @@ namespace Product.CustomControls
             txtUts43.Text = Product.Configuration.Uts43;
             
             // Ratios are written with the default ToString, and UpdateConfigurationInMemory parses
-            // them back with Convert.ToInt32, so each box round-trips unchanged until the user
+            // them back with ConvertString.ToInt32, so each box round-trips unchanged until the user
             // edits it.
             txtCTA.Text = Configuration.CTARatio.ToString();
             txtCTB.Text = Configuration.CTBRatio.ToString();
@@ -149,16 +149,14 @@ namespace Product.CustomControls
             Product.Configuration.Uts42 = TrimText(txtUts42);
             Product.Configuration.Uts43 = TrimText(txtUts43);
                       
-            // Convert.ToInt32 throws FormatException on empty or non-numeric text and
-            // OverflowException past Int32 range, and the text is not trimmed first. A throw here
-            // leaves the twelve custom labels above already written while the ratios keep their
-            // old values.
-            Configuration.CTARatio = Convert.ToInt32(txtCTA.Text);
-            Configuration.CTBRatio = Convert.ToInt32(txtCTB.Text);
-            Configuration.CTCRatio = Convert.ToInt32(txtCTC.Text);
-            Configuration.PTARatio = Convert.ToInt32(txtPTA.Text);
-            Configuration.PTBRatio = Convert.ToInt32(txtPTB.Text);
-            Configuration.PTCRatio = Convert.ToInt32(txtPTC.Text);
+            // A ratio box holding empty, non-numeric or out-of-range text keeps its previous
+            // configured value.
+            Configuration.CTARatio = Utility.ConvertString.ToInt32(txtCTA.Text, Configuration.CTARatio);
+            Configuration.CTBRatio = Utility.ConvertString.ToInt32(txtCTB.Text, Configuration.CTBRatio);
+            Configuration.CTCRatio = Utility.ConvertString.ToInt32(txtCTC.Text, Configuration.CTCRatio);
+            Configuration.PTARatio = Utility.ConvertString.ToInt32(txtPTA.Text, Configuration.PTARatio);
+            Configuration.PTBRatio = Utility.ConvertString.ToInt32(txtPTB.Text, Configuration.PTBRatio);
+            Configuration.PTCRatio = Utility.ConvertString.ToInt32(txtPTC.Text, Configuration.PTCRatio);
 
         }
 
