@@ -323,6 +323,10 @@ namespace Product.CustomControls
                 ReleaseBitmaps();
                 AcquireBitmaps();
 				ReplaceDataTrendView();
+				if (m_view != null)
+				{
+					NeedFullRedraw();
+				}
             }
         }
 
@@ -343,8 +347,8 @@ namespace Product.CustomControls
 		{
 			BackgroundBitmap = new Bitmap(Width, Height);
 			FinishedBitmap = new Bitmap(Width, Height);
-			// The graph pane is computed from Bounds, which include the control's position, and is
-			// not computed from a zero origin.
+			// With keepLocation false the pane is in the control's own coordinates (corner at 0,0),
+			// the same coordinates as the bitmaps.
 			m_graphPane = Ui.Drawing.CalcInsetRectangle(this.Bounds, 
 				false, 50, 5, 5, 15);
 		}
