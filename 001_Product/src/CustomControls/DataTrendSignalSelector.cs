@@ -902,6 +902,18 @@ namespace Product.CustomControls
                 {
                     ok = false;
                 }
+                catch (FormatException)
+                {
+                    ok = false;
+                }
+                catch (ArgumentException)
+                {
+                    ok = false;
+                }
+                catch (OverflowException)
+                {
+                    ok = false;
+                }
                 finally
                 {
                     this.m_updatingCheckBoxes = false;
@@ -920,6 +932,7 @@ namespace Product.CustomControls
                         chk.Checked = false;
                     }
                 }
+                this.checkbox_CheckStateChanged(this, null);
             }
         }
         #endregion
@@ -1198,7 +1211,7 @@ namespace Product.CustomControls
                 if (segment.TrimStart().StartsWith(desiredSegment, StringComparison.CurrentCultureIgnoreCase))
                 {
                     string csvString = segment.Split('=')[1].Replace(" ", "");
-                    string[] numericIds = csvString.Split(',');
+                    string[] numericIds = csvString.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
                     int count = numericIds.GetLength(0);
                     TestConst.MeasurementId[] result = new TestConst.MeasurementId[count];
                     for (int i = 0; i < count; i++)
