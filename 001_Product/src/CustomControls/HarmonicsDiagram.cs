@@ -292,7 +292,9 @@ namespace Product.CustomControls
         public void SetVisibleRange(int start, int count)
         {
             // Start can only be raised and count only lowered toward the limits set by Init.
-            m_visibleRange = new Range(Math.Max(start, m_visibleRangeLimits.Start), Math.Min(count, m_visibleRangeLimits.Count));
+            int visibleStart = Math.Max(start, m_visibleRangeLimits.Start);
+            int limitEnd = m_visibleRangeLimits.Start + m_visibleRangeLimits.Count;
+            m_visibleRange = new Range(visibleStart, Math.Min(count, Math.Max(0, limitEnd - visibleStart)));
             NeedLayout = true;
         }
         void CalcLayout()
@@ -321,15 +323,15 @@ namespace Product.CustomControls
             VData.PreCalculate(m_scaleMax, m_graphArea);
             IData.PreCalculate(m_scaleMax, m_graphArea);
 
-            // A zero count would throw on the division below. Init with single-element arrays
+            // A zero count gives no bars and a zero step. Init with single-element arrays
             // produces that count.
             int count = m_visibleRange.Count;
             m_xValues = new int[count];
 
             int graphWidth = m_graphArea.Width;
-            // For example, a graph width of 200 with 10 bars gives a step of 22, and the first bar
+            // For example, a graph width of 200 with 10 bars gives a step of 18, and the first bar
             // sits one step right of the axis.
-            int step = (graphWidth / count) + 2;
+            int step = (count > 0) ? (graphWidth / (count + 1)) : 0;
             int x = m_graphArea.Left + step;
 
             for (int i = 0; i < count; i++)
