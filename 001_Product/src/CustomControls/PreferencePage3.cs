@@ -949,6 +949,9 @@ namespace Product.CustomControls
 
             this.chkWFGStabilizePhases.Checked = Configuration.StabilizeWFGPhases;
 
+            // Use the convenience properties.
+            this.LoadBoxLogging = Configuration.LoadBoxLogging;
+
             // Selects by value, replacing whatever index GenerateIntervalLevels chose.
             this.SelectedIntervalLength = Configuration.MeasurementIntervalTimeBase;
 
