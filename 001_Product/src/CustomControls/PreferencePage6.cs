@@ -344,7 +344,7 @@ namespace Product.CustomControls
             // This runs after the blank placeholder is removed, so a list that held only that row
             // still fails with the "must define" message. When both checks fail, this error
             // replaces the placeholder error.
-            if (m_loadTypeCodesTable.Rows.Count < 1)
+            if (m_loadTypeCodesTable.Select().Length < 1)
             {
                 error = Resources.Strings.YouMustDefine;
             }
