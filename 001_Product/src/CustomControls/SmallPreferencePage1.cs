@@ -254,6 +254,7 @@ namespace Product.CustomControls
             this.IRPickup = Analyzer.Configuration.ZifPickup;
 
             chkWFGStabilizePhases.Checked = Analyzer.Configuration.StabilizeWFGPhases;
+            LoadBoxLogging = Analyzer.Configuration.LoadBoxLogging;
 
             lblFrequency.Text           = Resources.Strings.SystemFrequency;
             chkEnableAudioFeedback.Text = Resources.Strings.Enableaudiofeedback;
@@ -316,7 +317,7 @@ namespace Product.CustomControls
         /// </summary>
         void SetErrorLimits(ComboBox cbo, TextBox txt, float value)
         {
-            txt.Text = value.ToString("F1");
+            txt.Text = value.ToString();
             m_errorLimitsList.SetSelectedValue(cbo, value);
 
             if (cbo.SelectedIndex == -1)
