@@ -305,7 +305,7 @@ namespace Product.CustomControls
 
             // An empty table fails even if it became empty only because the placeholder was just
             // removed; this message replaces the placeholder one.
-            if (this.m_loadTypeCodesTable.Rows.Count < 1)
+            if (this.m_loadTypeCodesTable.Select().Length < 1)
             {
                 message = Strings.YouMustDefine;
             }
