@@ -134,7 +134,7 @@ namespace Product.CustomControls
 					for ( int i = 0;  i < NUM_ARROWS;  ++i )
 					{
 						PhaseData curArrow = m_arrows[i];
-						if ( curArrow.Exists )
+						if ( curArrow.Visible )
 						{
 							Color color = Configuration.GetColor( i );
 
