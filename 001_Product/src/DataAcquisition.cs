@@ -952,12 +952,12 @@ namespace Product
                     for (int i = 0; i < maxChecks; i++)
                     {
                         // The first character of the revision picks the amperage rules. A revision
-                        // starting with A or B uses the 8 A limit above a burden of 0.5, and a 10
+                        // starting with A or B uses the 8 A limit above a burden of 1.0, and a 10
                         // A limit for burdens from 0.5 to 1.0. All others use a 10 A limit from a
                         // burden of 1.0. An empty revision buffer makes this index throw.
                         if ((wfgSN[0] == 'A') || (wfgSN[0] == 'B'))
                         {
-                            if (magBurden > 0.5 && sM[i] > MAX_AMPERAGE_ON_CT_TEST_ABOVE_1)
+                            if (magBurden > 1.0 && sM[i] > MAX_AMPERAGE_ON_CT_TEST_ABOVE_1)
                             {
 
                                 excededAmperage = true;
