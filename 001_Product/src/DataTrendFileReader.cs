@@ -158,10 +158,10 @@ namespace Product
                 ///////////////////////////////////////////////////////////////////////////////////////////
                 SeekRecord(0);
 
-                // Logs the first five records for diagnosis. The file must hold at least five
-                // records.
+                // Logs up to the first five records for diagnosis. Shorter files log only the
+                // records they hold.
                 ulong[] startTicks = new ulong[5];
-                for (int i = 0; i < startTicks.Length; i++)
+                for (int i = 0; i < startTicks.Length && m_reader.BaseStream.Position + m_recordSize <= m_reader.BaseStream.Length; i++)
                 {
                     m_readBuffer.ReadFromStream(m_reader);
                     log.WriteLine(m_readBuffer.ToString());
