@@ -396,6 +396,7 @@ namespace Product
                     m_curveArray[s].RecordWeighted(false, yArray[s], ratio);
                 }
                 CopyResults();
+                var edgeX = m_chunkEndX;
                 var stillFits = SetChunkStartX(x, chunkPointIndex);
                 if (!stillFits)
                 {
@@ -405,7 +406,7 @@ namespace Product
                 }
                 // The next chunk is the one containing x, seeded with the value interpolated at
                 // its start edge.
-                ratio = (m_chunkStartX - m_priorX) / (x - m_priorX);
+                ratio = (m_chunkStartX - edgeX) / (x - edgeX);
                 for (s = 0; s < numSignals; s++)
                 {
                     m_curveArray[s].RecordWeighted(true, yArray[s], ratio);
