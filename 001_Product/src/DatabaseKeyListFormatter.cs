@@ -242,9 +242,10 @@ namespace Product
                 for (int j = 0; j < columnCount; j++)
                 {
                     FormatterColumn col = m_columns[j];
-                    // Column 3 is formatted here without a leading " | ".
+                    // Column 3 is formatted here, after its leading " | ".
                     if (j == 3)
                     {
+                        sb.Append(" | ");
                         // When the divisor setting is 1, the stored ratio is divided by 5 with
                         // integer division. Example: 400 shows as 80, and 402 also shows as 80.
                         if (nameplateRatioDivisor == 1)
