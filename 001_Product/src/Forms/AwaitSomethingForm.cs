@@ -34,6 +34,11 @@ namespace Product.Forms
                         }
                         m_testDelegate = null;
                         lblMessage = null;
+                        if (timer1 != null)
+                        {
+                            timer1.Enabled = false;
+                            timer1.Dispose();
+                        }
                         timer1 = null;
                     }
                     m_disposed = true;
@@ -85,6 +90,7 @@ namespace Product.Forms
             set
             {
                 m_message = value;
+                Invalidate();
                 Update();
             }
         }
