@@ -769,7 +769,11 @@ namespace Product.Forms
 
 				}
 			}
-			catch { }
+			catch (Exception ex)
+			{
+				PromptFormEx.ExecuteExceptionPrompt(ex);
+				this.WaitState = State.TestComplete;
+			}
 		}
 
 		/// <summary>
@@ -1080,8 +1084,13 @@ namespace Product.Forms
 						td.BasicTestData = BasicTestData.CreateWithSnapshot(
 							GraphConst.DataMode.PMDM_TEST_PERIOD, false);
 						// The snapshot must happen before the write. If either step throws,
-						// DialogResult becomes Cancel, and the close is not blocked here.
+						// DialogResult becomes Cancel, and the close is blocked here.
 						WriteBurdenMeasure(); // throws
+						if (this.DialogResult == DialogResult.Cancel)
+						{
+							e.Cancel = true;
+							break;
+						}
 					}
 					catch (Exception ex)
 					{
@@ -1089,6 +1098,7 @@ namespace Product.Forms
 
 						// don't close if DB was not saved
 						this.DialogResult = DialogResult.Cancel;
+						e.Cancel = true;
 						break;
 					}
 					this.DialogResult = DialogResult.OK;
