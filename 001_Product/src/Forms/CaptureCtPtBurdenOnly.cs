@@ -316,8 +316,8 @@ namespace Product.Forms
 					}
 
 					// NumCtBurdens is used as a 1-based position in the burden table, so a value
-					// of 0 would index at -1 and throw; the catch below would swallow it with the
-					// state already TestInProgress and the soft keys disabled.
+					// of 0 would index at -1 and throw; the catch below reports it and ends the
+					// test so the soft keys come back.
 					float testBurden = TestConst.BurdenArray()[burdenIndex-1];
 					ItTestStatistics statistics = new ItTestStatistics(Program.TestData.CtTests);
 					
@@ -448,7 +448,11 @@ namespace Product.Forms
 				}
 			}
  			
-			catch {}
+			catch (Exception v)
+			{
+				PromptFormEx.ExecuteExceptionPrompt(v);
+				WaitState = State.TestComplete;
+			}
 		}
 
 		private void skData_Press(object sender, EventArgs e)
