@@ -373,14 +373,13 @@ namespace Product.Forms
                 foreach (InputLabel item in labelList)
                 {
                     AdbEntry currLabelAdb = currServiceType.GetAdbForMeasurement(item);
-                    // This indexes BaseLabel before the null check below, so a null ADB entry
-                    // throws here rather than being recorded.
-                    char currLabelPhase = currLabelAdb.BaseLabel[2];
+                    // A null ADB entry is recorded as missing, using the label's own phase.
                     if (currLabelAdb == null)
                     {
-                        refStr += currLabelPhase;
+                        refStr += item.Canon[2];
                         continue;
                     }
+                    char currLabelPhase = currLabelAdb.BaseLabel[2];
                     int index = currLabelAdb.Index;
                     double refV = currentBackTopo[index];
                     char currLabel0 = item.Canon[0];
@@ -1251,15 +1250,26 @@ namespace Product.Forms
                 }
                 else if(this.BeginUpdateDisplay())
                 {
-                    TestData td = Program.TestData;
-                    MeterTestInterval mti = MeterTestInterval.AcquireTestOverall(td, false, null);
-                    mti.Label = m_testConfig[TestIndex].Label;
-                    m_testResults[TestIndex].Set(mti, BasicTestData.CreateWithSnapshot(GraphConst.DataMode.PMDM_TEST_PERIOD, false));
-                    this.UpdateDisplay(this.PanelIndexOfTest, TestIndex);
-                    this.EndUpdateDisplay();
-                    // The event is reset only after a successful update. A skipped update leaves
-                    // it set.
-                    m_dataReadyEvent.Reset();
+                    try
+                    {
+                        TestData td = Program.TestData;
+                        MeterTestInterval mti = MeterTestInterval.AcquireTestOverall(td, false, null);
+                        mti.Label = m_testConfig[TestIndex].Label;
+                        m_testResults[TestIndex].Set(mti, BasicTestData.CreateWithSnapshot(GraphConst.DataMode.PMDM_TEST_PERIOD, false));
+                        this.UpdateDisplay(this.PanelIndexOfTest, TestIndex);
+                        // The event is reset only after a successful update. A skipped update leaves
+                        // it set.
+                        m_dataReadyEvent.Reset();
+                    }
+                    catch (Exception ex)
+                    {
+                        m_acquisitionException = ex;
+                        m_nextAcquisitionStatus = Enumerations.AcquisitionStatus.Fail;
+                    }
+                    finally
+                    {
+                        this.EndUpdateDisplay();
+                    }
                 }
             }
             catch { }  // ignore
@@ -1367,9 +1377,10 @@ namespace Product.Forms
             //why not try it on every cycle?  The data ready event is unreliable at constant load
             if (this.NowAcquiring && (m_currentAcquisitionStatus == Enumerations.AcquisitionStatus.Busy) && (!DataAcquisition.Busy))
             {
-                TriggerDataReadyUpdate(this, new EventArgs());
                 m_nextAcquisitionStatus = Enumerations.AcquisitionStatus.Success;
+                TriggerDataReadyUpdate(this, new EventArgs());
             }
+            bool testCompleted = false;
 
             // update counters for the purpose of incrementing the status bar
             int currentLimit = m_millisecondCounter % 1000;
@@ -1405,6 +1416,7 @@ namespace Product.Forms
                             // sound and before saving.
                             System.Threading.Thread.Sleep(2000);
                             SaveOutTestData();
+                            testCompleted = true;
                             // Both states are set to Start, so the same tick goes straight on to
                             // pick the next test.
                             m_nextAcquisitionStatus = m_currentAcquisitionStatus = Enumerations.AcquisitionStatus.Start;
@@ -1436,9 +1448,9 @@ namespace Product.Forms
                         break;
                 }
             }
-            // When the selected test is in the third panel, the UI thread is blocked for the
-            // configured delay on every tick.
-            if (this.PanelIndexOfTest == 2 && m_panelSwitchDelayInSeconds > 0)
+            // When a test in the third panel has just completed, the UI thread is blocked once
+            // for the configured delay.
+            if (testCompleted && this.PanelIndexOfTest == 2 && m_panelSwitchDelayInSeconds > 0)
             {
                 System.Threading.Thread.Sleep(m_panelSwitchDelayInSeconds * 1000);
             }
