@@ -693,8 +693,9 @@ namespace Product.Forms
                 foreach (InputLabel inputLabel in adbCandidates)
                 {
                     AdbEntry adb = svc.GetAdbForMeasurement(inputLabel);
-                    // The phase letter is the third character of the base label.
-                    char phaseChar = adb.BaseLabel[2];
+                    // The phase letter is the third character of the base label, or of the label
+                    // itself when it has no ADB entry.
+                    char phaseChar = (adb != null) ? adb.BaseLabel[2] : inputLabel.Canon[2];
                     if (adb == null)
                     {
                         label += phaseChar;
@@ -1728,16 +1729,27 @@ namespace Product.Forms
                     // an update is dropped rather than queued.
                     if (BeginUpdateDisplay())
                     {
-                        TestData td = Program.TestData;
-                        TestConfig cfg = m_testConfig[TestIndex];
-                        MeterTestInterval mti =
-                            MeterTestInterval.AcquireTestOverall(td, true, cfg.Phase);
-                        mti.Label = m_testConfig[TestIndex].Label;
-                        // Storing the interval makes NeedTest false, so GetNextTestConfig moves on
-                        // to the next test.
-                        m_testResults[TestIndex].Set(mti, BasicTestData.CreateWithSnapshot(GraphConst.DataMode.PMDM_TEST_PERIOD, false));
-                        UpdateDisplay(PanelIndexOfTest, TestIndex);
-                        EndUpdateDisplay();
+                        try
+                        {
+                            TestData td = Program.TestData;
+                            TestConfig cfg = m_testConfig[TestIndex];
+                            MeterTestInterval mti =
+                                MeterTestInterval.AcquireTestOverall(td, true, cfg.Phase);
+                            mti.Label = m_testConfig[TestIndex].Label;
+                            // Storing the interval makes NeedTest false, so GetNextTestConfig moves on
+                            // to the next test.
+                            m_testResults[TestIndex].Set(mti, BasicTestData.CreateWithSnapshot(GraphConst.DataMode.PMDM_TEST_PERIOD, false));
+                            UpdateDisplay(PanelIndexOfTest, TestIndex);
+                        }
+                        catch (Exception ex)
+                        {
+                            m_acquisitionException = ex;
+                            m_nextAcquisitionStatus = Enumerations.AcquisitionStatus.Fail;
+                        }
+                        finally
+                        {
+                            EndUpdateDisplay();
+                        }
                         // The event is reset only after a handled update. A dropped trigger leaves
                         // it set so it can fire again.
                         m_dataReadyEvent.Reset();
@@ -1838,11 +1850,11 @@ namespace Product.Forms
             {
                 // This is a fallback to the data-ready event. If acquisition has stopped being
                 // busy while the state is still Busy, the result is read directly and the test is
-                // marked a success.
+                // marked a success unless reading it fails.
                 if (m_currentAcquisitionStatus == Enumerations.AcquisitionStatus.Busy && !DataAcquisition.Busy)
                 {
-                    TriggerDataReadyUpdate(this, new EventArgs());
                     m_nextAcquisitionStatus = Enumerations.AcquisitionStatus.Success;
+                    TriggerDataReadyUpdate(this, new EventArgs());
                 }
             }
             // The timer runs every 500 ms, so newSec advances on every second tick. The socket
