@@ -386,10 +386,10 @@ namespace Product.Forms
 		}
 		void timerTick()
 		{
-			while(true)
+			while(th != null)
 			{
-				// The watcher loop exits only through this branch, so without a socket event the
-				// thread keeps polling after the form closes.
+				// The watcher loop exits through this branch, or once the form clears th on
+				// closing.
 				if (Program.EditedSiteTestSetup.UsingMTA15Z && DataDll.TORDENIA_WFGZifSocketOpen() != 0)
 				{
 					try
@@ -700,8 +700,14 @@ namespace Product.Forms
 					}
 					if ( BeginUpdateDisplay() )
 					{
-						UpdateDisplay();
-						EndUpdateDisplay();
+						try
+						{
+							UpdateDisplay();
+						}
+						finally
+						{
+							EndUpdateDisplay();
+						}
 						m_dataEvent.Reset();
 					}
 				}
