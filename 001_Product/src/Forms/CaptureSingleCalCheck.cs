@@ -592,8 +592,14 @@ namespace Product.Forms
                     // reset only after a completed update.
                     if (this.BeginUpdateDisplay())
                     {
-                        this.UpdateDisplay();
-                        this.EndUpdateDisplay();
+                        try
+                        {
+                            this.UpdateDisplay();
+                        }
+                        finally
+                        {
+                            this.EndUpdateDisplay();
+                        }
                         m_dataEvent.Reset();
                     }
                 }
