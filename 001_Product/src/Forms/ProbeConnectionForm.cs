@@ -325,11 +325,11 @@ namespace Product.Forms
 											dotColor = Color.Goldenrod;
 										}
 
-										// This second check overrides the first, so in CT_TEST
-										// only primary phase currents end up red.
+										// This second check adds primary phase currents, so in
+										// CT_TEST both secondary and primary phase currents end up red.
 										if ((xphase == 'P') && (xvoc == 'I') && (xvoltPhase != 'n')) {
 											dotColor = Color.Red;
-										} else {
+										} else if (dotColor != Color.Red) {
 											dotColor = Color.Goldenrod;
 										}
 
