@@ -930,9 +930,12 @@ namespace Product.Forms
 
                     if (phase == 'V')
                     {
-                        // voltages holds 3 entries, so this supports at most three voltage labels.
-                        voltages[nextVoltagesIndex] = tacs[adbIndex];
-                        nextVoltagesIndex++;
+                        // voltages holds 3 entries, so only the first three voltage labels are stored.
+                        if (nextVoltagesIndex < voltages.Length)
+                        {
+                            voltages[nextVoltagesIndex] = tacs[adbIndex];
+                            nextVoltagesIndex++;
+                        }
 
                         // The voltage threshold is a fixed 60.
                         if (amp < 60d)
