@@ -25,7 +25,7 @@ namespace Product.Forms
 
         #region Class members
 
-        private bool m_disposed = true;
+        private bool m_disposed = false;
         private System.ComponentModel.IContainer components;
         private System.Windows.Forms.Label lblInstruction;
         private string m_sourceFolder;
