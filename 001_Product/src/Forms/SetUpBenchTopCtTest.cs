@@ -437,7 +437,7 @@ namespace Product.Forms
                 {
                     AdbEntry adbEntry = serviceType.GetAdbForMeasurement(label);
                     // The third character of the base label is the one reported for this input.
-                    char baseChar = adbEntry.BaseLabel[2];
+                    char baseChar = (adbEntry != null) ? adbEntry.BaseLabel[2] : label.Canon[2];
                     if (adbEntry == null)
                     {
                         // No adb entry for this label, add it to the list
@@ -510,6 +510,7 @@ namespace Product.Forms
         public uint SetUpWfg(Label lblWfgStatus, ProgressBar progressWfgStatus, bool warnUser)
         {
             uint errorCode = 0;
+            bool errorCodeRead = false;
 
             try
             {
@@ -569,6 +570,7 @@ namespace Product.Forms
                 SystemTime.GetLocalTime();
                 // A non-zero code means startup failed. The same value is returned to the caller.
                 errorCode = m_currentWfgConfig.StartupErrorCode;
+                errorCodeRead = true;
                 if (errorCode != 0)
                 {
                     // Something went wrong starting the WFG
@@ -639,9 +641,14 @@ namespace Product.Forms
                     // Continue without precomputing startup energy pulse detection seconds
                 } // end catch
             }
-            catch
+            catch (Exception ex)
             {
-                // Unexpected error, forget this setup, finish as best we can
+                // A failure before the start-up code was read is reported as a failed start.
+                if (!errorCodeRead)
+                {
+                    m_wfgStartupErrorText = ex.Message;
+                    errorCode = WfgConfig.WFG_BIT_ERROR_FLAG;
+                }
             } // end catch
 
             return errorCode;
