@@ -275,10 +275,19 @@ namespace Product.Forms
                 foreach (string f in files)
                 {
                     string testName;
-                    using (TextReader reader = new StreamReader(f))
+                    try
                     {
-                        testName = reader.ReadLine();
+                        using (TextReader reader = new StreamReader(f))
+                        {
+                            testName = reader.ReadLine();
+                        }
                     }
+                    catch
+                    {
+                        continue;
+                    }
+                    if (testName == null)
+                        continue;
                     // The first line of each file is its display name. A later file with the same
                     // name overwrites the path here but still adds a second list entry, so both
                     // entries start the same file.
