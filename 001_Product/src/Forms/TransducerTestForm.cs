@@ -680,6 +680,11 @@ namespace Product.Forms
                         this.lblTransducerInst = null;
                         this.lblPowerMasterUnits = null;
                         this.lblTransducerUnits = null;
+                        if (this.timer1 != null)
+                        {
+                            this.timer1.Enabled = false;
+                            this.timer1.Dispose();
+                        }
                         this.timer1 = null;
                         this.lblInstantaneous = null;
                         this.lblRegLable = null;
@@ -1017,6 +1022,7 @@ namespace Product.Forms
         {
             double slope;
             double intercept;
+            double inputLow;
             double m_gain;
             double m_offset;
             int m_count;
@@ -1049,10 +1055,11 @@ namespace Product.Forms
             {
                 slope = 0;
                 // A zero output span (low equal to high) would divide by zero, so the slope stays
-                // 0 and every calculated input value becomes 0.
+                // 0 and every calculated input value becomes the input low.
                 if ((outHigh - outLow) != 0)
                     slope = ((inHigh - inLow) / (outHigh - outLow));
                 intercept = outLow;
+                inputLow = inLow;
 
                 m_gain = gain;
                 m_offset = offset;
@@ -1065,8 +1072,8 @@ namespace Product.Forms
                 // Maps a transducer output reading back onto its input range. Example: input
                 // 0..500 W, output 4..20 mA gives slope 500/16 = 31.25, so a 12 mA reading yields
                 // (12 - 4) * 31.25 = 250 W. The intercept is the output low, so an output-low
-                // reading always maps to zero, not to the input low.
-                double calculatedValue = (raw - intercept) * slope;
+                // reading always maps to the input low.
+                double calculatedValue = (raw - intercept) * slope + inputLow;
                 return calculatedValue;
             }
 
