@@ -468,10 +468,14 @@ namespace Product.Forms
                     m_meterList = adapter.GetMeterListWithMeterForm(true, false, cboForm.Text);
          
             }
-            // An empty model list leaves cboMeterModel with its previous items, so the selection
-            // can refer to an entry that is no longer in m_meterList.
+            // An empty model list empties cboMeterModel, so no stale entry stays selected.
             if (m_meterList.Entries.Length > 0)
                 m_meterList.FillComboBox(cboMeterModel);
+            else
+            {
+                cboMeterModel.DataSource = null;
+                cboMeterModel.Items.Clear();
+            }
         }
 
         private void FillServiceTypeComboBox()
@@ -567,6 +571,10 @@ namespace Product.Forms
             lblEnergyTestMode.Text = Strings.TestMode;
             lblRevs.Text = Strings.TestRevs;
             // The label text set above is replaced again by the assignments that follow.
+            m_testTimeString = Strings.TestTime;
+            m_demandTestTimeString = Strings.DemandPeriod;
+            m_minutesString = Strings.MinutesAbbrev;
+            m_secondsString = Strings.Seconds;
             lblTestTime.Text = m_testTimeString;
             lblTestTimeUnits.Text = Strings.Seconds;
             lblMeterModel.Text = Strings.MeterModel;
@@ -634,6 +642,17 @@ namespace Product.Forms
 
         private void skNext_Press(object sender, EventArgs e)
         {
+            float kt;
+            try
+            {
+                kt = Convert.ToSingle(this.txtKt.Text);
+            }
+            catch (FormatException)
+            {
+                txtKt.Focus();
+                return;
+            }
+
             SiteTestSetupInfo line = Program.EditedSiteTestSetup;
 
             line.UsingWFG = false;
@@ -667,13 +686,14 @@ namespace Product.Forms
             record.CompCustSN = this.txtMeterNo.Text;
             // Kt is entered in display units and converted back to the internal value before
             // saving; Convert.ToSingle throws on empty or non-numeric text.
-            record.Kt = Configuration.ConvertToInternalValueIfNeeded(Convert.ToSingle(this.txtKt.Text));
+            record.Kt = Configuration.ConvertToInternalValueIfNeeded(kt);
             record.CompSN = this.txtMfgSn.Text;
             record.ComponentKey = m_meterList.GetSelectedValue(cboMeterModel, DatabaseKey.Empty);
             record.ComponentType = 1;
             // Used when no service type is selected.
-            record.ServiceTypeFileName = m_serviceTypeList.GetSelectedValue(cboServiceType,
-                                                                            "S000F09.SRV");
+            record.ServiceTypeFileName = m_serviceTypeList != null
+                ? m_serviceTypeList.GetSelectedValue(cboServiceType, "S000F09.SRV")
+                : "S000F09.SRV";
 
             
             record.Save();
