@@ -568,6 +568,7 @@ private void SetActiveVoltagesAndPhases(string newServiceTypeFileName, float vol
                         true
                         );
                     Program.Current.Component = null;
+                    return;
                 }
             }
                 
