@@ -293,7 +293,7 @@ namespace Product.Forms
                 foreach (InputLabel label in labels)
                 {
                     AdbEntry adb = st.GetAdbForMeasurement(label);
-                    char phaseChar = adb.BaseLabel[2];
+                    char phaseChar = (adb != null) ? adb.BaseLabel[2] : label.Canon[2];
                     if (adb == null)
                     {
                         missingPhases += phaseChar;
@@ -357,6 +357,7 @@ namespace Product.Forms
         public uint SetUpWfg(Label lblWfgStatus, ProgressBar progressWfgStatus, bool warnUser)
         {
             uint errCode = 0;
+            bool errCodeRead = false;
 
             //Generate current as well as voltage
             try
@@ -409,6 +410,7 @@ namespace Product.Forms
                 SystemTime.GetLocalTime();
 
                 errCode = m_currentWfgConfig.StartupErrorCode;
+                errCodeRead = true;
                 // Any non-zero code counts as a start-up failure. The active configuration is
                 // cleared before the error text is read and shown.
                 if (errCode != 0)
@@ -471,7 +473,15 @@ namespace Product.Forms
                 }
                 catch (System.ApplicationException) { }
             }
-            catch { }
+            catch (Exception ex)
+            {
+                // A failure before the start-up code was read is reported as a failed start.
+                if (!errCodeRead)
+                {
+                    m_wfgStartupErrorText = ex.Message;
+                    errCode = WfgConfig.WFG_BIT_ERROR_FLAG;
+                }
+            }
             return errCode;
         }
 
