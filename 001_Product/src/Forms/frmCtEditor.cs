@@ -436,10 +436,16 @@ namespace Product.Forms
 				if(Configuration.NameplateRatioDivisor == 1)
 				{
 					// With a :1 divisor the entered ratio is scaled by 20 before storing, the
-					// inverse of the display conversion, so an entry of 5 is stored as 100. The
-					// cast back to short wraps for entries above 1638, since 1639 * 20 exceeds
-					// 32767.
-					npr = (short)(npr * 20);
+					// inverse of the display conversion, so an entry of 5 is stored as 100. An
+					// entry whose scaled value does not fit in a short is not saved.
+					int scaledNpr = npr * 20;
+					if(scaledNpr > Int16.MaxValue)
+					{
+						PromptFormEx.ExecuteMessagePrompt("Invalid Nameplate Ratio",
+							"The nameplate ratio is too large to be stored.", true);
+						return false;
+					}
+					npr = (short)scaledNpr;
 				}
 				ctRow.NameplateRatio = npr;
 				ctRow.RatingFactor = 
