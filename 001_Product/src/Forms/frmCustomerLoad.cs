@@ -398,6 +398,10 @@ namespace Product.Forms
             lblServiceType.Text = Resources.Strings.ServiceType;
             lblEnergyTestMode.Text = Resources.Strings.TestMode;
             lblRevs.Text = Resources.Strings.TestRevs;
+            m_testTimeString = Resources.Strings.TestTime;
+            m_demandTestTimeString = Resources.Strings.DemandPeriod;
+            m_minutesString = Resources.Strings.MinutesAbbrev;
+            m_secondsString = Resources.Strings.Seconds;
             lblTestTime.Text = m_testTimeString;
             lblTestTimeUnits.Text = Resources.Strings.Seconds;
             lblMeterModel.Text = Resources.Strings.MeterModel;
@@ -451,6 +455,9 @@ namespace Product.Forms
             // value did not change and no event fired.
             ResetToOriginal();
             UpdateFieldLayout();
+            lblChanges.Visible = false;
+            SoftKeys.DisableKey(SK_RESET);
+            m_somethingChanged = false;
         }
 
         private void skNext_Press(object sender, EventArgs e)
