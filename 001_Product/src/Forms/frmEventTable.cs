@@ -71,10 +71,10 @@ namespace Product.Forms
             for (j = 0; j < numSignals; j++)
             {
                 dataPointValue = record[j];
-                // With a negative reference value, the scaled min lies above the scaled max, so
-                // every sample of that signal counts as out of band.
-                sigMin[j] = dataPointValue - (dataPointValue * m_minFlag);
-                sigMax[j] = dataPointValue + (dataPointValue * m_maxFlag);
+                // The band is scaled by the size of the reference value, so a negative reference
+                // still gives a min below its max.
+                sigMin[j] = dataPointValue - (Math.Abs(dataPointValue) * m_minFlag);
+                sigMax[j] = dataPointValue + (Math.Abs(dataPointValue) * m_maxFlag);
             }
             for (i = 0; i < numSignals; i++)
             {
