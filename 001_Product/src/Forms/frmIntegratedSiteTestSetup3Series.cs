@@ -438,6 +438,9 @@ namespace Product.Forms
 
             this.chkRegister.Checked = testRegister;
 
+            this.chkSync.Checked = (row != null) && row.SyncDemandToRealTime;
+            this.chkCustomerLoadDemandTest.Checked = (row != null) && row.DoCustomerLoadwithDemand;
+
             this.UpdateSoftKeys();
             // The snapshot is taken after loading, so the loaded values become the baseline for
             // FieldDataChanged.
