@@ -322,6 +322,15 @@ namespace Product.Forms
             // Kt or imp/kWh setting instead of the text set when the form was built.
             lblKt.Text = Configuration.GetKtOrImpPerKWHString();
 
+            // The style is not shown in the list, so it is read from the stored meter row.
+            using (PowerMasterDataSet.MeterDataTable meterTable = new PowerMasterDataSet.MeterDataTable())
+            {
+                using (TordeniaMeterTableAdapter meterTableAdapter = Program.Database.MeterTableAdapter)
+                    meterTableAdapter.FillByMeterKey(meterTable, SelectedKey);
+                if (meterTable.Rows.Count > 0)
+                    m_meteringTypeList.SetSelectedValue(cboStyle, meterTable[0].Style);
+            }
+
             return true;
         }
 
