@@ -77,8 +77,10 @@ namespace Product.Forms {
 
       this.lblEnergyTestMode.Text = Resources.Strings.TestMode;
       this.lblRevs.Text = Resources.Strings.TestRevs;
+      this.m_testTimeString = Resources.Strings.TestTime;
+      this.m_secondsString = Resources.Strings.Seconds;
       this.lblTestTime.Text = this.m_testTimeString;
-      this.lblTestTimeUnits.Text = Resources.Strings.Seconds;
+      this.lblTestTimeUnits.Text = this.m_secondsString;
 
       // Fast initial load of combo boxes to speed startup
       SpecialLists.EnergyTestModeOptions.FillComboBox( 
@@ -448,6 +450,8 @@ namespace Product.Forms {
       // ResetToOriginal runs before the site combos are filled, so it only sets the test fields,
       // the interval combos and the IP address.
       ResetToOriginal();
+      SoftKeys.DisableKey( SK_RESET );
+      m_somethingChanged = false;
       // Fill the combo boxes
       LoadComboBox(this.cboMeter1, Configuration.MultipleMeter1);
       LoadComboBox(this.cboMeter2, Configuration.MultipleMeter2);
