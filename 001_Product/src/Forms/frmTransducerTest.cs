@@ -551,6 +551,11 @@ namespace Product.Forms
 
 			SpecialLists.Types.TransducerOptionList transducerList = SpecialLists.TransducerList;
 			string transducerValue = transducerList.GetSelectedValue(cboTransducer, "");
+			if (string.IsNullOrEmpty(transducerValue))
+			{
+				PromptFormEx.ExecuteMessagePrompt(Strings.MissingInformation, string.Format(Strings.PleaseEnterValueForItem, Strings.Transducer), true);
+				return;
+			}
 			long transducerKey = Convert.ToInt64(transducerValue);
 
 			using (TransducerTestForm dialog = new TransducerTestForm(cboTransducer.Text, transducerKey, txtSerialNumber.Text, cboServiceType.Text, serviceTypeValue, txtInputLow.Text, txtInputHigh.Text, txtOutputLow.Text, txtOutputHigh.Text, cboInput.Text, cboOutput.Text))
