@@ -447,8 +447,8 @@ namespace Product
                 if (m_nameplateRatio == 0)
                 {
                     // When no nameplate ratio is set, it is estimated from the burden-0 point with
-                    // the CT rounding, even for a PT.
-                    m_nameplateRatio = tp[phaseIndex, 0].EstimatedCtNpr;
+                    // the PT table for a PT and the CT rounding otherwise.
+                    m_nameplateRatio = (trInfo is PtInfo) ? tp[phaseIndex, 0].EstimatedPtNpr : tp[phaseIndex, 0].EstimatedCtNpr;
                 }
                 m_burdenClass = burdenClass;
 
