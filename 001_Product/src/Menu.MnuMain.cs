@@ -381,14 +381,18 @@ namespace Product
                                 Program.EditedSiteTestSetup.IsIntegratedSiteTest = true;
                                 float backupKT = Program.Current.Site.Kt;
                                 // The Kt entered on the review form applies only to this run. The
-                                // site's own Kt is saved and put back after the test. If the test
-                                // throws, the restore line is skipped and the override Kt stays on
-                                // the site.
+                                // site's own Kt is saved and put back after the test, also when
+                                // the test throws.
                                 Program.Current.Site.Kt = Configuration.ConvertToInternalValueIfNeeded(siteRev.KT);
 
-                                dr = TestAutomation.RunIntegratedSiteTest();
-
-                                Program.Current.Site.Kt = backupKT;
+                                try
+                                {
+                                    dr = TestAutomation.RunIntegratedSiteTest();
+                                }
+                                finally
+                                {
+                                    Program.Current.Site.Kt = backupKT;
+                                }
                             }
                             else
                             {
@@ -406,9 +410,14 @@ namespace Product
                                 float backupKT = Program.Current.Site.Kt;
                                 Program.Current.Site.Kt = Configuration.ConvertToInternalValueIfNeeded(siteRev.KT);
 
-                                dr = TestAutomation.RunIntegratedSiteTest();
-
-                                Program.Current.Site.Kt = backupKT;
+                                try
+                                {
+                                    dr = TestAutomation.RunIntegratedSiteTest();
+                                }
+                                finally
+                                {
+                                    Program.Current.Site.Kt = backupKT;
+                                }
                             }
                             else
                             {
