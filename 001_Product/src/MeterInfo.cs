@@ -53,9 +53,9 @@ namespace Product {
                 using (TordeniaMeterTableAdapter adapter = Program.Database.MeterTableAdapter)
                 using (DbDataReaderManager mgr = adapter.GetDataReaderManager(query)) {
                     SqlCeDataReader reader = mgr.DataReader as SqlCeDataReader;
-                    // The result of Read is not checked. When no row matches the key, the column
-                    // reads that follow act on a reader with no current row.
-                    reader.Read();
+                    // When no row matches the key, the meter is returned with every field left at
+                    // its default, which fails IsValid.
+                    if (!reader.Read()) { return meter; }
                     meter.Manufacturer = (String)SiteInfo.DBstring(reader["Manufacturer"]);
                     meter.Model = (String)SiteInfo.DBstring(reader["Model"]);
                     meter.CatalogNumber = (String)SiteInfo.DBstring(reader["CatalogNumber"]);
