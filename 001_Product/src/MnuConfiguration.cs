@@ -458,8 +458,9 @@ namespace Product
                         TestData.LoadWorkQueueDataFromDataSet(ds);
                     }
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
+                    PromptFormEx.ExecuteExceptionPrompt(ex);
                 }
             }
         }
