@@ -72,9 +72,10 @@ namespace Product
 
         public static string Format(double value, int numCharsToDisplay, bool padWithInsignificantZeroes)
         {
-            // Uses the current culture's ToString, so the result depends on the device's decimal
-            // separator.
-            return Format(value.ToString(), numCharsToDisplay, padWithInsignificantZeroes);
+            // Formats with the invariant culture so the split at '.' finds the fraction, then shows
+            // the device's decimal separator.
+            return Format(value.ToString(System.Globalization.CultureInfo.InvariantCulture), numCharsToDisplay, padWithInsignificantZeroes)
+                .Replace(".", System.Globalization.NumberFormatInfo.CurrentInfo.NumberDecimalSeparator);
         }
     }
 }
