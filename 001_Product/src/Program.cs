@@ -425,8 +425,8 @@ namespace Product {
             if (FileSystem.GetDiskFreeSpaceEx(@"\flash", out freeBytesAvailable, out totalNumberOfBytes, out totalNumberOfFreeBytes))
             {
                 // Below 5,000,000 free bytes on flash the user must upload data; below 8,000,000 a
-                // warning is shown. Both paths exit with EXIT_FOR_DATA_TRANSFER, but start-up
-                // keeps running until Application.Exit takes effect.
+                // warning is shown. Both paths exit with EXIT_FOR_DATA_TRANSFER and stop start-up
+                // at once.
                 if (freeBytesAvailable < 5000000)
                 {
                     // Don't allow ANY storage - it is too low
@@ -448,7 +448,7 @@ namespace Product {
                     }
 
                     ExitWithCode(Ui.Constants.ExitCodes.EXIT_FOR_DATA_TRANSFER);
-
+                    return;
                 }
                 else if (freeBytesAvailable < 8000000)
                 {
@@ -469,6 +469,7 @@ namespace Product {
                     }
 
                     ExitWithCode(Ui.Constants.ExitCodes.EXIT_FOR_DATA_TRANSFER);
+                    return;
                 }
             }
 
@@ -907,6 +908,7 @@ namespace Product {
             Thread.Sleep(1000);
             
             bool running = false;
+            DataDll.TORDENIA_WFGGetRunState(out running);
             // We just detected that the WFG has overheated, and will recommend a shutdown
             if (running)
             {
@@ -1152,10 +1154,10 @@ namespace Product {
                         {
                             string manufacturerName = values[0];
                             string tags = values[1];
-                            // Keyed by the tags column, so a later line with the same tags
-                            // replaces an earlier manufacturer rather than adding a second one.
+                            // Keyed by the manufacturer name, so a later line with the same name
+                            // replaces the earlier tags rather than adding a second entry.
                             // Lines with other than two values are skipped.
-                            updatedList[tags] = manufacturerName;
+                            updatedList[manufacturerName] = tags;
                         }
                     }
                 }
@@ -1219,8 +1221,8 @@ namespace Product {
             SortedList<string, string> filteredList = new SortedList<string, string>(fullList.Count);
             foreach (KeyValuePair<string, string> entry in fullList)
             {
-                // The list passed in is keyed by the tags column and holds names as values, so Key
-                // here is the tags text and Value the manufacturer name.
+                // The list passed in is keyed by manufacturer name and holds tags as values, so Key
+                // here is the manufacturer name and Value the tags text.
                 string mfr = entry.Key.Trim();
                 if (mfr.Length > maxMfrNameLength)
                 {
@@ -1237,9 +1239,9 @@ namespace Product {
                     // "*-REMOVE".
                     if (prod == inclusionString || prod == starInclusionString)
                     {
-                        // SortedList.Add throws on a duplicate key, so two file entries that
-                        // normalize to the same name would abort the whole update.
-                        filteredList.Add(NormalizeManufacturerName(mfr), mfr);
+                        // Two file entries that normalize to the same name keep only the
+                        // one that sorts last.
+                        filteredList[NormalizeManufacturerName(mfr)] = mfr;
                         break;
                     }
                 }
