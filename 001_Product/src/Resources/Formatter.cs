@@ -96,8 +96,8 @@ namespace Product.Resources
         }
 
         /// <summary>
-        /// Ample and Reduced swap every "&amp;" in place, while Shortest also drops the word
-        /// characters joined to it.
+        /// Ample and Reduced swap every "&amp;" in place, while Shortest also drops the
+        /// whitespace around it.
         /// </summary>
         public static string ReplaceAndSymbol(string item, Spacing spacing)
         {
@@ -132,9 +132,9 @@ namespace Product.Resources
                 return item.Replace("&", replacement);
             }
 
-            // The pattern also takes the word characters on each side of "&", so "V&I" becomes
-            // just the replacement.
-            var reg = RegexCollection.Get(@"\w*\&\w*");
+            // The pattern also takes the whitespace on each side of "&", so "V & I" becomes
+            // "V", the replacement and "I" with no spacing between them.
+            var reg = RegexCollection.Get(@"\s*\&\s*");
             return reg.Replace(item, replacement);
         }
     }
