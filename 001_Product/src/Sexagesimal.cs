@@ -144,16 +144,13 @@ namespace Product
             // Parts are taken from the absolute value and the sign is kept apart, so every part is
             // non-negative. For example, -0.5 gives 0° with IsNegative set, which a signed degrees
             // field could not show.
-            double decimals = Math.Abs(decimalDegrees);
-            wholeDegrees = (int)decimals;
-            decimals -= wholeDegrees;
-
-            minutes = (int)(decimals * 60);
-            decimals -= (double)minutes / 60;
-
-            // Casts truncate, so seconds are never rounded up and stay 0..59. Floating error can
-            // drop one: 10.5125 gives 10° 30' 45” but may give 44”.
-            seconds = (int)(decimals * 3600);
+            // Whole seconds are counted once and then split, so no part carries floating error
+            // into the next. The cast truncates, so seconds are never rounded up and stay 0..59;
+            // the 1e-6 only absorbs floating error: 10.5125 gives 10° 30' 45”.
+            int totalSeconds = (int)(Math.Abs(decimalDegrees) * 3600 + 1e-6);
+            wholeDegrees = totalSeconds / 3600;
+            minutes = totalSeconds / 60 % 60;
+            seconds = totalSeconds % 60;
         }
                 
         #endregion
