@@ -138,11 +138,14 @@ namespace Product {
             this.Clear();
         }
         /// <summary>
-        /// The copy leaves out TestSetupKey, testingType, UsingWFG, IsIntegratedSiteTest,
-        /// HasRegisterTest, the probe wrap counts and SyncDemandToRealTime. A clone therefore gets
-        /// an empty key and the PHANTOM_LOAD testing type.
+        /// The copy leaves out UsingWFG, IsIntegratedSiteTest and HasRegisterTest.
         /// </summary>
         private SiteTestSetupInfo(SiteTestSetupInfo other) {
+            this.TestSetupKey = other.TestSetupKey;
+            this.testingType = other.testingType;
+            this.NumOfCtProbeWraps = other.NumOfCtProbeWraps;
+            this.NumOfBenchTopCtProbeWraps = other.NumOfBenchTopCtProbeWraps;
+            this.SyncDemandToRealTime = other.SyncDemandToRealTime;
             this.Name = other.Name;
             this.PhantomLoadSetupKey = other.PhantomLoadSetupKey;
             this.TestRevs = other.TestRevs;
