@@ -330,6 +330,10 @@ namespace Product.SmallForms
 				{
 					m_mtr.Save();
 				}
+				if( m_ctr != null )
+				{
+					m_ctr.Save();
+				}
 				this.Close();
 			}
 		}
