@@ -370,8 +370,17 @@ namespace Product.SmallForms
             else
             {
                 SiteInfo site = Program.Current.Site;
-                // Non-numeric Kt text throws here, because read-only mode has no catch.
-                float kt = Configuration.ConvertToInternalValueIfNeeded(Convert.ToSingle(txtKt.Text));
+                // Kt text that does not parse is reported and the form stays open.
+                float kt;
+                try
+                {
+                    kt = Configuration.ConvertToInternalValueIfNeeded(Convert.ToSingle(txtKt.Text));
+                }
+                catch (Exception exception)
+                {
+                    PromptFormEx.ExecuteExceptionPrompt(exception);
+                    return;
+                }
                 if (site.Kt != kt)
                 {
                     site.Kt = kt;
