@@ -723,7 +723,7 @@ namespace Product
 						new KeyValuePair<string, int>("A", (int)TestConst.Phase.A),
 						new KeyValuePair<string, int>("B", (int)TestConst.Phase.B),
 						new KeyValuePair<string, int>("C", (int)TestConst.Phase.C),
-						new KeyValuePair<string, int>("All", (int)TestConst.Phase.C),
+						new KeyValuePair<string, int>("All", (int)TestConst.Phase.All),
 					});
 				}
 
