@@ -179,6 +179,7 @@ namespace Product {
 					"ComponentTestRecord",
 					"CTBurdenMeasureMaster",
 					"CTTestDetail",
+					"CTTestMaster",
 					"DataTrendFile",
 					"Harmonic",
 					"MasterTestRecord",
@@ -190,6 +191,7 @@ namespace Product {
 					"PTTestMaster",
 					"RegisterTestMaster",
 					"StandardTestMaster",
+					"TransducerTestMaster",
 					"Waveform"
 				};
 			SqlCeConnection conn = Program.Database.OpenConnection;
@@ -403,6 +405,7 @@ namespace Product {
 				PowerMasterDataSet.PTTestDetailDataTable ptTestDetailTable = janitor.Add(new PowerMasterDataSet.PTTestDetailDataTable());
 
 				ItTestPoint[,] testPoints = Program.TestData.PtTests;
+				Program.TestData.ClearPtTests();
 				bool shouldGetTestMode = true;
 				float[] burdenArray = TestConst.PT_BURDEN_ARRAY;
 				int burdenCount = burdenArray.GetLength(0);
@@ -465,8 +468,8 @@ namespace Product {
 					if (ptInfo != null && st.GetAdbIndices(ptInfo, out iPrimaryAdbEntry, out iSecondaryAdbEntry, doBurdenOnly)) {
 						float measuredNpr = pt[iPhase].NameplateRatio;
 						// A zero nameplate ratio is replaced by the estimate taken from the first
-						// test point, as in the CT write.
-						if (measuredNpr == 0) { measuredNpr = testPoint[iPhase, 0].EstimatedCtNpr; }
+						// test point, from the PT table.
+						if (measuredNpr == 0) { measuredNpr = testPoint[iPhase, 0].EstimatedPtNpr; }
 						nprArray[iPhase] = measuredNpr;
 						AdbEntry primaryAdbEntry = null;
 						int primaryIdb = -1;
@@ -1331,6 +1334,7 @@ namespace Product {
 				}
 			} catch (Exception e) {
                 Debug.WriteLine(e.Message);
+                throw;
             }
 		}
 		public static void DeleteComponentData() {
