@@ -452,7 +452,8 @@ namespace Product
 
         // ImportCsv relies on this "Points:" row to size its arrays and to check that the row
         // count matches.
-        tw.WriteLine(@"""{0}"",{1}", POINT_COUNT_TOKEN, m_v.NumPoints);
+        int numPoints = m_v == null ? 0 : m_v.NumPoints;
+        tw.WriteLine(@"""{0}"",{1}", POINT_COUNT_TOKEN, numPoints);
         tw.WriteLine();
 
         // The header names three columns for each quantity. ImportCsv expects exactly this layout:
@@ -462,7 +463,7 @@ namespace Product
         try
         {
           // Iterate through the data and write it out.
-          for (int ix = 0; ; ix++)
+          for (int ix = 0; ix < numPoints; ix++)
           {
             String s = string.Format("{0},{1},{2},{3},{4},{5},{6}",
               ix + 1,
@@ -477,7 +478,7 @@ namespace Product
         }
         catch
         {
-          // Expect an exception to occur when the index gets out of bounds.
+          // An exception while writing ends the data rows.
         }
       }
     }
