@@ -24,14 +24,15 @@ namespace Product
 
             set
             {
-                // Changing the path only rebuilds the connection string; an already created
-                // connection keeps the old one, so the path must not change while it is open.
+                // Changing the path rebuilds the connection string and applies it to the cached
+                // connection, so the path must not change while it is open.
                 if (ExistingConnection.State!= ConnectionState.Closed)
                 {
                     throw new ApplicationException("Cannot change the database path until connection is closed");
                 }
 
                 SetDatabasePath(value);
+                m_connection.ConnectionString = m_connectionString;
             }
         }
 
