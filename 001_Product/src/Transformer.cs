@@ -165,6 +165,7 @@ namespace Product
 						ctInfo.NameplateRatio = SiteInfo.DBfloat(dr["NameplateRatio"]);
 						ctInfo.RatingFactor = SiteInfo.DBfloat(dr["RatingFactor"]);
 						ctInfo.AccuracyClass = CtPtAccuracyClassInfo.Load(SiteInfo.DBstring(dr["AccuracyClass"]));
+						ctInfo.DatabaseKey = dbk;
 					}
 				}
 			}
