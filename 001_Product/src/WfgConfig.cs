@@ -135,9 +135,8 @@ namespace Product
         public sealed class WfgWaveform
         {
             /// <summary>
-            /// The text that gets hashed is built from the arrays' ToString(), which gives the type
-            /// name rather than the element values. So two waveforms with the same NumHarmonics
-            /// produce the same CRC even when their harmonics differ.
+            /// The text that gets hashed is built from NumHarmonics and the element values of the
+            /// three arrays, so waveforms with different harmonics produce different text.
             /// </summary>
             public Crc32.Crc32Result Crc
             {
@@ -145,10 +144,19 @@ namespace Product
                 {
                     Crc32.Crc32Result crc = Crc32.Crc32Result.Empty;
                     string hash = string.Format("{0},{1},{2},{3}",
-                        NumHarmonics, IndexArray.ToString(), AmplitudeArray.ToString(), PhaseArray.ToString());
+                        NumHarmonics, JoinValues(IndexArray), JoinValues(AmplitudeArray), JoinValues(PhaseArray));
                     Crc32.Calc(ref crc, hash);
                     return crc;
                 }
+            }
+            private static string JoinValues<T>(T[] values)
+            {
+                StringBuilder sb = new StringBuilder();
+                foreach (T value in values)
+                {
+                    sb.Append(value).Append(';');
+                }
+                return sb.ToString();
             }
             public short NumHarmonics = 0;
             public short[] IndexArray;
@@ -170,38 +178,35 @@ namespace Product
                     return;
                 }
                 const int LINES_TO_SKIP = 5;
-                const int LINE_SIZE = 1000;
-                byte[] bytes = new byte[LINE_SIZE];
                 // The stream is never closed here, so the file handle stays open until it is
                 // finalized.
                 System.IO.FileStream file = System.IO.File.OpenRead(fileSpec);
+                System.IO.StreamReader reader = new System.IO.StreamReader(file);
                 // Skip first five lines.
                 for (int i = 0; LINES_TO_SKIP > i; ++i)
                 {
-                    file.Read(bytes, 0, LINE_SIZE);
+                    reader.ReadLine();
                 }
                 short waveformCount = 0;
-                string pattern = "[0-9]+, [0-9]+, [0-9]+";
+                string pattern = "([0-9]+), ([0-9]+), ([0-9]+)";
                 var phaseList = new List<ushort>();
                 var indexList = new List<short>();
                 var amplitudeList = new List<ushort>();
-                while (1 <= file.Read(bytes, 0, LINE_SIZE))
+                string line;
+                while (null != (line = reader.ReadLine()))
                 {
-                    // Regex.Split removes the matched text and returns the pieces around it. The
-                    // loop stops on the first block that does not split into exactly three pieces.
-                    string data = bytes.ToString();
-                    string[] split = System.Text.RegularExpressions.Regex.Split(data, pattern);
-                    if (3 != split.Length) break;
+                    // The loop stops on the first line that holds no "index, amplitude, phase"
+                    // triple.
+                    System.Text.RegularExpressions.Match match = System.Text.RegularExpressions.Regex.Match(line, pattern);
+                    if (!match.Success) break;
 
-                    indexList.Add(Convert.ToInt16(split[0]));
-                    amplitudeList.Add(Convert.ToUInt16(split[1]));
-                    // The phase list is filled from split[1], the same field used for the
-                    // amplitude.
-                    phaseList.Add(Convert.ToUInt16(split[1]));
+                    indexList.Add(Convert.ToInt16(match.Groups[1].Value));
+                    amplitudeList.Add(Convert.ToUInt16(match.Groups[2].Value));
+                    phaseList.Add(Convert.ToUInt16(match.Groups[3].Value));
 
                     ++waveformCount;
                 }
-                // NumHarmonics, and the lengths of all three arrays, equal the number of blocks
+                // NumHarmonics, and the lengths of all three arrays, equal the number of lines
                 // accepted.
                 NumHarmonics = waveformCount;
                 IndexArray = new short[waveformCount];
