@@ -583,7 +583,7 @@ namespace Renvaren.Controls.SmartGrid
 
 		public Cell GetCellAtPoint(int x, int y)
 		{
-			if (m_Cells == null)
+			if (m_Cells == null || m_Rows.Length == 0)
 				return null;
 			if (x >= GridWidth ||y >= GridHeight)
 				return null;
