@@ -42,8 +42,8 @@ namespace Renvaren.Controls.SmartGrid
 
 		/// <summary>
 		/// Style names go through their setters. Parent is still null here, so no layout update
-		/// occurs. Editing settings and Parent are not copied. GridLine and Alignment reset to
-		/// their defaults.
+		/// occurs. Editing settings and Parent are not copied. GridLine and Alignment are
+		/// copied.
 		/// </summary>
 		public Column(Column column)
 		{
@@ -57,8 +57,8 @@ namespace Renvaren.Controls.SmartGrid
 			AlternatingStyle = column.AlternatingStyle;
 			SelectionStyle = column.SelectionStyle;
 			m_bCustomizeCells = column.CustomizeCells;
-			m_bGridLine = true;
-			m_Alignment = Alignment.TopLeft;
+			m_bGridLine = column.m_bGridLine;
+			m_Alignment = column.m_Alignment;
 		}
 		
 		public CellEditType CellEdit
