@@ -2147,6 +2147,7 @@ namespace Renvaren.Controls.SmartGrid
             // this repaint has given the cell a position.
             if (this.m_bEditCellAfterRepaint)
             {
+                this.m_bEditCellAfterRepaint = false;
                 this.EditSelectedCell();
             }
             if (this.EditingTextBox.Visible)
@@ -2696,7 +2697,7 @@ namespace Renvaren.Controls.SmartGrid
                 {
                     this.m_dataSource = dataSource;
                 }
-                if (AutoColumns)
+                if (AutoColumns && (this.m_listManager != null))
                 {
                     PropertyDescriptorCollection itemProperties = this.m_listManager.GetItemProperties();
                     for (int i = 0; i < itemProperties.Count; i++)
