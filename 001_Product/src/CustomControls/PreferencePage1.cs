@@ -313,7 +313,7 @@ namespace Product.CustomControls
 
 		private void SetErrorLimits(System.Windows.Forms.ComboBox cbo, System.Windows.Forms.TextBox txt, float value)
 		{
-			txt.Text = value.ToString("F1");
+			txt.Text = value.ToString();
 			// If the value matches none of the fixed options, the combo box falls back to the 0
 			// entry so the text box value is used; the text is written first so it always holds
 			// the value.
