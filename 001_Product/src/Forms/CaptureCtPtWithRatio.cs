@@ -728,8 +728,10 @@ namespace Product.Forms
                     DataAcquisition.TestDataAvailable = true;
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                PromptFormEx.ExecuteExceptionPrompt(ex);
+                WaitState = State.TestComplete;
             }
         }
 
