@@ -506,8 +506,14 @@ namespace Product.Forms
 
                 if (BeginUpdateDisplay())
                 {
-                    UpdateDisplay();
-                    EndUpdateDisplay();
+                    try
+                    {
+                        UpdateDisplay();
+                    }
+                    finally
+                    {
+                        EndUpdateDisplay();
+                    }
                     // The data event is reset only after a completed update. A skipped signal
                     // leaves the event set to be handled again.
                     m_dataEvent.Reset();
