@@ -382,6 +382,8 @@ namespace Product.Forms
             }
 
             this.chkPt.Checked = loadPt;
+            this.chkSync.Checked = (row != null) && row.SyncDemandToRealTime;
+            this.chkCustomerLoadDemandTest.Checked = (row != null) && row.DoCustomerLoadwithDemand;
 
             UpdateSoftKeys();
             // Baseline taken after loading, so a freshly loaded record does not count as changed.
