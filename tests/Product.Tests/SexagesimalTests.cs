@@ -6,8 +6,11 @@ namespace Product.Tests
     public class SexagesimalTests
     {
         [Fact]
-        public void NegativeAngleKeepsItsSignApartAndTrimsZeroDegrees()
+        public void AngleShowsItsWholeSecondsAndKeepsItsSignApart()
         {
+            Assert.Equal("10° 30' 45”", new Sexagesimal(10.5125).ToString());
+            Assert.Equal(59, new Sexagesimal(30 + 59 / 60.0 + 59 / 3600.0).Seconds);
+
             Sexagesimal angle = new Sexagesimal(-0.5);
 
             Assert.True(angle.IsNegative);

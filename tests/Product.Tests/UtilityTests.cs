@@ -1,7 +1,10 @@
 using System;
 using System.Globalization;
 using System.IO;
+using System.Reflection;
 using System.Threading;
+using System.Threading.Tasks;
+using Product.CustomControls;
 using Utility;
 using Xunit;
 using static Product.Tests.FormHelpers;
@@ -10,8 +13,8 @@ namespace Product.Tests
 {
     public class UtilityTests
     {
-        // Numbers are written and read in the current culture; the tests fix it to one with a
-        // decimal point.
+        // Numbers are written and read in the current culture; the tests fix the culture they
+        // run in.
         private static void InCulture(string name, Action action)
         {
             CultureInfo saved = Thread.CurrentThread.CurrentCulture;
@@ -83,7 +86,7 @@ namespace Product.Tests
         }
 
         [Fact]
-        public void WaveformCrcTellsChangedWaveformsApart()
+        public void WaveformIsReadFromItsFileAndItsCrcTellsChangedWaveformsApart()
         {
             WfgConfig.WfgWaveform first = new WfgConfig.WfgWaveform();
             WfgConfig.WfgWaveform same = new WfgConfig.WfgWaveform();
@@ -93,6 +96,105 @@ namespace Product.Tests
             Assert.Equal(first.Crc, same.Crc);
             Assert.NotEqual(first.Crc, changed.Crc);
             Assert.NotEqual(Crc32.Crc32Result.Empty, first.Crc);
+
+            // Five header lines, then one "index, amplitude, phase" line per harmonic.
+            string header = "Harmonics\r\nWaveform 1\r\n\r\nHarmonic, Amplitude, Phase\r\n------\r\n";
+            string file = Path.GetTempFileName();
+            string louderFile = Path.GetTempFileName();
+            try
+            {
+                File.WriteAllText(file, header + "1, 32000, 0\r\n3, 5000, 90\r\n");
+                File.WriteAllText(louderFile, header + "1, 32000, 0\r\n3, 6000, 90\r\n");
+                WfgConfig.WfgWaveform read = new WfgConfig.WfgWaveform(file);
+                WfgConfig.WfgWaveform louder = new WfgConfig.WfgWaveform(louderFile);
+
+                Assert.Equal(2, read.NumHarmonics);
+                Assert.Equal(new short[] { 1, 3 }, read.IndexArray);
+                Assert.Equal(new ushort[] { 32000, 5000 }, read.AmplitudeArray);
+                Assert.Equal(new ushort[] { 0, 90 }, read.PhaseArray);
+                Assert.NotEqual(read.Crc, louder.Crc);
+            }
+            finally
+            {
+                File.Delete(file);
+                File.Delete(louderFile);
+            }
+        }
+
+        [Fact]
+        public void TrendAxisLabelIsCutToItsWidthInACultureWithADecimalComma()
+        {
+            InCulture("de-DE", () =>
+            {
+                Assert.Equal("0,3000", NumberFormatter.Format((double)0.3f, 6, false));
+            });
+        }
+
+        [Fact]
+        public void EmptyMeterTrendIsExportedWithNoPoints()
+        {
+            string file = Path.GetTempFileName();
+            try
+            {
+                Task export = Task.Run(() => MeterTrendData.CreateEmpty().ExportToCsv(file, "SITE 7", new DateTime(2025, 3, 4, 10, 30, 0)));
+                Assert.True(export.Wait(10000));
+                Assert.Contains("\"Points:\",0", File.ReadAllLines(file));
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
+
+        [Fact]
+        public void InputMovedToAnotherChannelKeepsItWhenItsOldChannelIsReused()
+        {
+            Func<string, InputLabel> label = name => (InputLabel)Activator.CreateInstance(typeof(InputLabel),
+                BindingFlags.Instance | BindingFlags.NonPublic, null, new object[] { name }, null);
+            AdbTable table = new AdbTable();
+            table.SetInputChannel(label("SIa"), 7);
+            table.SetInputChannel(label("SIa"), 10);
+            table.SetInputChannel(label("PIa"), 7);
+
+            Assert.Equal(10, table.GetInputChannel(label("SIa")));
+            Assert.Equal(7, table.GetInputChannel(label("PIa")));
+            Assert.Equal(new[] { 7, 10 }, table.ConfiguredChannels);
+        }
+
+        [Fact]
+        public void SignalSelectorRestoresOnlyAvailableSignalsAndAnEmptySelection()
+        {
+            using (DataTrendSignalSelector selector = new DataTrendSignalSelector())
+            {
+                // SV_A, SV_B and SV_C are 0x21, 0x22 and 0x23; SV_C is not available.
+                selector.StatusString = "MeasurementsAvailable=21,22;MeasurementsSelected=21,22,23";
+                Assert.Equal(new[] { TestConst.MeasurementId.SV_A, TestConst.MeasurementId.SV_B }, selector.SelectedSignals.MeasurementIds);
+
+                selector.StatusString = "MeasurementsAvailable=21;MeasurementsSelected=";
+                Assert.Empty(selector.SelectedSignals);
+                Assert.Equal("MeasurementsAvailable=21; MeasurementsSelected=", selector.StatusString);
+            }
+        }
+
+        [Fact]
+        public void CompressedTrendStartsEachPixelWithTheValueAtItsEdge()
+        {
+            // 41 points of y = 10 x, half way between whole x, on 5 pixels of 10 x each.
+            SelectedSignalList signals = new SelectedSignalList();
+            signals.Add(TestConst.MeasurementId.SV_A, "SVa");
+            DataTrendView view = new DataTrendView(signals, 5);
+            view.BeginProcessing(0, 41, 0, 40, 0.05, 0.05, new float[] { 200 });
+            for (int k = 0; k <= 40; k++)
+            {
+                view.Process(k + 0.5f, new float[] { 10 * (k + 0.5f) });
+            }
+            view.EndProcessing();
+
+            // First, min, max and final of each pixel; pixel 1 starts at x = 10.
+            float[] y = view.SignalArray[0].Y;
+            Assert.Equal(100f, y[4], 3);
+            Assert.Equal(100f, y[5], 3);
+            Assert.Equal(200f, y[8], 3);
         }
 
         [Fact]
