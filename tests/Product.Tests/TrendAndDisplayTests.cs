@@ -313,6 +313,23 @@ namespace Product.Tests
             Assert.Equal(0, events);
         }
 
+        [Fact]
+        public void TrendFileOfFewerThanFiveRecordsIsReadAndGraphed()
+        {
+            long records = -1;
+            float[] graphed = null;
+            OnTrendGraphs("IntervalLength=1;EventHighRatio=0.05;EventLowRatio=0.05;MeasurementsAvailable=21;MeasurementsSelected=21",
+                3, (record, field) => field > 0 ? 0f : 120f + record, delegate(Form f)
+                {
+                    records = ((DataTrendFileReader)Field(f, "m_reader")).NumRecords;
+                    DataTrendView view = ((DataTrendDisplayGraph)Field(f, "fullGraph")).View;
+                    graphed = new float[view.NumPointsInMemory];
+                    Array.Copy(view.SignalArray[0].Y, graphed, graphed.Length);
+                });
+            Assert.Equal(3, records);
+            Assert.Equal(new[] { 120f, 121f }, graphed);
+        }
+
         /// <summary>
         /// Runs action on a database of its own in place of the program's, and puts the
         /// program's configuration file back afterwards.
@@ -349,29 +366,41 @@ namespace Product.Tests
             }
         }
 
-        [Fact]
-        public void TransducerTestFromTheMainMenuStoresTheRegistrationOfTheInputWorkedBackFromItsOutput()
+        /// <summary>
+        /// Adds a four-wire wye site to the database and makes it the current one, as the meter
+        /// testing menu asks.
+        /// </summary>
+        private static void SelectSite()
         {
-            // 0 to 500 W in gives 4 to 20 mA out, so the 12 mA read stands for 250 W. The analyzer
-            // measures 3 x 120 V x 0.7 A = 252 W: the transducer registers 250 / 252 = 99.21 %,
-            // an error of -0.79 %.
+            InstallServiceTypes();
+            long siteKey = DatabaseKey.Generate().Value;
+            NonQuery(string.Format(CultureInfo.InvariantCulture,
+                "INSERT INTO SiteDescription (SiteID, SiteDescription_Key, Customer, MeterForm, Service, ServiceTypeFileName, Enabled, LastModified) "
+                + "VALUES ('SITE-TX', {0}, 'Customer', '16', '4W-WYE', 'S000F16.SRV', 1, '2025-01-01 00:00:00')", siteKey));
+            Program.Current.Site = SiteInfo.Load(new DatabaseKey(siteKey), null);
+        }
+
+        [Theory]
+        [InlineData(0, 500, "99.21%", 99.206, -0.794)]
+        [InlineData(127, 377, "100.00%", 100.0, 0.0)]
+        public void TransducerTestFromTheMainMenuStoresTheRegistrationOfTheInputWorkedBackFromItsOutput(
+            int inputLow, int inputHigh, string shown, double registration, double error)
+        {
+            // 0 to 500 W in gives 4 to 20 mA out, so the 12 mA read stands for 250 W (for 127 to
+            // 377 W, 127 + 125 = 252 W). The analyzer measures 3 x 120 V x 0.7 A = 252 W: the
+            // transducer registers 250 / 252 = 99.21 %, an error of -0.79 % (or 100 % and 0 %).
             OnDevice("VoltageA=120\nVoltageB=120\nVoltageC=120\nCurrentA=0.7\nCurrentB=0.7\nCurrentC=0.7\n"
                 + "CurrentAngleA=0\nCurrentAngleB=240\nCurrentAngleC=120\nVoltageHarmonics=\nCurrentHarmonics=\nAuxCurrent=12\n", delegate
             {
                 OnDatabase(delegate
                 {
-                    InstallServiceTypes();
-                    long siteKey = DatabaseKey.Generate().Value;
-                    NonQuery(string.Format(CultureInfo.InvariantCulture,
-                        "INSERT INTO SiteDescription (SiteID, SiteDescription_Key, Customer, MeterForm, Service, ServiceTypeFileName, Enabled, LastModified) "
-                        + "VALUES ('SITE-TX', {0}, 'Customer', '16', '4W-WYE', 'S000F16.SRV', 1, '2025-01-01 00:00:00')", siteKey));
+                    SelectSite();
                     long transducerKey = DatabaseKey.Generate().Value;
                     NonQuery(string.Format(CultureInfo.InvariantCulture,
                         "INSERT INTO Transducer (Transducer_Key, Manufacturer, Model, ServiceTypeFileName, InputType, OutputType, InputMin, InputMax, "
-                        + "OutputMin, OutputMax, TestVoltage, LastModified, Enabled) VALUES ({0}, 'Acme', 'TX-1', 'S000F16.SRV', 'W', 'mA', 0, 500, 4, 20, 0, "
-                        + "'2025-01-01 00:00:00', 1)", transducerKey));
-                    Program.Current.Site = SiteInfo.Load(new DatabaseKey(siteKey), null);
-                    string registration = null;
+                        + "OutputMin, OutputMax, TestVoltage, LastModified, Enabled) VALUES ({0}, 'Acme', 'TX-1', 'S000F16.SRV', 'W', 'mA', {1}, {2}, 4, 20, 0, "
+                        + "'2025-01-01 00:00:00', 1)", transducerKey, inputLow, inputHigh));
+                    string registrationShown = null;
 
                     using (MnuMain menu = new MnuMain())
                     {
@@ -383,8 +412,8 @@ namespace Product.Tests
                             {
                                 // The values last used are offered: the user types the transducer's.
                                 ((TextBox)Field(setup, "txtSerialNumber")).Text = "SN 1";
-                                ((TextBox)Field(setup, "txtInputLow")).Text = "0";
-                                ((TextBox)Field(setup, "txtInputHigh")).Text = "500";
+                                ((TextBox)Field(setup, "txtInputLow")).Text = inputLow.ToString(CultureInfo.InvariantCulture);
+                                ((TextBox)Field(setup, "txtInputHigh")).Text = inputHigh.ToString(CultureInfo.InvariantCulture);
                                 ((TextBox)Field(setup, "txtOutputLow")).Text = "4";
                                 ((TextBox)Field(setup, "txtOutputHigh")).Text = "20";
                                 ((ComboBox)Field(setup, "cboInput")).Text = "W";
@@ -395,7 +424,7 @@ namespace Product.Tests
                             // stops it and F6 is then Done.
                             new Step("TransducerTestForm", 1500, delegate(Form test)
                             {
-                                registration = ((Label)Field(test, "lblRegValue")).Text;
+                                registrationShown = ((Label)Field(test, "lblRegValue")).Text;
                                 Press(test, Keys.F1);
                                 Press(test, Keys.F6);
                             }),
@@ -403,7 +432,7 @@ namespace Product.Tests
                             new Step("MnuMain", 0, delegate(Form main) { main.Close(); }));
                     }
 
-                    Assert.Equal("99.21%", registration);
+                    Assert.Equal(shown, registrationShown);
                     DataTable stored = new DataTable();
                     using (System.Data.SqlServerCe.SqlCeDataAdapter adapter = new System.Data.SqlServerCe.SqlCeDataAdapter(
                         "SELECT m.Registration, m.Error, m.TransducerMeasured, m.PowermasterMeasured, m.InputType, c.CompSN, c.ComponentType "
@@ -415,14 +444,52 @@ namespace Product.Tests
                     Program.Database.Close();
                     Assert.Equal(1, stored.Rows.Count);
                     DataRow row = stored.Rows[0];
-                    Assert.Equal(99.206, Convert.ToDouble(row["Registration"]), 3);
-                    Assert.Equal(-0.794, Convert.ToDouble(row["Error"]), 3);
+                    Assert.Equal(registration, Convert.ToDouble(row["Registration"]), 3);
+                    Assert.Equal(error, Convert.ToDouble(row["Error"]), 3);
                     Assert.Equal(12.0, Convert.ToDouble(row["TransducerMeasured"]), 3);
                     Assert.Equal(252.0, Convert.ToDouble(row["PowermasterMeasured"]), 3);
                     Assert.Equal(new object[] { "W", "SN 1", 8 }, new object[] { row["InputType"], row["CompSN"], Convert.ToInt32(row["ComponentType"]) });
                     Assert.False(DataAcquisition.Busy);
                 });
             });
+        }
+
+        [Fact]
+        public void TransducerTestStartedWithNoTransducerToChooseAsksForOneAndStaysOpen()
+        {
+            OnDevice("AuxCurrent=12\n", () => OnDatabase(delegate
+            {
+                SelectSite();
+                // The database's default transducer goes, so there is none to choose.
+                NonQuery("DELETE FROM Transducer");
+                string[] asked = null;
+                using (MnuMain menu = new MnuMain())
+                {
+                    WhileShown(delegate { menu.ShowDialog(false); },
+                        Choose("MnuMain", Text("MeterTesting")),
+                        Choose("MnuMeterTesting", Text("TransducerTest")),
+                        Choose("MnuTransducerTesting", Text("TransducerTest")),
+                        new Step("frmTransducerTest", 0, delegate(Form setup)
+                        {
+                            ((TextBox)Field(setup, "txtSerialNumber")).Text = "SN 1";
+                            ((TextBox)Field(setup, "txtInputLow")).Text = "0";
+                            ((TextBox)Field(setup, "txtInputHigh")).Text = "500";
+                            ((TextBox)Field(setup, "txtOutputLow")).Text = "4";
+                            ((TextBox)Field(setup, "txtOutputHigh")).Text = "20";
+                            Press(setup, Keys.F6);
+                        }),
+                        new Step("PromptForm", 0, delegate(Form prompt)
+                        {
+                            asked = new[] { prompt.Text, ((Ui.PromptForm)prompt).Message };
+                            Press(prompt, Program.SmallScreen ? Keys.F4 : Keys.F6);
+                        }),
+                        // Answered, the prompt leaves the setup open.
+                        new Step("frmTransducerTest", 0, delegate(Form setup) { setup.Close(); }),
+                        new Step("MnuMeterTesting", 0, delegate(Form meterTesting) { Press(meterTesting, Keys.Escape); }),
+                        new Step("MnuMain", 0, delegate(Form main) { main.Close(); }));
+                }
+                Assert.Equal(new[] { Text("MissingInformation"), string.Format(Text("PleaseEnterValueForItem"), Text("Transducer")) }, asked);
+            }));
         }
 
         [Fact]
