@@ -397,19 +397,24 @@ namespace Product.Tests
         }
 
         [Fact]
-        public void MeterEditorStoresTheTypeASiteTestReadsAndKeepsTheVoltageOnAnEdit()
+        public void MeterEditorStoresTheTypeASiteTestReadsAndKeepsTheVoltageAndStyleOnAnEdit()
         {
-            // A self-contained meter of 57.7 V, Kt 1.2 and class 0.5; then its catalog number is
-            // edited and saved.
+            Configuration.MeteringType = Configuration.METERING_TYPE_ANSI;
+
+            // A self-contained IEC meter of 57.7 V, Kt 1.2 and class 0.5 on an ANSI unit; then,
+            // in the editor opened again, its catalog number is edited and saved.
             QuickEdit("MeterEditor",
                 Key("frmMeterEditor", Keys.F3),
                 On("frmMeterEditor", Write("cboManufEditor", "Acme")),
                 On("frmMeterEditor", Write("txtModel", "A-100")),
                 On("frmMeterEditor", Write("cboAccClassEditor", "0.5")),
                 On("frmMeterEditor", Pick("cboType", "SC")),
+                On("frmMeterEditor", Pick("cboStyle", "IEC")),
                 On("frmMeterEditor", Write("cboVoltage", "57.7V")),
                 On("frmMeterEditor", Write("txtKt", "1.2")),
                 Key("frmMeterEditor", Keys.F6),
+                Key("frmMeterEditor", Keys.Escape));
+            QuickEdit("MeterEditor",
                 On("frmMeterEditor", Focus("A-100")),
                 Key("frmMeterEditor", Keys.F4),
                 On("frmMeterEditor", Write("txtCatNum", "CAT-2")),
@@ -427,6 +432,7 @@ namespace Product.Tests
             Assert.Equal("CAT-2", meter.CatalogNumber);
             Assert.Equal(57.7f, meter.Voltage);
             Assert.Equal("SC", meter.Type);
+            Assert.Equal(Configuration.METERING_TYPE_IEC, meter.Style);
 
             // A site with this meter and no Kt of its own is tested with the meter's Kt and class.
             InstallServiceTypes();
@@ -469,6 +475,13 @@ namespace Product.Tests
                 Assert.Equal("C-1", acme.Model);
                 Assert.Equal("K-1", acme.CatalogNumber);
                 Assert.Equal(80, ((PowerMasterDataSet.CTRow)table.Select("Manufacturer = 'Bolt CT'")[0]).NameplateRatio);
+                // The CT list the site editor shows: each column set apart by " | ", as in its caption.
+                List<string> items = new List<string>();
+                foreach (DatabaseKeyList.Entry entry in adapter.GetCtList(true, false).Entries)
+                {
+                    items.Add(entry.HumanReadableKey);
+                }
+                Assert.Equal(new[] { "Acme CT | C-1 | K-1 |  5", "Bolt CT | C-2 |     | 80" }, items.ToArray());
             }
 
             QuickEdit("CtEditor",
@@ -484,6 +497,35 @@ namespace Product.Tests
             Assert.EndsWith("|5", shown[0]);
             Assert.EndsWith("|80", shown[1]);
             Assert.Equal("80", shownRatio);
+        }
+
+        [Fact]
+        public void CtEditorWithTheOneToOneDivisorRefusesARatioTooLargeToStore()
+        {
+            Configuration.NameplateRatioDivisor = 1;
+            List<string> prompts = new List<string>();
+
+            // The ratio is stored twenty times over: 2000 does not fit and is refused, 1000 is
+            // then stored.
+            QuickEdit("CtEditor",
+                Key("frmCtEditor", Keys.F3),
+                On("frmCtEditor", Write("cboManufEditor", "Acme CT")),
+                On("frmCtEditor", Write("txtModelEditor", "C-1")),
+                On("frmCtEditor", Write("txtNameplateRatioEditor", "2000")),
+                Key("frmCtEditor", Keys.F6),
+                Answer(prompts, RightKey),
+                On("frmCtEditor", Write("txtNameplateRatioEditor", "1000")),
+                Key("frmCtEditor", Keys.F6),
+                Key("frmCtEditor", Keys.Escape));
+
+            Assert.Single(prompts);
+            using (PowerMasterDataSet.CTDataTable table = new PowerMasterDataSet.CTDataTable())
+            using (TordeniaCtTableAdapter adapter = Program.Database.CtTableAdapter)
+            {
+                adapter.FillAll(table);
+                Assert.Equal(1, table.Rows.Count);
+                Assert.Equal(20000, ((PowerMasterDataSet.CTRow)table.Rows[0]).NameplateRatio);
+            }
         }
 
         [Fact]
@@ -860,6 +902,55 @@ namespace Product.Tests
                 PowerMasterDataSet.TestSetupRow row = (PowerMasterDataSet.TestSetupRow)table.Select("Name = 'Three A'")[0];
                 Assert.True(row.HasCustomerLoadTest);
                 Assert.Equal(6, row.TestRevs);
+            }
+        }
+
+        [Fact]
+        public void SiteTestEditorsShowAndKeepTheDemandFlagsOfAStoredSetup()
+        {
+            // A setup whose customer load test runs with demand, synced to real time.
+            QuickEdit("IntegratedSiteTest",
+                Key("frmIntegratedSiteTestSetup", Keys.F2),
+                On("frmIntegratedSiteTestSetup", delegate(Form f)
+                {
+                    Field<TextBox>(f, "txtSiteTestSetup").Text = "Demand";
+                    Field<CheckBox>(f, "chkCustomerLoad").Checked = true;
+                    Field<CheckBox>(f, "chkCustomerLoadDemandTest").Checked = true;
+                    Field<CheckBox>(f, "chkSync").Checked = true;
+                }),
+                Key("frmIntegratedSiteTestSetup", RightKey),
+                Key("frmIntegratedSiteTestSetup", RightKey));
+
+            // Each editor, opened afresh, shows both flags of the picked setup and keeps them
+            // when the setup is edited and left with Save and Exit.
+            foreach (string form in new[] { "frmIntegratedSiteTestSetup", "frmIntegratedSiteTestSetup3Series" })
+            {
+                bool threeSeries = form.EndsWith("3Series");
+                if (threeSeries)
+                {
+                    UseDevice("HasWfg=1\nIsSmallScreen=0\nIsThreeSeries=1\n");
+                }
+                bool[] shown = null;
+                QuickEdit("IntegratedSiteTest",
+                    On(form, Pick("cboSiteTestSetup", "Demand")),
+                    On(form, delegate(Form f)
+                    {
+                        shown = new[] { Field<CheckBox>(f, "chkCustomerLoadDemandTest").Checked, Field<CheckBox>(f, "chkSync").Checked };
+                    }),
+                    Key(form, Keys.F1),
+                    On(form, delegate(Form f) { Field<TextBox>(f, "txtTestRevs").Text = threeSeries ? "8" : "7"; }),
+                    Key(form, Keys.Escape),
+                    Key("PromptForm", RightKey));
+
+                Assert.Equal(new[] { true, true }, shown);
+                using (PowerMasterDataSet.TestSetupDataTable table = new PowerMasterDataSet.TestSetupDataTable())
+                using (TordeniaTestSetupTableAdapter adapter = Program.Database.TestSetupTableAdapter)
+                {
+                    adapter.FillAll(table);
+                    PowerMasterDataSet.TestSetupRow row = (PowerMasterDataSet.TestSetupRow)table.Select("Name = 'Demand'")[0];
+                    Assert.Equal(threeSeries ? 8 : 7, row.TestRevs);
+                    Assert.Equal(new[] { true, true }, new[] { row.DoCustomerLoadwithDemand, row.SyncDemandToRealTime });
+                }
             }
         }
     }
