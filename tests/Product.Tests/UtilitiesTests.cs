@@ -255,6 +255,9 @@ namespace Product.Tests
         {
             StartAnalyzer("");
             Assert.NotEqual(0.015f, Configuration.HarmonicsMinThresholdRatio);
+            Configuration.LoadBoxLogging = true;
+            Configuration.MeterTestErrorLimits = 0.25f;
+            Configuration.Write();
 
             Run(() => ChooseIn<MnuConfiguration>(Text("UserPreferences")),
                 On("frmUserPreferences", Write("txtHarmMinPercent", "1.5")),
@@ -264,20 +267,62 @@ namespace Product.Tests
             Configuration.Read();
             Assert.Equal(0.015f, Configuration.HarmonicsMinThresholdRatio, 5);
             Assert.Contains("HarmonicsMinThreshold", File.ReadAllText(ConfigFile));
+            // What the user left alone is saved as it was.
+            Assert.True(Configuration.LoadBoxLogging);
+            Assert.Equal(0.25f, Configuration.MeterTestErrorLimits, 5);
         }
 
         [Fact]
         public void SmallScreenPreferencesKeepTheWarmupTimeInItsRange()
         {
             StartAnalyzer("IsSmallScreen=true\n");
+            Configuration.LoadBoxLogging = true;
+            Configuration.MeterTestErrorLimits = 0.25f;
+            Configuration.Write();
 
             Run(() => ChooseIn<MnuConfiguration>(Text("UserPreferences")),
                 On("frmUserPreferences", Write("txtMeterWarmupSeconds", "5000")),
                 Key("frmUserPreferences", Keys.F4));
 
-            // More than the 1800 seconds allowed is saved as 1800.
+            // More than the 1800 seconds allowed is saved as 1800; what the user left alone is
+            // saved as it was.
             Configuration.Read();
             Assert.Equal(1800, Configuration.MeterWarmupSeconds);
+            Assert.True(Configuration.LoadBoxLogging);
+            Assert.Equal(0.25f, Configuration.MeterTestErrorLimits, 5);
+        }
+
+        [Theory]
+        [InlineData("", 5, Keys.F6, Keys.F3)]
+        [InlineData("IsSmallScreen=true\n", 2, Keys.F4, Keys.F2)]
+        public void PreferencesAreNotSavedWithoutALoadTypeCode(string screen, int pagesToCodes, Keys save, Keys discard)
+        {
+            StartAnalyzer(screen);
+            int codes = Count("LoadTypeCodes");
+            Assert.True(codes > 0);
+
+            // With every code removed from the list, Save asks for one and keeps them.
+            Run(() => ChooseIn<MnuConfiguration>(Text("UserPreferences")),
+                On("frmUserPreferences", f =>
+                    {
+                        Find<TextBox>(f, "txtMeterWarmupSeconds").Text = "30";
+                        for (int i = 0; i < pagesToCodes; i++)
+                        {
+                            Press(f, Keys.F2);
+                        }
+                        Renvaren.Controls.SmartGrid.SmartGrid grid = Find<Renvaren.Controls.SmartGrid.SmartGrid>(f, "grdLoadTypes");
+                        for (int i = 0; i < codes; i++)
+                        {
+                            grid.ActivateCell(0, 0);
+                            Press(f, Keys.F1);
+                        }
+                        Press(f, save);
+                    }),
+                Prompt(Text("YouMustDefine"), save),
+                CloseForm("frmUserPreferences"),
+                Prompt(Text("SavePromptMessage"), discard));
+
+            Assert.Equal(codes, Count("LoadTypeCodes"));
         }
 
         [Fact]
@@ -416,6 +461,9 @@ namespace Product.Tests
             StartAnalyzer("");
             AddSiteWithSession("SITE-1");
             Assert.Equal(1, Count("MasterTestRecord"));
+            NonQuery("INSERT INTO CTTestMaster (CTTestMaster_Key, MasterTestRecord_Key, DateTime, Phase, PrimaryProbe, PrimaryProbeSN, SecondaryProbe, SecondaryProbeSN, CTTestMode) " +
+                "SELECT 2, MasterTestRecord_Key, '2025-01-01', 'A', '', '', '', '', 0 FROM MasterTestRecord");
+            NonQuery("INSERT INTO TransducerTestMaster (TransducerTestMaster_Key, MasterTestRecord_Key) SELECT 3, MasterTestRecord_Key FROM MasterTestRecord");
 
             // Cancel keeps everything.
             Run(() => ChooseIn<MnuSystem>(Text("DeleteTestData")),
@@ -426,6 +474,8 @@ namespace Product.Tests
                 Prompt(Text("PleaseConfirmDeleteAllTest"), Keys.F6),
                 Prompt(Text("DoneDeletingAllTest"), Keys.F6));
             Assert.Equal(0, Count("MasterTestRecord"));
+            Assert.Equal(0, Count("CTTestMaster"));
+            Assert.Equal(0, Count("TransducerTestMaster"));
             Assert.Equal(1, Count("SiteDescription"));
 
             Run(() => ChooseIn<MnuSystem>(Text("DeleteSiteAndTestData")),
@@ -594,6 +644,51 @@ namespace Product.Tests
             Assert.Equal(Text("TestComplete"), notice);
         }
 
+        [Fact]
+        public void LoadBoxCalibrationCheckListsTheTestsInTheCalibrationFolder()
+        {
+            StartAnalyzer("");
+            string tests = Forms.SetupSingleCalCheck.CALIBRATION_TESTS_DIRECTORY;
+            Assert.False(Directory.Exists(tests));
+            m_removeAfter.Add(tests);
+            Directory.CreateDirectory(tests);
+            File.WriteAllText(Path.Combine(tests, "abc.csv"), "ABC\n120,120,120,0,240,120,2,2,2,0,240,120,5\n");
+            File.WriteAllText(Path.Combine(tests, "empty.csv"), "");
+            List<string> listed = new List<string>();
+
+            // The empty file is left out.
+            Run(() => ChooseIn<MnuCalibration>(Text("AutoCalibrationCheckLoadBox")),
+                On("SetupSingleCalCheck", f =>
+                    {
+                        foreach (object item in Find<ComboBox>(f, "wfgTestSetup").Items)
+                        {
+                            listed.Add(item.ToString());
+                        }
+                        f.Close();
+                    }));
+
+            Assert.Equal(new[] { "ABC" }, listed.ToArray());
+        }
+
+        [Fact]
+        public void LoadBoxCalibrationCheckOnTheThirdPanelKeepsTheScreenResponsive()
+        {
+            StartAnalyzer("");
+            string file = Path.Combine(m_folder, "abc.csv");
+            string test = "120,120,120,0,240,120,2,2,2,0,240,120,5\n";
+            File.WriteAllText(file, "ABC\n" + test + test + test);
+            Forms.SetupSingleCalCheck.SingleCalCheckConfig config = new Forms.SetupSingleCalCheck.SingleCalCheckConfig(
+                TestConst.EnergyTestMode.Wh, 30, 1f, true, true, file, "ABC", 2);
+            using (Forms.CapturePhantomCalCheck capture = new Forms.CapturePhantomCalCheck(config))
+            {
+                // With the third test current and none running, a tick of the driver is quick.
+                typeof(Forms.CapturePhantomCalCheck).GetField("m_currentTestIndex", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(capture, 2);
+                System.Diagnostics.Stopwatch tick = System.Diagnostics.Stopwatch.StartNew();
+                typeof(Forms.CapturePhantomCalCheck).GetMethod("tmrDriver_Tick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(capture, new object[] { null, EventArgs.Empty });
+                Assert.InRange(tick.ElapsedMilliseconds, 0, 1000);
+            }
+        }
+
         private static bool Done(Form f)
         {
             return NotificationOf(f).StartsWith(Text("TestComplete"));
@@ -673,6 +768,13 @@ namespace Product.Tests
 
                 Assert.Equal(new[] { "GET /Authenticate", "GET /UserPreferences", "GET /WorkQueue", "GET /SiteData/?siteId=12&siteId=40" },
                     server.Requests.ToArray());
+
+                // Site data that cannot be read is reported, and what is stored stays.
+                siteData = "<WorkQueue";
+                Run(() => ChooseIn<MnuConfiguration>(Text("DownloadWorkQueue")),
+                    Prompt(Text("ThisProcessWillDeleteAllSiteAndTestData"), Keys.F6),
+                    Key("frmSelectWorkQueue", Keys.F6),
+                    Prompt("XmlException", Keys.F6));
             }
             // The queue's site replaced the old one, and the server's preferences were taken.
             DataTable stored = new DataTable();
