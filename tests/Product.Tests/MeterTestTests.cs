@@ -105,16 +105,16 @@ namespace Product.Tests
         }
 
         /// <summary>
-        /// A site of service type S000F09 (4-wire wye) with the given meter and Kt, its test
-        /// session started, made the current site as Select Site does.
+        /// A site of service type S000F09 (4-wire wye) with the given meter, Kt and stored test
+        /// setup (0 for none), its test session started, made the current site as Select Site does.
         /// </summary>
-        private static SiteInfo SelectSite(string siteId, DatabaseKey meterKey, float kt)
+        private static SiteInfo SelectSite(string siteId, DatabaseKey meterKey, float kt, long testSetupKey = 0)
         {
             long key = DatabaseKey.Generate().Value;
             NonQuery(string.Format(CultureInfo.InvariantCulture,
                 "INSERT INTO SiteDescription (SiteID, SiteDescription_Key, Customer, Meter_Key, MeterSN, MeterNumber, " +
-                "MeterForm, Service, ServiceTypeFileName, Kt, Enabled, LastModified) VALUES ('{0}', {1}, 'Customer', {2}, 'SN-1', " +
-                "'M-1', '9', '4W-WYE', 'S000F09.SRV', {3}, 1, '2025-01-01 00:00:00')", siteId, key, meterKey.Value, kt));
+                "MeterForm, Service, ServiceTypeFileName, Kt, Enabled, LastModified, TestSetup_Key) VALUES ('{0}', {1}, 'Customer', {2}, 'SN-1', " +
+                "'M-1', '9', '4W-WYE', 'S000F09.SRV', {3}, 1, '2025-01-01 00:00:00', {4})", siteId, key, meterKey.Value, kt, testSetupKey));
             SiteInfo site = SiteInfo.Load(new DatabaseKey(key), null);
             MasterTestRecordInfo session = MasterTestRecordInfo.Create(site);
             session.Save();
@@ -176,6 +176,22 @@ namespace Product.Tests
         private static bool LoadBoxIsOn(Form form)
         {
             return Field(form, "m_condition").ToString() == "On";
+        }
+
+        /// <summary>
+        /// The form has a soft key on for the given function key.
+        /// </summary>
+        private static bool KeyIsOn(Form form, Keys key)
+        {
+            foreach (object softKey in (System.Collections.IEnumerable)Field(((Ui.FullScreenForm)form).SoftKeys, "m_keys"))
+            {
+                Type type = softKey.GetType();
+                if ((Keys)type.GetField("Key").GetValue(softKey) == key && (bool)type.GetField("Enabled").GetValue(softKey))
+                {
+                    return true;
+                }
+            }
+            return false;
         }
 
         #endregion
@@ -330,6 +346,7 @@ namespace Product.Tests
             Assert.Equal(1, interval);
 
             string actual = null, registration = null;
+            System.Threading.Thread watcher = null;
             using (Forms.CapturePhantomLoadDemandTest capture = new Forms.CapturePhantomLoadDemandTest(amps, interval))
             {
                 DialogResult result = Run(() => capture.ShowDialog(),
@@ -340,10 +357,13 @@ namespace Product.Tests
                     {
                         actual = Find<Label>(f, "lblActualDemand").Text;
                         registration = Find<Label>(f, "lblRegistration").Text;
+                        watcher = (System.Threading.Thread)Field(f, "th");
                     }),
                     Key("CapturePhantomLoadDemandTest", Keys.F6));
                 Assert.Equal(DialogResult.OK, result);
             }
+            // The socket watcher of the test ends with it.
+            Assert.True(watcher.Join(2000));
             // 3 x 120 V x 5 A = 1.8 kW over the interval; the meter shows 1.75 kW, so it
             // registers 100 x 1.8 / 1.75 = 102.857 %.
             Assert.Equal("1.80000", actual);
@@ -413,19 +433,42 @@ namespace Product.Tests
             // The customer's load: 120 V and 5 A in phase on each phase; the meter gives a pulse
             // per 0.5 Wh and runs 0.3 % fast.
             StartAnalyzer(0.5f, 0.3f, "");
-            SiteInfo site = SelectSite("SITE-CL", AddMeter("C1", 0.5f, 0.5f), 0.5f);
+            // The site's stored setup: 2 revs, and its demand test, not chosen, kept to the clock.
+            long setupKey = DatabaseKey.Generate().Value;
+            NonQuery(string.Format(CultureInfo.InvariantCulture,
+                "INSERT INTO TestSetup (TestSetup_Key, Name, TestRevs, DemandInterval, TestTime, HasCTTest, HasPTTest, LastModified, " +
+                "HasPhantomLoadTest, HasCustomerLoadTest, DoCustomerLoadwithDemand, SyncDemandToRealTime, EnergyTestMode) " +
+                "VALUES ({0}, 'CL', 2, 15, 0, 0, 0, '2025-01-01 00:00:00', 0, 1, 0, 1, 2)", setupKey));
+            SiteInfo site = SelectSite("SITE-CL", AddMeter("C1", 0.5f, 0.5f), 0.5f, setupKey);
+            bool changesShown = true, resetOn = true, synchronized = false;
+            string testTime = null, units = null;
 
             using (MnuMeterTesting menu = new MnuMeterTesting())
             {
                 menu.SelectedIndex = IndexOfItem(menu, Text("CustomerLoadTest"));
                 Run(() => menu.ShowDialog(false),
                     Key("MnuMeterTesting", Keys.Return),
+                    On("frmCustomerLoad", delegate(Form f)
+                    {
+                        changesShown = Find<Label>(f, "lblChanges").Visible;
+                        resetOn = KeyIsOn(f, Keys.F3);
+                        testTime = Find<Label>(f, "lblTestTime").Text;
+                        units = Find<Label>(f, "lblTestTimeUnits").Text;
+                        synchronized = Find<CheckBox>(f, "chkSynchronize").Checked;
+                    }),
                     On("frmCustomerLoad", Write("txtRevs", "5")),
                     Key("frmCustomerLoad", Keys.F6),
                     When("PulseForm", PreTestCheckPassed, PressKey(Keys.F6)),
                     When("CaptureCustomerLoad", f => DataAcquisition.TestDataAvailable, PressKey(Keys.F6)));
             }
 
+            // Before the revs were typed nothing had changed: no alert, Reset off. The test time
+            // is captioned in seconds, and the stored clock setting is kept.
+            Assert.False(changesShown);
+            Assert.False(resetOn);
+            Assert.Equal(Text("TestTime"), testTime);
+            Assert.Equal(Text("Seconds"), units);
+            Assert.True(synchronized);
             DataTable stored = StoredIntervals(site.MasterTestRecord.Key);
             Assert.Equal(1, stored.Rows.Count);
             DataRow interval = stored.Rows[0];
@@ -448,6 +491,7 @@ namespace Product.Tests
                 "Enabled, LastModified) VALUES ('SITE-MM', {0}, 'Second', {1}, '9', '4W-WYE', 'S000F09.SRV', 0.5, 1, '2025-01-01 00:00:00')",
                 firstKey, AddMeter("M1", 0.5f, 0.5f).Value));
             Configuration.MultipleMeter1 = "SITE-MM";
+            string testTime = null, units = null;
 
             using (MnuMeterTesting menu = new MnuMeterTesting())
             {
@@ -455,12 +499,20 @@ namespace Product.Tests
                 menu.SelectedIndex = IndexOfItem(menu, "Multiple Meter Test");
                 Run(() => menu.ShowDialog(false),
                     Key("MnuMeterTesting", Keys.Return),
+                    On("frmMultipleMeter", delegate(Form f)
+                    {
+                        testTime = Find<Label>(f, "lblTestTime").Text;
+                        units = Find<Label>(f, "lblTestTimeUnits").Text;
+                    }),
                     On("frmMultipleMeter", Write("txtRevs", "4")),
                     Key("frmMultipleMeter", Keys.F6),
                     When("PulseForm", PreTestCheckPassed, PressKey(Keys.F6)),
                     When("CaptureCustomerLoad", f => DataAcquisition.TestDataAvailable, PressKey(Keys.F6)));
             }
 
+            // The test time is captioned in seconds.
+            Assert.Equal(Text("TestTime"), testTime);
+            Assert.Equal(Text("Seconds"), units);
             // The first site chosen became the current site and its meter was tested: 4 pulses,
             // the meter 0.4 % slow.
             Assert.Equal("SITE-MM", Program.Current.Site.SiteId);
@@ -498,17 +550,48 @@ namespace Product.Tests
         }
 
         [Fact]
+        public void CreepTestOnAnOriginalPowerMasterOffMainsPowerDoesNotStartWithoutItsGenerator()
+        {
+            // An original PowerMaster with the meter in its socket adapter drives the meter from
+            // its own generator, which needs AC power.
+            StartAnalyzer(0.5f, 0.0f, "IsOriginalPowerMaster=true\nHasMTA15ZConnected=true\nPluggedIntoAC=false\n");
+            string shown = null;
+            bool counting = true, formShown = false;
+
+            using (Forms.frmCreepTest form = new Forms.frmCreepTest())
+            {
+                Run(() => form.ShowDialog(),
+                    On("frmCreepTest", Pick("cboForm", "9")),
+                    Key("frmCreepTest", Keys.F6),
+                    On("frmCreepTest", delegate(Form f)
+                    {
+                        shown = Find<Label>(f, "lblTime").Text;
+                        counting = ((Timer)Field(f, "tmrCreep")).Enabled;
+                        formShown = Find<ComboBox>(f, "cboForm").Visible;
+                        f.Close();
+                    }));
+            }
+
+            // The failure is shown, no time is counted and the meter form can still be chosen.
+            Assert.Equal(Text("CommunicationFailure"), shown);
+            Assert.False(counting);
+            Assert.True(formShown);
+        }
+
+        [Fact]
         public void EventTableListsEachSignalLeavingItsBandWithItsStartAndStopTimes()
         {
             StartAnalyzer(0.5f, 0.0f, "");
             // A data trend file: its header, then a reference record and four records a second
-            // apart. SV A rises 25 % at 1 s and is back at 3 s; SI B drops 20 % at 2 s for good.
+            // apart. SV A rises 25 % at 1 s and is back at 3 s; SI B drops 20 % at 2 s for good;
+            // W A stays at -100 W, power flowing back.
             string file = Path.Combine(m_folder, "trend.datatrend");
             WriteTrendFile(file, "MeasurementsAvailable=21,42,51;MeasurementsSelected=21,42,51", new DateTime(2025, 5, 1, 10, 0, 0), 5,
                 delegate(int record, int field)
                 {
                     if (field == 0 && (record == 1 || record == 2)) return 125f;
                     if (field == 5 && record >= 2) return 80f;
+                    if (field == 16) return -100f;
                     return 100f;
                 });
             SelectedSignalList labels = new SelectedSignalList();
@@ -531,7 +614,8 @@ namespace Product.Tests
                     Key("frmEventTable", Keys.Escape));
             }
 
-            // Signal 0 is out of band from 1 s to 2 s; signal 5 from 2 s to the end, at 4 s.
+            // Signal 0 is out of band from 1 s to 2 s; signal 5 from 2 s to the end, at 4 s;
+            // signal 16 never leaves its band.
             Assert.Equal(new[] { "1/1/2/S0", "2/2/4/S5" }, rows.ToArray());
         }
 
