@@ -141,6 +141,36 @@ namespace Product.Tests
         }
 
         [Fact]
+        public void ComponentTestWithoutMeterModelsWaitsForTheKtAndTakesTheDefaultServiceType()
+        {
+            // No meter model is in the database, so no service type can be chosen either.
+            Exception[] thrown = new Exception[2];
+            bool keptOpen = false;
+            using (frmComponentMeterTest form = new frmComponentMeterTest(false))
+            {
+                DialogResult result = ShowAndDo(form, delegate(Form f)
+                {
+                    Field<TextBox>(f, "txtMfgSn").Text = "MFG-43";
+                    // Next without a Kt stays on the form for it to be typed.
+                    Field<TextBox>(f, "txtKt").Text = "";
+                    thrown[0] = Record.Exception(() => Press(f, Keys.F6));
+                    keptOpen = f.DialogResult == DialogResult.None;
+                    Field<TextBox>(f, "txtKt").Text = "1.8";
+                    thrown[1] = Record.Exception(() => Press(f, Keys.F6));
+                });
+                Assert.Equal(new Exception[2], thrown);
+                Assert.True(keptOpen);
+                Assert.Equal(DialogResult.OK, result);
+            }
+
+            ComponentTestRecordInfo stored = ComponentTestRecordInfo.Load(Program.Current.Component.Key);
+            Assert.Equal("MFG-43", stored.CompSN);
+            Assert.Equal(1.8f, stored.Kt, 4);
+            Assert.Equal(DatabaseKey.Empty, stored.ComponentKey);
+            Assert.Equal("S000F09.SRV", stored.ServiceTypeFileName);
+        }
+
+        [Fact]
         public void SiteTestReviewHandsTheEditedSetupToTheIntegratedSiteTest()
         {
             // A site of service type S000F09 whose test setup is a customer load test of 5 revs

@@ -683,6 +683,33 @@ namespace Product.Tests
                     Key("TestSessionInfoForm", Keys.Escape));
                 Assert.Equal("Meter seal broken, replaced", shown);
             }
+
+            // On the small screen the notes of a meter tested without a site are saved with a
+            // record of their own.
+            string settings = Path.Combine(m_folder, "small.settings");
+            File.WriteAllText(settings, "IsSmallScreen=1\n");
+            string savedSettings = Environment.GetEnvironmentVariable("ANALYZER_DEVICE_SETTINGS");
+            Environment.SetEnvironmentVariable("ANALYZER_DEVICE_SETTINGS", settings);
+            try
+            {
+                using (SmallForms.TestSessionInfoForm form = new SmallForms.TestSessionInfoForm(ComponentTestRecordInfo.Create()))
+                {
+                    Run(() => form.ShowDialog(),
+                        On("TestSessionInfoForm", Write("txtComment", "Bench test, cover cracked")),
+                        Key("TestSessionInfoForm", Keys.F4));
+                }
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("ANALYZER_DEVICE_SETTINGS", savedSettings);
+            }
+            using (PowerMasterDataSet.ComponentTestRecordDataTable table = new PowerMasterDataSet.ComponentTestRecordDataTable())
+            using (TordeniaComponentTestRecordTableAdapter adapter = Program.Database.ComponentTestRecordTableAdapter)
+            {
+                adapter.FillAll(table);
+                Assert.Equal(1, table.Rows.Count);
+                Assert.Equal("Bench test, cover cracked", ((PowerMasterDataSet.ComponentTestRecordRow)table.Rows[0]).Comment);
+            }
         }
 
         [Fact]

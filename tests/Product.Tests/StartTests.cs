@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Data;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -213,6 +214,79 @@ namespace Product.Tests
             finally
             {
                 Program.EnableBatteryWatchers = false;
+                Environment.SetEnvironmentVariable("ANALYZER_DEVICE_SETTINGS", saved);
+                File.Delete(file);
+            }
+        }
+
+        [Fact]
+        public void ManufacturersUpdateFileAddsEachManufacturerOnceToTheListsOfItsProducts()
+        {
+            // Each line of the start's update file is a manufacturer and the products it is for;
+            // two spellings of one name are one manufacturer.
+            string file = Path.Combine(Path.GetTempPath(), "StartTests." + Guid.NewGuid().ToString("N") + ".csv");
+            File.WriteAllText(file, "Acme Meters,METER\nACME METERS,METER\nOther Meters,AMR\n");
+            try
+            {
+                object list = typeof(Program).GetMethod("LoadManufacturerUpdateFile", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { file });
+                using (PowerMasterDataSet.MeterManufacturerDataTable table = new PowerMasterDataSet.MeterManufacturerDataTable())
+                {
+                    Assert.True((bool)typeof(Program).GetMethod("UpdateManufacturerDatabase", BindingFlags.NonPublic | BindingFlags.Static)
+                        .Invoke(null, new object[] { "METER", table, list }));
+                    Assert.Equal(new[] { "ACME METERS" }, table.Rows.Cast<DataRow>().Select(row => ((string)row["Manufacturer"]).ToUpper()));
+                }
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
+
+        [Fact]
+        public void OverheatedLoadBoxIsReportedAndEndsTheProgram()
+        {
+            // An overheated amplifier overloads as soon as the load box drives its outputs; the
+            // program's watcher stops it, tells the user and ends with the generator's panic code.
+            string file = Path.Combine(Path.GetTempPath(), "StartTests." + Guid.NewGuid().ToString("N") + ".settings");
+            string saved = Environment.GetEnvironmentVariable("ANALYZER_DEVICE_SETTINGS");
+            File.WriteAllText(file, "WfgAmplifierOverheated=1\nTimeScale=30\n");
+            Environment.SetEnvironmentVariable("ANALYZER_DEVICE_SETTINGS", file);
+            try
+            {
+                typeof(Program).GetMethod("CreateWfgWatchers", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
+                DataAcquisition.Init();
+                float[] amps = { 2.5f, 2.5f, 2.5f, 0 }, volts = { 120, 120, 120, 0 }, angles = { 0, 240, 120, 0 };
+                LowLevel.DataDll.TORDENIA_SetupWfg(volts, angles, amps, angles, 0, 0, 60, 0, "ABC", false, false, true, 0);
+
+                Ui.PromptForm prompt = null;
+                for (int i = 0; i < 100 && prompt == null; i++)
+                {
+                    Thread.Sleep(100);
+                    prompt = Application.OpenForms.OfType<Ui.PromptForm>().FirstOrDefault();
+                }
+                Assert.NotNull(prompt);
+                string message = null;
+                prompt.Invoke((MethodInvoker)delegate
+                {
+                    message = prompt.Message;
+                    Press(prompt, Keys.F1);
+                });
+                FieldInfo exitCode = typeof(Program).GetField("m_exitCode", BindingFlags.NonPublic | BindingFlags.Static);
+                for (int i = 0; i < 50 && (int)exitCode.GetValue(null) == 0; i++)
+                {
+                    Thread.Sleep(100);
+                }
+
+                Assert.Equal(Text("LoadBoxOverheatingPleasecyclepoweronthePowerMaster"), message);
+                Assert.Equal(Ui.Constants.ExitCodes.WFG_PANIC, (int)exitCode.GetValue(null));
+                bool running;
+                LowLevel.DataDll.TORDENIA_WFGGetRunState(out running);
+                Assert.False(running);
+            }
+            finally
+            {
+                Program.Quitting = false;
+                Ui.Menu.Quitting = false;
                 Environment.SetEnvironmentVariable("ANALYZER_DEVICE_SETTINGS", saved);
                 File.Delete(file);
             }

@@ -348,6 +348,51 @@ namespace Product.Tests
         }
 
         [Fact]
+        public void CtTestOnARevisionAGeneratorRuns9AUpToABurdenOf1WithoutWaiting()
+        {
+            // A revision A or B generator holds the secondary under 10 A at burdens above 0.5 up
+            // to 1.0, and under 8 A only above 1.0: 9 A up to 1.0 needs no 30 s wait.
+            Device("CmuxRevision=A\nCurrentA=9\nCurrentB=9\nCurrentC=9\nTransformerRatio=80\n");
+            SiteInfo site = SelectSite(TestConst.TransformerTestMode.BurdenPlusRatio);
+            site.OriginalSiteTestSetup.MaxCtBurden = 1.0f;
+            bool waited = false;
+
+            // The wait holds up the form's thread, so the forms are looked at from another.
+            using (new System.Threading.Timer(delegate
+            {
+                try
+                {
+                    for (int i = 0; i < Application.OpenForms.Count; i++)
+                    {
+                        waited |= Application.OpenForms[i] is Forms.DelayForm;
+                    }
+                }
+                catch (Exception)
+                {
+                }
+            }, null, 0, 100))
+            {
+                Choose("CTTestingCustomerLoad",
+                    Key("frmCtTesting", Keys.F6),
+                    When("CaptureCtPtWithRatio", Tested("cprPanel3"), PressKey(Keys.F6)));
+            }
+
+            // Five burden steps, from 0 to 1.0.
+            Assert.Equal(5, Program.EditedSiteTestSetup.NumCtBurdens);
+            Assert.False(waited);
+        }
+
+        [Fact]
+        public void PtWithoutNameplateIsJudgedAgainstTheRatioOfThePtTable()
+        {
+            // 240 V over 100 V is 2.4:1, a ratio of the PT table (the CT rounding would give 0).
+            ItTestPoint[,] points = new ItTestPoint[4, 1];
+            points[0, 0] = new PtTestPoint(100, 240, 0);
+            ItTestStatistics.ItTestPhase phase = new ItTestStatistics(points).CreatePhase(0, 0f, 1, new PtInfo('a', DatabaseKey.Empty));
+            Assert.Equal(2.4f, phase.NameplateRatio);
+        }
+
+        [Fact]
         public void CtWiredBackwardsIsReportedAsPossiblePolarityReversalAndFails()
         {
             // A secondary half a turn from the primary: each phase's test warns, and the phase
