@@ -964,6 +964,7 @@ namespace Product {
                 this.Constraints.Add(new global::System.Data.UniqueConstraint("Constraint1", new global::System.Data.DataColumn[] {
                             this.columnManufacturer}, true));
                 this.columnManufacturer.AllowDBNull = false;
+                this.columnManufacturer.MaxLength = 32;
             }
 
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -2340,6 +2341,7 @@ namespace Product {
                 this.Constraints.Add(new global::System.Data.UniqueConstraint("Constraint1", new global::System.Data.DataColumn[] {
                             this.columnManufacturer}, true));
                 this.columnManufacturer.AllowDBNull = false;
+                this.columnManufacturer.MaxLength = 32;
             }
 
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -2924,6 +2926,7 @@ namespace Product {
                 this.Constraints.Add(new global::System.Data.UniqueConstraint("Constraint1", new global::System.Data.DataColumn[] {
                             this.columnManufacturer}, true));
                 this.columnManufacturer.AllowDBNull = false;
+                this.columnManufacturer.MaxLength = 32;
             }
 
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
