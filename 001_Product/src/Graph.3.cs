@@ -732,14 +732,14 @@ namespace Product
 					if(!(viewport.WaveformDisplay == GraphConst.WaveformDisplay.PMWD_SINGLE && iLoop > 0))
 					{
 						Pen pen = janit.Add(new Pen(Color.Black));
-						Brush a0diffb = janit.Add(new SolidBrush(Color.Black));
+						Brush blackBrush = janit.Add(new SolidBrush(Color.Black));
 						g.DrawRectangle(pen, rc);
 						if(viewport.WaveformDisplay != GraphConst.WaveformDisplay.PMWD_SINGLE)
 						{
 							if(drawlarge)
-								myDrawCenteredText(g, drawFont, a0diffb, String0, sAX + xMargin, sAY+7);
+								myDrawCenteredText(g, drawFont, blackBrush, String0, sAX + xMargin, sAY+7);
 							else
-								myDrawCenteredText(g, drawFont, a0diffb, String0, sAX + BITMAP_WIDTH/2, sAY+10);
+								myDrawCenteredText(g, drawFont, blackBrush, String0, sAX + BITMAP_WIDTH/2, sAY+10);
 						}
 
 						g.DrawLine(pen, sAX + DRT_LENGTH, sAY + Y_DASH_COORD,							
@@ -747,11 +747,11 @@ namespace Product
 						g.DrawLine(pen, sAX + DRT_LENGTH + X_AXIS_LENGTH, sAY + Y_DASH_COORD,     
 							sAX + DRT_LENGTH + X_AXIS_LENGTH, sAY + Y_AXIS_COORD);
 				
-						myDrawRightText(g, drawFontBold, a0diffb, Configuration.VoltageChar, sAX + XL, sAY + Y_DASH_MIDDLE);
+						myDrawRightText(g, drawFontBold, blackBrush, Configuration.VoltageChar, sAX + XL, sAY + Y_DASH_MIDDLE);
 						g.DrawLine(pen, sAX + XL, sAY + Y_DASH_MIDDLE, sAX + XL + Y_DASH_LENGTH, 
 							sAY + Y_DASH_MIDDLE); 
 				
-						myDrawLeftText(g, drawFontBold, a0diffb, Resources.Strings.CurrentChar, sAX + XL + Y_DASH_LENGTH + X_AXIS_LENGTH, sAY + Y_DASH_MIDDLE);
+						myDrawLeftText(g, drawFontBold, blackBrush, Resources.Strings.CurrentChar, sAX + XL + Y_DASH_LENGTH + X_AXIS_LENGTH, sAY + Y_DASH_MIDDLE);
 						g.DrawLine(pen, sAX + XL + X_AXIS_LENGTH, sAY + Y_DASH_MIDDLE, sAX + XL + Y_DASH_LENGTH + X_AXIS_LENGTH, 
 							sAY + Y_DASH_MIDDLE); 
 				
