@@ -322,40 +322,40 @@ namespace Product
 				return;
 
 			int iLoop;
-			byte[] uCompositePair = new byte[3];
-			byte[] uPolarPair = new byte[3];
-			float[] fPairFundPowerInKWHRAccumulation = new float[3];
-			float[] fPairFundReactPowerKVARHAccumulation = new float[3];
-			float[] fPairFundAppPowerKVAHAccumulation = new float[3];
-			float[] fPairNonFundPowerInKWHRAccumulation = new float[3];
-			float[] fPairNonFundReactPowerKVARHAccumulation = new float[3];
-			int píPairConfigRevision = 0;
-			StringBuilder psbInfo = new StringBuilder(50);
-			int píRetCode;
-			DataDll.TORDENIA_GetPowerPairConfiguration(uCompositePair, uPolarPair, fPairFundPowerInKWHRAccumulation, 
-				fPairFundReactPowerKVARHAccumulation, fPairFundAppPowerKVAHAccumulation,
-				fPairNonFundPowerInKWHRAccumulation, fPairNonFundReactPowerKVARHAccumulation,
-				ref píPairConfigRevision, psbInfo, out píRetCode);
-			int[] pàAChannelPairs = new int[4];		// buffer for A channels
-			int[] pàVChannelPairs = new int[4];		// buffer for V channels
-			DataDll.TORDENIA_GetDisplayPairConfiguration(pàAChannelPairs, pàVChannelPairs, ref píPairConfigRevision, psbInfo, out píRetCode);
+			byte[] powerVChannels = new byte[3];
+			byte[] powerIChannels = new byte[3];
+			float[] multipliers = new float[3];
+			float[] vValues = new float[3];
+			float[] vAngles = new float[3];
+			float[] iValues = new float[3];
+			float[] iAngles = new float[3];
+			int pairCount = 0;
+			StringBuilder pairLabel = new StringBuilder(50);
+			int pairId;
+			DataDll.TORDENIA_GetPowerPairConfiguration(powerVChannels, powerIChannels, multipliers, 
+				vValues, vAngles,
+				iValues, iAngles,
+				ref pairCount, pairLabel, out pairId);
+			int[] displayVChannels = new int[4];		// buffer for V channels
+			int[] displayIChannels = new int[4];		// buffer for I channels
+			DataDll.TORDENIA_GetDisplayPairConfiguration(displayVChannels, displayIChannels, ref pairCount, pairLabel, out pairId);
 			// Sets each flag when some power pair equals the display pair in that slot. Slots 0–2
 			// map to A–C, and index 3 of the four-entry buffers is not consulted.
 			for(iLoop = 0 ; iLoop < 3; iLoop++)
 			{
-				// A composite or polar entry of 0xff marks a power pair slot that takes no part in
+				// A voltage or current channel of 0xff marks a power pair slot that takes no part in
 				// matching.
-				if(uCompositePair[iLoop] != 0xff && uPolarPair[iLoop] != 0xff)
+				if(powerVChannels[iLoop] != 0xff && powerIChannels[iLoop] != 0xff)
 				{
-					if(uCompositePair[iLoop] == pàAChannelPairs[0] && uPolarPair[iLoop] == pàVChannelPairs[0])
+					if(powerVChannels[iLoop] == displayVChannels[0] && powerIChannels[iLoop] == displayIChannels[0])
 					{
 						usePowerA = true;
 					}
-					if(uCompositePair[iLoop] == pàAChannelPairs[1] && uPolarPair[iLoop] == pàVChannelPairs[1])
+					if(powerVChannels[iLoop] == displayVChannels[1] && powerIChannels[iLoop] == displayIChannels[1])
 					{
 						usePowerB = true;
 					}
-					if(uCompositePair[iLoop] == pàAChannelPairs[2] && uPolarPair[iLoop] == pàVChannelPairs[2])
+					if(powerVChannels[iLoop] == displayVChannels[2] && powerIChannels[iLoop] == displayIChannels[2])
 					{
 						usePowerC = true;
 					}
@@ -877,12 +877,12 @@ namespace Product
 			Point[] lalg = new Point[numPoints];
 			Point[] lalgs = new Point[numPoints];
 			// create buffers
-			int[] pàAChannelPairs = new int[4];		// buffer for A channels
-			int[] pàVChannelPairs = new int[4];		// buffer for V channels
-			int píRetCode;
-			int píRevision = 0;
-			StringBuilder psbInfo = new StringBuilder();
-			DataDll.TORDENIA_GetDisplayPairConfiguration(pàAChannelPairs, pàVChannelPairs, ref píRevision,psbInfo, out píRetCode);
+			int[] displayVChannels = new int[4];		// buffer for V channels
+			int[] displayIChannels = new int[4];		// buffer for I channels
+			int pairId;
+			int pairCount = 0;
+			StringBuilder pairLabel = new StringBuilder();
+			DataDll.TORDENIA_GetDisplayPairConfiguration(displayVChannels, displayIChannels, ref pairCount,pairLabel, out pairId);
 			// get the maximums
 			for(iLoop = 0; iLoop<numGraphs; iLoop++)
 			{
@@ -898,8 +898,8 @@ namespace Product
 				{
 					sAY = pCY;
 				}
-				poweri = pàAChannelPairs[iLoop];
-				pairi = pàVChannelPairs[iLoop];
+				poweri = displayVChannels[iLoop];
+				pairi = displayIChannels[iLoop];
 				// A slot of -1 means no channel, and its buffer stays zero-filled and is never
 				// read.
 				int[] BufferData = new int[ADB_DATA_POINTS_PER_CHANNEL];
@@ -1068,8 +1068,8 @@ namespace Product
 					}
 					// lalg and lalgs are reused for every panel and overwritten by each point
 					// calculation.
-					poweri = pàAChannelPairs[iLoop];
-					pairi = pàVChannelPairs[iLoop];
+					poweri = displayVChannels[iLoop];
+					pairi = displayIChannels[iLoop];
 					calcWaveFormGraphPlotPoints(numPoints, DRT_LENGTH, lalg, lalgs, 
 						poweri, pairi, X_SCALE_FACTOR, cm, cms, X_AXIS_COORD, Y_AXIS_COORD,
 						drawlarge, viewport);

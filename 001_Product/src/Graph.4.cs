@@ -51,7 +51,7 @@ namespace Product
 			Brush drawBrush;
 			int i;
 			string tempStr;
-			int channel;
+			int pairId;
 			int ytmp;
 			Color drawColorV;
 			Color drawColorI;
@@ -77,12 +77,12 @@ namespace Product
 			StringBuilder CiColor = new StringBuilder();
 			GetVectorLabels(AvColor, BvColor, CvColor, AiColor, BiColor, CiColor);
 
-			int[] PairConfig = new int[4];
-			int[] SecPairConfig = new int[4];
+			int[] displayVChannels = new int[4];
+			int[] displayIChannels = new int[4];
 
-			int IO_Ports = 0;
-			StringBuilder ResourceString = new StringBuilder();
-			DataDll.TORDENIA_GetDisplayPairConfiguration(PairConfig, SecPairConfig, ref IO_Ports, ResourceString, out channel);
+			int pairCount = 0;
+			StringBuilder pairLabel = new StringBuilder();
+			DataDll.TORDENIA_GetDisplayPairConfiguration(displayVChannels, displayIChannels, ref pairCount, pairLabel, out pairId);
 
 			int[] m_V_plotPts = new int[ADB_DATA_POINTS_PER_CHANNEL];
 			int[] m_I_plotPts = new int[ADB_DATA_POINTS_PER_CHANNEL];
@@ -111,8 +111,8 @@ namespace Product
 					drawColorI = SelectColorFromIndex(CiColor.ToString());
 				}
 
-				pA = PairConfig[iphase];
-				pB = SecPairConfig[iphase];
+				pA = displayVChannels[iphase];
+				pB = displayIChannels[iphase];
 
 				int V_maxval = 0;
 				int I_maxval = 0;

@@ -87,16 +87,16 @@ namespace Product.Forms
             //read the probe and set the select pairs:
             smod.DetectProbes(false);
 			
-			int[] currentDisplayPairs = new int[4];
-			int[] upDown = new int[4];
-			int displayPairResult;
-			int centralPPairIndex = 0;
-			StringBuilder customName = new StringBuilder();
+			int[] displayVChannels = new int[4];
+			int[] displayIChannels = new int[4];
+			int pairId;
+			int pairCount = 0;
+			StringBuilder pairLabel = new StringBuilder();
             // Acquisition and display pairs are configured before the display pair configuration
             // and vector labels are read, so those reads reflect the current probe setup.
             smod.ConfigureDataAcquisition(false);
             smod.SetPowerAndDisplayPairs(smod.DefinedPowerPairs, true, true);
-			LowLevel.DataDll.TORDENIA_GetDisplayPairConfiguration(currentDisplayPairs, upDown, ref centralPPairIndex, customName, out displayPairResult);
+			LowLevel.DataDll.TORDENIA_GetDisplayPairConfiguration(displayVChannels, displayIChannels, ref pairCount, pairLabel, out pairId);
 
             StringBuilder customPPair_IA_1 = new StringBuilder(10);
 			StringBuilder customPPair_IB_1 = new StringBuilder(10);
