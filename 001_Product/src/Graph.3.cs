@@ -868,14 +868,14 @@ namespace Product
 			int iLoop;
 			int cm = 0;
 			int cms = 0;
-			Color cs;
-			Color effs;
-			int poweri;
-			int pairi;
-			int lalgi = -1;
-			int pairis = -1;
-			Point[] lalg = new Point[numPoints];
-			Point[] lalgs = new Point[numPoints];
+			Color voltageColor;
+			Color currentColor;
+			int voltageChannel;
+			int currentChannel;
+			int peakVoltageChannel = -1;
+			int peakCurrentChannel = -1;
+			Point[] voltagePoints = new Point[numPoints];
+			Point[] currentPoints = new Point[numPoints];
 			// create buffers
 			int[] displayVChannels = new int[4];		// buffer for V channels
 			int[] displayIChannels = new int[4];		// buffer for I channels
@@ -898,23 +898,23 @@ namespace Product
 				{
 					sAY = pCY;
 				}
-				poweri = displayVChannels[iLoop];
-				pairi = displayIChannels[iLoop];
+				voltageChannel = displayVChannels[iLoop];
+				currentChannel = displayIChannels[iLoop];
 				// A slot of -1 means no channel, and its buffer stays zero-filled and is never
 				// read.
 				int[] BufferData = new int[ADB_DATA_POINTS_PER_CHANNEL];
 				int[] PairBufferData = new int[ADB_DATA_POINTS_PER_CHANNEL];
-				if(pairi != -1)
+				if(currentChannel != -1)
 				{
-					DataDll.TORDENIA_PowerMasterGlobalDataGetADBChannel(pairi, PairBufferData);
+					DataDll.TORDENIA_PowerMasterGlobalDataGetADBChannel(currentChannel, PairBufferData);
 				}
-				if(poweri != -1)
+				if(voltageChannel != -1)
 				{
-					DataDll.TORDENIA_PowerMasterGlobalDataGetADBChannel(poweri, BufferData);
+					DataDll.TORDENIA_PowerMasterGlobalDataGetADBChannel(voltageChannel, BufferData);
 				}
 				for(int jLoop = 0; jLoop < DRT_LENGTH; jLoop ++)
 				{
-					if(poweri != -1)
+					if(voltageChannel != -1)
 					{
 						int ch;
 						ch = BufferData[jLoop];
@@ -924,33 +924,33 @@ namespace Product
 						if(ch >= cm)
 						{
 							cm = ch;
-							lalgi = poweri;
+							peakVoltageChannel = voltageChannel;
 						}
 						else 
 						{
 							if(-ch >= cm)
 							{
 								cm = -ch;
-								lalgi = poweri;
+								peakVoltageChannel = voltageChannel;
 							}
 						}
 					}
 
-					if(pairi != -1)
+					if(currentChannel != -1)
 					{
 						int ch;
 						ch = PairBufferData[jLoop];
 						if(ch >= cms)
 						{
 							cms = ch;
-							pairis = pairi;
+							peakCurrentChannel = currentChannel;
 						}
 						else 
 						{
 							if(-ch >= cms)
 							{
 								cms = -ch;
-								pairis = pairi;
+								peakCurrentChannel = currentChannel;
 							}
 						}
 					}
@@ -960,9 +960,9 @@ namespace Product
 			double corrA = 1;
 			float corrEnergyA = 1;
 			// If no channel was found, corrA stays 1 and the raw peak is used as it is.
-			if(lalgi != -1)
+			if(peakVoltageChannel != -1)
 			{
-				DataDll.TORDENIA_GetFullCorrctions(lalgi, cm, out corrA, out corrEnergyA);
+				DataDll.TORDENIA_GetFullCorrctions(peakVoltageChannel, cm, out corrA, out corrEnergyA);
 			}
 			// The corrected peak is rounded up to a whole unit and converted back to raw counts,
 			// so the top tick is a round number. For example, cm=1234 with corrA=0.05 gives 61.7,
@@ -976,9 +976,9 @@ namespace Product
 			else
 				cm = (int)d90sdCorrectedLimit;
 			// If there is no pair channel, corrA keeps the value from the step above.
-			if(pairis != -1)
+			if(peakCurrentChannel != -1)
 			{
-				DataDll.TORDENIA_GetFullCorrctions(pairis, cms, out corrA, out corrEnergyA);
+				DataDll.TORDENIA_GetFullCorrctions(peakCurrentChannel, cms, out corrA, out corrEnergyA);
 			}
 			double d90sdCorrectedSysLimit = cms * corrA;
 			d90sdCorrectedSysLimit = Math.Ceiling(d90sdCorrectedSysLimit);
@@ -1051,37 +1051,37 @@ namespace Product
 					if(iLoop == 0)
 					{
 						sAY = pAY;
-						cs = SelectColorFromIndex(bufv.ToString());
-						effs = SelectColorFromIndex(bufi1.ToString());
+						voltageColor = SelectColorFromIndex(bufv.ToString());
+						currentColor = SelectColorFromIndex(bufi1.ToString());
 					}
 					else if(iLoop == 1)
 					{
 						sAY = pBY;
-						cs = SelectColorFromIndex(bufv1.ToString());
-						effs = SelectColorFromIndex(bufi2.ToString());
+						voltageColor = SelectColorFromIndex(bufv1.ToString());
+						currentColor = SelectColorFromIndex(bufi2.ToString());
 					}
 					else
 					{
 						sAY = pCY;
-						cs = SelectColorFromIndex(bufv2.ToString());
-						effs = SelectColorFromIndex(bufv3.ToString());
+						voltageColor = SelectColorFromIndex(bufv2.ToString());
+						currentColor = SelectColorFromIndex(bufv3.ToString());
 					}
-					// lalg and lalgs are reused for every panel and overwritten by each point
-					// calculation.
-					poweri = displayVChannels[iLoop];
-					pairi = displayIChannels[iLoop];
-					calcWaveFormGraphPlotPoints(numPoints, DRT_LENGTH, lalg, lalgs, 
-						poweri, pairi, X_SCALE_FACTOR, cm, cms, X_AXIS_COORD, Y_AXIS_COORD,
+					// voltagePoints and currentPoints are reused for every panel and overwritten by
+					// each point calculation.
+					voltageChannel = displayVChannels[iLoop];
+					currentChannel = displayIChannels[iLoop];
+					calcWaveFormGraphPlotPoints(numPoints, DRT_LENGTH, voltagePoints, currentPoints, 
+						voltageChannel, currentChannel, X_SCALE_FACTOR, cm, cms, X_AXIS_COORD, Y_AXIS_COORD,
 						drawlarge, viewport);
 				
 					// Draw the waveform
-					if(poweri != -1)
+					if(voltageChannel != -1)
 					{
-						myDrawPoints(g, viewport, cs, (int)(GraphConst.WaveformColors.PWSC_POWER), lalg, numPoints, xMargin, sAY);
+						myDrawPoints(g, viewport, voltageColor, (int)(GraphConst.WaveformColors.PWSC_POWER), voltagePoints, numPoints, xMargin, sAY);
 					}
-					if(pairi != -1)
+					if(currentChannel != -1)
 					{
-						myDrawPoints(g, viewport, effs, (int)(GraphConst.WaveformColors.PWSC_PEM_CURR), lalgs, numPoints, xMargin, sAY);
+						myDrawPoints(g, viewport, currentColor, (int)(GraphConst.WaveformColors.PWSC_PEM_CURR), currentPoints, numPoints, xMargin, sAY);
 					}
 				}
 			}
