@@ -686,13 +686,13 @@ namespace Product
 				int sAY = 0;
 				int sAX = pAX;
 
-				StringBuilder bufv = new StringBuilder();
-				StringBuilder bufv1 = new StringBuilder();
-				StringBuilder bufv2 = new StringBuilder();
-				StringBuilder bufv3 = new StringBuilder();
-				StringBuilder bufi1 = new StringBuilder();
-				StringBuilder bufi2 = new StringBuilder();
-				GetVectorLabels(bufv, bufv1, bufv2, bufi1, bufi2, bufv3);
+				StringBuilder labelVa = new StringBuilder();
+				StringBuilder labelVb = new StringBuilder();
+				StringBuilder labelVc = new StringBuilder();
+				StringBuilder labelIc = new StringBuilder();
+				StringBuilder labelIa = new StringBuilder();
+				StringBuilder labelIb = new StringBuilder();
+				GetVectorLabels(labelVa, labelVb, labelVc, labelIa, labelIb, labelIc);
 
 				for(iLoop = 0; iLoop<numgraphs; iLoop++)
 				{
@@ -704,7 +704,7 @@ namespace Product
 						if(DataDll.TORDENIA_IsNeutrals())
 							String0 = Resources.Strings.NeutralSecondary;
 						else
-							String0 = bufv.ToString()+bufi1.ToString();
+							String0 = labelVa.ToString()+labelIa.ToString();
 						sAY = pAY;
 					}
 					else if(iLoop == 1)
@@ -712,7 +712,7 @@ namespace Product
 						if(DataDll.TORDENIA_IsNeutrals())
 							String0 = Resources.Strings.NeutralPrimary;
 						else
-							String0 = bufv1.ToString() + bufi2.ToString();
+							String0 = labelVb.ToString() + labelIb.ToString();
 						sAY = pBY;
 					}
 					else
@@ -720,7 +720,7 @@ namespace Product
 						if(DataDll.TORDENIA_IsNeutrals())
 							String0 = "";
 						else
-							String0 = bufv2.ToString() + bufv3.ToString();
+							String0 = labelVc.ToString() + labelIc.ToString();
 						sAY = pCY;
 					}
 					rc.X = sAX;
@@ -999,13 +999,13 @@ namespace Product
 			if(cm == 0) 
 				cm = 1;
 
-			StringBuilder bufv = new StringBuilder();
-			StringBuilder bufv1 = new StringBuilder();
-			StringBuilder bufv2 = new StringBuilder();
-			StringBuilder bufi1 = new StringBuilder();
-			StringBuilder bufi2 = new StringBuilder();
-			StringBuilder bufv3 = new StringBuilder();
-			GetVectorLabels(bufv, bufv1, bufv2, bufi1, bufi2,bufv3);
+			StringBuilder labelVa = new StringBuilder();
+			StringBuilder labelVb = new StringBuilder();
+			StringBuilder labelVc = new StringBuilder();
+			StringBuilder labelIa = new StringBuilder();
+			StringBuilder labelIb = new StringBuilder();
+			StringBuilder labelIc = new StringBuilder();
+			GetVectorLabels(labelVa, labelVb, labelVc, labelIa, labelIb,labelIc);
 			
 			using(Janitor janit = new Janitor())
 			{
@@ -1051,20 +1051,20 @@ namespace Product
 					if(iLoop == 0)
 					{
 						sAY = pAY;
-						voltageColor = SelectColorFromIndex(bufv.ToString());
-						currentColor = SelectColorFromIndex(bufi1.ToString());
+						voltageColor = SelectColorFromIndex(labelVa.ToString());
+						currentColor = SelectColorFromIndex(labelIa.ToString());
 					}
 					else if(iLoop == 1)
 					{
 						sAY = pBY;
-						voltageColor = SelectColorFromIndex(bufv1.ToString());
-						currentColor = SelectColorFromIndex(bufi2.ToString());
+						voltageColor = SelectColorFromIndex(labelVb.ToString());
+						currentColor = SelectColorFromIndex(labelIb.ToString());
 					}
 					else
 					{
 						sAY = pCY;
-						voltageColor = SelectColorFromIndex(bufv2.ToString());
-						currentColor = SelectColorFromIndex(bufv3.ToString());
+						voltageColor = SelectColorFromIndex(labelVc.ToString());
+						currentColor = SelectColorFromIndex(labelIc.ToString());
 					}
 					// voltagePoints and currentPoints are reused for every panel and overwritten by
 					// each point calculation.

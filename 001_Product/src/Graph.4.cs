@@ -69,13 +69,13 @@ namespace Product
 			V_plotPts = new Point[numPoints];
 			I_plotPts = new Point[numPoints];
 
-			StringBuilder AvColor = new StringBuilder();
-			StringBuilder BvColor = new StringBuilder();
-			StringBuilder CvColor = new StringBuilder();
-			StringBuilder AiColor = new StringBuilder();
-			StringBuilder BiColor = new StringBuilder();
-			StringBuilder CiColor = new StringBuilder();
-			GetVectorLabels(AvColor, BvColor, CvColor, AiColor, BiColor, CiColor);
+			StringBuilder labelVa = new StringBuilder();
+			StringBuilder labelVb = new StringBuilder();
+			StringBuilder labelVc = new StringBuilder();
+			StringBuilder labelIa = new StringBuilder();
+			StringBuilder labelIb = new StringBuilder();
+			StringBuilder labelIc = new StringBuilder();
+			GetVectorLabels(labelVa, labelVb, labelVc, labelIa, labelIb, labelIc);
 
 			int[] displayVChannels = new int[4];
 			int[] displayIChannels = new int[4];
@@ -95,20 +95,20 @@ namespace Product
 				if (iphase == 0)
 				{
 					ytmp = pAY;
-					drawColorV = SelectColorFromIndex(AvColor.ToString());
-					drawColorI = SelectColorFromIndex(AiColor.ToString());
+					drawColorV = SelectColorFromIndex(labelVa.ToString());
+					drawColorI = SelectColorFromIndex(labelIa.ToString());
 				}
 				else if (iphase == 1)
 				{
 					ytmp = pBY;
-					drawColorV = SelectColorFromIndex(BvColor.ToString());
-					drawColorI = SelectColorFromIndex(BiColor.ToString());
+					drawColorV = SelectColorFromIndex(labelVb.ToString());
+					drawColorI = SelectColorFromIndex(labelIb.ToString());
 				}
 				else
 				{
 					ytmp = pCY;
-					drawColorV = SelectColorFromIndex(CvColor.ToString());
-					drawColorI = SelectColorFromIndex(CiColor.ToString());
+					drawColorV = SelectColorFromIndex(labelVc.ToString());
+					drawColorI = SelectColorFromIndex(labelIc.ToString());
 				}
 
 				pA = displayVChannels[iphase];

@@ -65,19 +65,19 @@ namespace Product {
             string s = Strings.HarmonicDetails;
             string s2 = Strings.PhaseCurrents;
             string s3 = Strings.HarmAbbrev;
-            StringBuilder txt1 = new StringBuilder(10);
-            StringBuilder txt2 = new StringBuilder(10);
-            StringBuilder txt3 = new StringBuilder(10);
-            StringBuilder txt4 = new StringBuilder(10);
-            StringBuilder txt5 = new StringBuilder(10);
-            StringBuilder txt6 = new StringBuilder(10);
-            GetVectorLabels(txt1, txt2, txt3, txt4, txt5, txt6);
-            string i1Label = $"{txt1}";
-            string i2Label = $"{txt2}";
-            string u1Label = $"{txt3}";
-            string u2Label = $"{txt4}";
-            string u3Label = $"{txt5}";
-            string u0Label = $"{txt6}";
+            StringBuilder labelVa = new StringBuilder(10);
+            StringBuilder labelVb = new StringBuilder(10);
+            StringBuilder labelVc = new StringBuilder(10);
+            StringBuilder labelIa = new StringBuilder(10);
+            StringBuilder labelIb = new StringBuilder(10);
+            StringBuilder labelIc = new StringBuilder(10);
+            GetVectorLabels(labelVa, labelVb, labelVc, labelIa, labelIb, labelIc);
+            string i1Label = $"{labelVa}";
+            string i2Label = $"{labelVb}";
+            string u1Label = $"{labelVc}";
+            string u2Label = $"{labelIa}";
+            string u3Label = $"{labelIb}";
+            string u0Label = $"{labelIc}";
             using (Janitor j = new Janitor()) {
                 Font fn, fn1;
                 if (DataDll.TORDENIA_IsSmallScreen()) {
