@@ -72,12 +72,6 @@ namespace Product {
             StringBuilder labelIb = new StringBuilder(10);
             StringBuilder labelIc = new StringBuilder(10);
             GetVectorLabels(labelVa, labelVb, labelVc, labelIa, labelIb, labelIc);
-            string i1Label = $"{labelVa}";
-            string i2Label = $"{labelVb}";
-            string u1Label = $"{labelVc}";
-            string u2Label = $"{labelIa}";
-            string u3Label = $"{labelIb}";
-            string u0Label = $"{labelIc}";
             using (Janitor j = new Janitor()) {
                 Font fn, fn1;
                 if (DataDll.TORDENIA_IsSmallScreen()) {
@@ -102,7 +96,7 @@ namespace Product {
                 drawFooterString(g, xMargin, yMargin, height, width, true, viewport);
 
                 // print labels in the first row (the "I" and "U" labels, phases names)
-                h = (int) g.MeasureString(i1Label, fn).Height;//margin
+                h = (int) g.MeasureString(labelVa.ToString(), fn).Height;//margin
                 yMargin++;
                 textOffset = h/2;
                 int xMargin2 = xMargin + 2;
@@ -121,12 +115,12 @@ namespace Product {
                 myDrawLeftText(g, fn, blackBrush, s3, xMargin2, yPos);
                 // A column header is drawn only when its pair index is not -1, and the row loop
                 // uses the same tests to fill that column.
-                if (i1 != -1) myDrawCenteredText(g, fn, blackBrush, i1Label, xMarginI1, yPos);
-                if (i2 != -1) myDrawCenteredText(g, fn, blackBrush, u2Label, xMarginI2, yPos);
-                if (u1 != -1) myDrawCenteredText(g, fn, blackBrush, i2Label, xMarginI3, yPos);
-                if (u2 != -1) myDrawCenteredText(g, fn, blackBrush, u3Label, xMarginU1, yPos);
-                if (u3 != -1) myDrawCenteredText(g, fn, blackBrush, u1Label, xMarginU2, yPos);
-                if (i0 != -1) myDrawCenteredText(g, fn, blackBrush, u0Label, xMarginU3, yPos);
+                if (i1 != -1) myDrawCenteredText(g, fn, blackBrush, labelVa.ToString(), xMarginI1, yPos);
+                if (i2 != -1) myDrawCenteredText(g, fn, blackBrush, labelIa.ToString(), xMarginI2, yPos);
+                if (u1 != -1) myDrawCenteredText(g, fn, blackBrush, labelVb.ToString(), xMarginI3, yPos);
+                if (u2 != -1) myDrawCenteredText(g, fn, blackBrush, labelIb.ToString(), xMarginU1, yPos);
+                if (u3 != -1) myDrawCenteredText(g, fn, blackBrush, labelVc.ToString(), xMarginU2, yPos);
+                if (i0 != -1) myDrawCenteredText(g, fn, blackBrush, labelIc.ToString(), xMarginU3, yPos);
 
                 // set harmonic array
                 float[] iR = new float[MAX_HARMONIC];
