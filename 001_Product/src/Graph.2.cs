@@ -126,13 +126,13 @@ namespace Product
             string outputVirtualMeterStr1 = BuildCurrentOutputString(Avmeter, Bvmeter, Cvmeter);
             string outputVirtualMeterStr2 = BuildPowerFactorOutputString(Avmeter, Bvmeter, Cvmeter);
 
-            bool availPairs = false;
-            bool avail1 = false;
-            bool avail2 = false;
+            bool usePowerA = false;
+            bool usePowerB = false;
+            bool usePowerC = false;
 
-            // availPairs, avail1 and avail2 gate the power factor and power rows for the first,
+            // usePowerA, usePowerB and usePowerC gate the power factor and power rows for the first,
             // second and third meter columns.
-            MatchDisplayPairToPowerPairs(out availPairs, out avail1, out avail2, false);
+            MatchDisplayPairToPowerPairs(out usePowerA, out usePowerB, out usePowerC, false);
 
             StringBuilder Watt;
             StringBuilder VA;
@@ -1095,7 +1095,7 @@ namespace Product
                 vectorindex = 1;
                 if (Avmeter)
                 {
-                    if (availPairs)
+                    if (usePowerA)
                     {
                         zline = String.Format(FormatString.ToString(), readings[4]);
                         myDrawCenteredText(g, drawFont, blackBrush, zline, gapsWithinMems[vectorindex], gapsenter[10]);
@@ -1104,7 +1104,7 @@ namespace Product
                 }
                 if (Bvmeter)
                 {
-                    if (avail1)
+                    if (usePowerB)
                     {
                         zline = String.Format(FormatString.ToString(), readings[19]);
                         myDrawCenteredText(g, drawFont, blackBrush, zline, gapsWithinMems[vectorindex], gapsenter[10]);
@@ -1113,7 +1113,7 @@ namespace Product
                 }
                 if (Cvmeter)
                 {
-                    if (avail2)
+                    if (usePowerC)
                     {
                         zline = String.Format(FormatString.ToString(), readings[34]);
                         myDrawCenteredText(g, drawFont, blackBrush, zline, gapsWithinMems[vectorindex], gapsenter[10]);
@@ -1143,7 +1143,7 @@ namespace Product
                 vectorindex = 1;
                 if (Avmeter)
                 {
-                    if (availPairs)
+                    if (usePowerA)
                     {
                         zline = String.Format(FormatString.ToString(), readings[8]);
                         if (Configuration.Mode1Output == TestConst.EnergyTestMode.Wh)
@@ -1159,7 +1159,7 @@ namespace Product
                 }
                 if (Bvmeter)
                 {
-                    if (avail1)
+                    if (usePowerB)
                     {
                         zline = String.Format(FormatString.ToString(), readings[23]);
                         if (Configuration.Mode1Output == TestConst.EnergyTestMode.Wh)
@@ -1175,7 +1175,7 @@ namespace Product
                 }
                 if (Cvmeter)
                 {
-                    if (avail2)
+                    if (usePowerC)
                     {
                         zline = String.Format(FormatString.ToString(), readings[38]);
                         if (Configuration.Mode1Output == TestConst.EnergyTestMode.Wh)
@@ -1214,7 +1214,7 @@ namespace Product
                 vectorindex = 1;
                 if (Avmeter)
                 {
-                    if (availPairs)
+                    if (usePowerA)
                     {
                         zline = String.Format(FormatString.ToString(), readings[9]);
                         if (Configuration.Mode1Output == TestConst.EnergyTestMode.VAh)
@@ -1230,7 +1230,7 @@ namespace Product
                 }
                 if (Bvmeter)
                 {
-                    if (avail1)
+                    if (usePowerB)
                     {
                         zline = String.Format(FormatString.ToString(), readings[24]);
                         if (Configuration.Mode1Output == TestConst.EnergyTestMode.VAh)
@@ -1246,7 +1246,7 @@ namespace Product
                 }
                 if (Cvmeter)
                 {
-                    if (avail2)
+                    if (usePowerC)
                     {
                         zline = String.Format(FormatString.ToString(), readings[39]);
                         if (Configuration.Mode1Output == TestConst.EnergyTestMode.VAh)
@@ -1285,7 +1285,7 @@ namespace Product
                 vectorindex = 1;
                 if (Avmeter)
                 {
-                    if (availPairs)
+                    if (usePowerA)
                     {
                         zline = String.Format(FormatString.ToString(), readings[10]);
                         if (Configuration.Mode1Output == TestConst.EnergyTestMode.VARh)
@@ -1301,7 +1301,7 @@ namespace Product
                 }
                 if (Bvmeter)
                 {
-                    if (avail1)
+                    if (usePowerB)
                     {
                         zline = String.Format(FormatString.ToString(), readings[25]);
                         if (Configuration.Mode1Output == TestConst.EnergyTestMode.VARh)
@@ -1317,7 +1317,7 @@ namespace Product
                 }
                 if (Cvmeter)
                 {
-                    if (avail2)
+                    if (usePowerC)
                     {
                         zline = String.Format(FormatString.ToString(), readings[40]);
                         if (Configuration.Mode1Output == TestConst.EnergyTestMode.VARh)
