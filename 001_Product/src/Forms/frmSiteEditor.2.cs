@@ -222,31 +222,31 @@ namespace Product.Forms
             #region Soft key setup
             Ui.SoftKeyPanel softKeyPanel = this.SoftKeys;
 
-            // Soft key ids 7 and 8 are the two save keys; UpdateRequiredFields and
-            // ControlDataChanged refer to them by these numbers.
-            softKeyPanel.CreateKey(0, 7, Strings.SaveAndExit, Keys.F6, new EventHandler(skSaveExit_Press),
+            // SK_SAVE and SK_SAVE_SELECT are the two save keys; UpdateRequiredFields and
+            // ControlDataChanged refer to them by these names.
+            softKeyPanel.CreateKey(SK_NORMAL_GROUP, SK_SAVE, Strings.SaveAndExit, Keys.F6, new EventHandler(skSaveExit_Press),
                 Ui.NamedColors.SOFTKEY_LEGEND_BRIGHT_COLORS);
 
-            softKeyPanel.CreateKey(0, 8, Strings.SaveAndSelect, Keys.F5, new EventHandler(skSaveSelect_Press),
+            softKeyPanel.CreateKey(SK_NORMAL_GROUP, SK_SAVE_SELECT, Strings.SaveAndSelect, Keys.F5, new EventHandler(skSaveSelect_Press),
                 Ui.NamedColors.SOFTKEY_LEGEND_BRIGHT_COLORS);
 
-            softKeyPanel.CreateKey(0, 0, Strings.PageDown, Keys.F3, new EventHandler(skNextPage_Press));
+            softKeyPanel.CreateKey(SK_NORMAL_GROUP, SK_NEXT_PAGE, Strings.PageDown, Keys.F3, new EventHandler(skNextPage_Press));
 
-            softKeyPanel.CreateKey(0, 9, Strings.PageUp, Keys.F2, new EventHandler(skPreviousPage_Press));
+            softKeyPanel.CreateKey(SK_NORMAL_GROUP, SK_PREV_PAGE, Strings.PageUp, Keys.F2, new EventHandler(skPreviousPage_Press));
 
-            softKeyPanel.CreateKey(0, 1, Strings.Section, Keys.F1, new EventHandler(skTabSection_Press));
+            softKeyPanel.CreateKey(SK_NORMAL_GROUP, SK_TAB_SECTION, Strings.Section, Keys.F1, new EventHandler(skTabSection_Press));
 
             // All the editor keys share F4, and each is mapped to its combo through
             // m_relatedSoftKeyDict below; the first argument appears to tie the key to a page.
-            softKeyPanel.CreateKey(1, 2, Strings.MeterEditor, Keys.F4, new EventHandler(skMeterEditor_Press));
+            softKeyPanel.CreateKey(SK_METER_GROUP, SK_METER_EDITOR, Strings.MeterEditor, Keys.F4, new EventHandler(skMeterEditor_Press));
 
-            softKeyPanel.CreateKey(3, 3, Strings.CtEditor, Keys.F4, new EventHandler(skCtEditor_Press));
+            softKeyPanel.CreateKey(SK_CT_GROUP, SK_CT_EDITOR, Strings.CtEditor, Keys.F4, new EventHandler(skCtEditor_Press));
 
-            softKeyPanel.CreateKey(4, 4, Strings.PtEditor, Keys.F4, new EventHandler(skPtEditor_Press));
+            softKeyPanel.CreateKey(SK_PT_GROUP, SK_PT_EDITOR, Strings.PtEditor, Keys.F4, new EventHandler(skPtEditor_Press));
 
-            softKeyPanel.CreateKey(5, 5, Strings.AmrEditor, Keys.F4, new EventHandler(skAmrEditor_Press));
+            softKeyPanel.CreateKey(SK_AMR_GROUP, SK_AMR_EDITOR, Strings.AmrEditor, Keys.F4, new EventHandler(skAmrEditor_Press));
 
-            softKeyPanel.CreateKey(2, 6, Strings.TestEditor, Keys.F4, new EventHandler(skTestEditor_Press));
+            softKeyPanel.CreateKey(SK_TEST_GROUP, SK_TEST_EDITOR, Strings.TestEditor, Keys.F4, new EventHandler(skTestEditor_Press));
             #endregion
 
             Setup(new Panel[] { pnlPage1, pnlPage2, pnlPage3, pnlPage4, pnlPage5, pnlPage6 }, 
@@ -274,15 +274,15 @@ namespace Product.Forms
             // 4, AMR 5, test setup 6.
             foreach (KeyValuePair<Control, int> kvp in new KeyValuePair<Control, int> []
                 { 
-                    new KeyValuePair<Control, int>(cboCtA, 3), 
-                    new KeyValuePair<Control, int>(cboCtB, 3),
-                    new KeyValuePair<Control, int>(cboCtC, 3), 
-                    new KeyValuePair<Control, int>(cboPtA, 4),
-                    new KeyValuePair<Control, int>(cboPtB, 4), 
-                    new KeyValuePair<Control, int>(cboPtC, 4),
-                    new KeyValuePair<Control, int>(cboAmr, 5), 
-                    new KeyValuePair<Control, int>(cboMeter, 2), 
-                    new KeyValuePair<Control, int>(cboTestSetup, 6)
+                    new KeyValuePair<Control, int>(cboCtA, SK_CT_EDITOR), 
+                    new KeyValuePair<Control, int>(cboCtB, SK_CT_EDITOR),
+                    new KeyValuePair<Control, int>(cboCtC, SK_CT_EDITOR), 
+                    new KeyValuePair<Control, int>(cboPtA, SK_PT_EDITOR),
+                    new KeyValuePair<Control, int>(cboPtB, SK_PT_EDITOR), 
+                    new KeyValuePair<Control, int>(cboPtC, SK_PT_EDITOR),
+                    new KeyValuePair<Control, int>(cboAmr, SK_AMR_EDITOR), 
+                    new KeyValuePair<Control, int>(cboMeter, SK_METER_EDITOR), 
+                    new KeyValuePair<Control, int>(cboTestSetup, SK_TEST_EDITOR)
                 })
                 m_relatedSoftKeyDict.Add(kvp.Key, kvp.Value);
 
@@ -344,8 +344,8 @@ namespace Product.Forms
             // has to run after any change that could re-enable them.
             if (reqFieldCount > 0)
             {
-                this.SoftKeys.DisableKey(7);
-                this.SoftKeys.DisableKey(8);
+                this.SoftKeys.DisableKey(SK_SAVE);
+                this.SoftKeys.DisableKey(SK_SAVE_SELECT);
             }
         }
 
@@ -486,8 +486,8 @@ namespace Product.Forms
         /// </summary>
         private void ControlDataChanged(object sender, EventArgs e)
         {
-            this.SoftKeys.EnableKey(7, FieldDataChanged);
-            this.SoftKeys.EnableKey(8, FieldDataChanged);
+            this.SoftKeys.EnableKey(SK_SAVE, FieldDataChanged);
+            this.SoftKeys.EnableKey(SK_SAVE_SELECT, FieldDataChanged);
         }
 
         private void frmClosing(object sender, System.ComponentModel.CancelEventArgs e)

@@ -127,8 +127,8 @@ namespace Product.Forms {
          txtInstructions.Height = pnlPage4.Height - (txtInstructions.Top + TEST_SOON_WARNING_DAYS);
          SnapshotFieldData();
 
-         base.SoftKeys.DisableKey(7);
-         base.SoftKeys.DisableKey(8);
+         base.SoftKeys.DisableKey(SK_SAVE);
+         base.SoftKeys.DisableKey(SK_SAVE_SELECT);
       }
 
       private void FillPlainOldStringComboBox(ComboBox cbo, List<string> valueList) {
