@@ -119,11 +119,11 @@ namespace Product.Forms
             // Restart belongs to both groups, so it stays available before and after the test
             // completes.
             p.CreateKey(new int[] { SK_DEFAULT_GROUP, SK_AFTER_TEST_GROUP }, SK_RESTART, Resources.Strings.Restart, Keys.F1, skRestart_Press);
-            p.CreateKey(1, 3, Resources.Strings.EditTestNotes, Keys.F3, skEditTestSessionNotes_Press);
-            p.CreateKey(1, 2, Resources.Strings.ViewTrend, Keys.F5, skMeterTrend_Press);
+            p.CreateKey(SK_AFTER_TEST_GROUP, SK_EDIT_NOTES, Resources.Strings.EditTestNotes, Keys.F3, skEditTestSessionNotes_Press);
+            p.CreateKey(SK_AFTER_TEST_GROUP, SK_METER_TREND, Resources.Strings.ViewTrend, Keys.F5, skMeterTrend_Press);
             // The Continue legend depends on whether this is the last test in the sequence. Either
             // way it closes the form with OK.
-            p.CreateKey(1, 6, lastInSequence ? Resources.Strings.Done : Resources.Strings.NextTest, Keys.F6, skContinue_Press, NamedColors.SOFTKEY_LEGEND_BRIGHT_COLORS);
+            p.CreateKey(SK_AFTER_TEST_GROUP, SK_CONTINUE, lastInSequence ? Resources.Strings.Done : Resources.Strings.NextTest, Keys.F6, skContinue_Press, NamedColors.SOFTKEY_LEGEND_BRIGHT_COLORS);
 
             // These assignments come after the earlier title and subtitle setup, so the subtitle
             // shows Registration, not the test-mode string.

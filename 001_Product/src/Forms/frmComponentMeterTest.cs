@@ -557,11 +557,11 @@ namespace Product.Forms
             };
 
             SoftKeyPanel sk = this.SoftKeys;
-            // Slot SK_RESET (0) is used for both the meter-editor key and the Reset key; the
-            // meter-editor key goes in the position that SK_METER_EDITOR names.
-            sk.CreateKey(SK_RESET, 2, Strings.MeterEditor, Keys.F1, skMeterEditor_Press);
-            sk.CreateKey(SK_RESET, 0, Strings.Reset, Keys.F3, skReset_Press);
-            sk.CreateKey(0, 1, Strings.Next, Keys.F6, skNext_Press, NamedColors.SOFTKEY_LEGEND_BRIGHT_COLORS);
+            // All three keys are in group 0, the first argument; the second is the key id that
+            // EnableKey and DisableKey take.
+            sk.CreateKey(0, SK_METER_EDITOR, Strings.MeterEditor, Keys.F1, skMeterEditor_Press);
+            sk.CreateKey(0, SK_RESET, Strings.Reset, Keys.F3, skReset_Press);
+            sk.CreateKey(0, SK_NEXT, Strings.Next, Keys.F6, skNext_Press, NamedColors.SOFTKEY_LEGEND_BRIGHT_COLORS);
 
             // The demand-interval combo sits exactly over the seconds box; UpdateFieldLayout shows
             // only one of them at a time.

@@ -69,18 +69,18 @@ namespace Product.Forms
             // softkey is created only for a CT the service type defines.
             if (serviceType.HasDefinedCt(ctinfo[0]))
             {
-                skp.CreateKey(0, 2, string.Format("{0} {1}", phi, Product.Resources.Strings.PhaseASymbol), Keys.F2, this.skPhaseA_Press);
+                skp.CreateKey(0, SK_PHASE_A, string.Format("{0} {1}", phi, Product.Resources.Strings.PhaseASymbol), Keys.F2, this.skPhaseA_Press);
             }
             if (serviceType.HasDefinedCt(ctinfo[1]))
             {
-                skp.CreateKey(0, 3, string.Format("{0} {1}", phi, Product.Resources.Strings.PhaseBSymbol), Keys.F3, this.skPhaseB_Press);
+                skp.CreateKey(0, SK_PHASE_B, string.Format("{0} {1}", phi, Product.Resources.Strings.PhaseBSymbol), Keys.F3, this.skPhaseB_Press);
             }
             if (serviceType.HasDefinedCt(ctinfo[2]))
             {
-                skp.CreateKey(0, 4, string.Format("{0} {1}", phi, Product.Resources.Strings.PhaseCSymbol), Keys.F4, this.skPhaseC_Press);
+                skp.CreateKey(0, SK_PHASE_C, string.Format("{0} {1}", phi, Product.Resources.Strings.PhaseCSymbol), Keys.F4, this.skPhaseC_Press);
             }
-            skp.CreateKey(0, 1, Product.Resources.Strings.Rescan, Keys.F5, this.skRescan_Press);
-            skp.CreateKey(0, 6, Product.Resources.Strings.StartTest, Keys.F6, this.skStart_Press, Ui.NamedColors.SOFTKEY_LEGEND_BRIGHT_COLORS );
+            skp.CreateKey(0, SK_RESCAN, Product.Resources.Strings.Rescan, Keys.F5, this.skRescan_Press);
+            skp.CreateKey(0, SK_START, Product.Resources.Strings.StartTest, Keys.F6, this.skStart_Press, Ui.NamedColors.SOFTKEY_LEGEND_BRIGHT_COLORS );
 
             FillBurdenOptionsComboBox();
             FillTestModeOptionsComboBox();

@@ -32,16 +32,16 @@ namespace Product.Forms
 
             SoftKeyPanel kp = this.SoftKeys;
 
-            kp.CreateKey(0, SK_EDIT_IST, Strings.EditSetup, Keys.F1, this.skEditSiteTestSetup_Press);
-            kp.CreateKey(0, SK_NEW_IST, Strings.NewSetup, Keys.F2, this.skNewSiteTestSetup_Press);
-            kp.CreateKey(0, SK_DELETE_IST, Strings.DeleteSetup, Keys.F3, this.skDeleteSiteTestSetupSetup_Press);
+            kp.CreateKey(SK_EDITOR_VIEW_GROUP, SK_EDIT_IST, Strings.EditSetup, Keys.F1, this.skEditSiteTestSetup_Press);
+            kp.CreateKey(SK_EDITOR_VIEW_GROUP, SK_NEW_IST, Strings.NewSetup, Keys.F2, this.skNewSiteTestSetup_Press);
+            kp.CreateKey(SK_EDITOR_VIEW_GROUP, SK_DELETE_IST, Strings.DeleteSetup, Keys.F3, this.skDeleteSiteTestSetupSetup_Press);
 
             // The key chosen depends on screen size, F4 on small screens and F6 otherwise. Cancel
             // shares F3 with Delete, but they are in different groups.
-            kp.CreateKey(1, SK_SAVE, Strings.Save, DataDll.TORDENIA_IsSmallScreen() ? Keys.F4 : Keys.F6, this.skSaveSiteTestSetup_Press, NamedColors.SOFTKEY_LEGEND_BRIGHT_COLORS);
-            kp.CreateKey(1, SK_CANCEL, Strings.Cancel, Keys.F3, this.skCancelEdit_Press);
+            kp.CreateKey(SK_EDITOR_MODIFY_GROUP, SK_SAVE, Strings.Save, DataDll.TORDENIA_IsSmallScreen() ? Keys.F4 : Keys.F6, this.skSaveSiteTestSetup_Press, NamedColors.SOFTKEY_LEGEND_BRIGHT_COLORS);
+            kp.CreateKey(SK_EDITOR_MODIFY_GROUP, SK_CANCEL, Strings.Cancel, Keys.F3, this.skCancelEdit_Press);
 
-            kp.CreateKey(0, SK_SELECT, canSelect ? Strings.Select : Strings.Done, DataDll.TORDENIA_IsSmallScreen() ? Keys.F4 : Keys.F6, this.skSelect_Press, NamedColors.SOFTKEY_LEGEND_BRIGHT_COLORS);
+            kp.CreateKey(SK_EDITOR_VIEW_GROUP, SK_SELECT, canSelect ? Strings.Select : Strings.Done, DataDll.TORDENIA_IsSmallScreen() ? Keys.F4 : Keys.F6, this.skSelect_Press, NamedColors.SOFTKEY_LEGEND_BRIGHT_COLORS);
 
             this.Closing += new System.ComponentModel.CancelEventHandler(this.EditorClosing);
         }
