@@ -124,7 +124,7 @@ namespace Product.Forms {
          LoadFieldData();
          UpdateCtPtControlLists();
          txtInstructions.Multiline = true;
-         txtInstructions.Height = pnlPage4.Height - (txtInstructions.Top + TEST_SOON_WARNING_DAYS);
+         txtInstructions.Height = pnlPage4.Height - (txtInstructions.Top + 10);
          SnapshotFieldData();
 
          base.SoftKeys.DisableKey(SK_SAVE);
