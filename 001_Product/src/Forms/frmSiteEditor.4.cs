@@ -49,7 +49,7 @@ namespace Product.Forms
 			// further out. A date exactly 10 days away counts as OK.
 			DateTime testDate = NextTestDate;
 			DateTime now = SystemTime.GetLocalTime();
-			DateTime _10_days_from_now = now + TimeSpan.FromDays(10);
+			DateTime _10_days_from_now = now + TimeSpan.FromDays(TEST_SOON_WARNING_DAYS);
 
 			Color clr;
 			// The comparisons include the time of day, so a date earlier today is already past.
