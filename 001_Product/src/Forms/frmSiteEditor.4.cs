@@ -163,11 +163,11 @@ namespace Product.Forms
 		}
 		#endregion
 
-		private void textBox47_TextChanged(object sender, EventArgs e)
+		private void txtUserField56_TextChanged(object sender, EventArgs e)
 		{
 		}
 
-		private void label1_ParentChanged(object sender, EventArgs e)
+		private void lblEnterKt_ParentChanged(object sender, EventArgs e)
 		{
 		}
 

@@ -346,7 +346,7 @@ namespace Product.Forms
 			this.lblEnterKt.Name = "lblEnterKt";
 			this.lblEnterKt.Size = new System.Drawing.Size(205, 50);
 			this.lblEnterKt.Text = "Note: Enter Kt here";
-			this.lblEnterKt.ParentChanged += new System.EventHandler(this.label1_ParentChanged);
+			this.lblEnterKt.ParentChanged += new System.EventHandler(this.lblEnterKt_ParentChanged);
 			// 
 			// cboZip
 			// 
@@ -1555,7 +1555,7 @@ namespace Product.Forms
 			this.txtUserField56.Name = "txtUserField56";
 			this.txtUserField56.Size = new System.Drawing.Size(110, 23);
 			this.txtUserField56.TabIndex = 25;
-			this.txtUserField56.TextChanged += new System.EventHandler(this.textBox47_TextChanged);
+			this.txtUserField56.TextChanged += new System.EventHandler(this.txtUserField56_TextChanged);
 			// 
 			// txtUserField57
 			// 
