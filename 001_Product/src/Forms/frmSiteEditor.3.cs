@@ -132,10 +132,10 @@ namespace Product.Forms {
       }
 
       private void FillPlainOldStringComboBox(ComboBox cbo, List<string> valueList) {
-         ComboBox.ObjectCollection charms = cbo.Items;
-         charms.Clear();
+         ComboBox.ObjectCollection items = cbo.Items;
+         items.Clear();
          foreach (string value in valueList) {
-            charms.Add(value);
+            items.Add(value);
          } // foreach
       }
 
