@@ -79,40 +79,40 @@ namespace Product
 			bool anaOk = Program.AnalyzerHasGoodSerialNumber;
 			// A valid site is required, and the device must be neither an eight-series nor a
 			// four-series device. Most site-dependent items hinge on this flag.
-			bool sitd = site != null && site.IsValid && !LowLevel.DataDll.TORDENIA_IsEightSeries () && !LowLevel.DataDll.TORDENIA_IsFourSeries ();
+			bool siteMenusAllowed = site != null && site.IsValid && !LowLevel.DataDll.TORDENIA_IsEightSeries () && !LowLevel.DataDll.TORDENIA_IsFourSeries ();
             // On four-series devices, a valid site enables the site-based meter test and demand
             // test instead of the meter testing submenu.
-            bool sitT = site != null && site.IsValid && LowLevel.DataDll.TORDENIA_IsFourSeries();
+            bool showSiteMeterTests = site != null && site.IsValid && LowLevel.DataDll.TORDENIA_IsFourSeries();
             // This flag ignores the site entirely. Integrated site test is offered on every device
             // that is neither four- nor eight-series, even with no site selected; its handler
             // prompts for a site when one is needed.
-            bool sitM = !LowLevel.DataDll.TORDENIA_IsFourSeries () && !LowLevel.DataDll.TORDENIA_IsEightSeries ();
+            bool showIntegratedSiteTest = !LowLevel.DataDll.TORDENIA_IsFourSeries () && !LowLevel.DataDll.TORDENIA_IsEightSeries ();
 			// Transformer testing needs a valid site plus either waveform generator hardware or a
 			// non-empty transformer testing menu. SC services, eight-series devices and the 3301
 			// are excluded.
-			bool mtrt = ((LowLevel.DataDll.TORDENIA_HasWfg() && sitd != false) || (sitd && !MnuTransformerTesting.IsEmpty)) && !isSc && !LowLevel.DataDll.TORDENIA_IsEightSeries () && !LowLevel.DataDll.TORDENIA_Is3301();
+			bool showTransformerTesting = ((LowLevel.DataDll.TORDENIA_HasWfg() && siteMenusAllowed != false) || (siteMenusAllowed && !MnuTransformerTesting.IsEmpty)) && !isSc && !LowLevel.DataDll.TORDENIA_IsEightSeries () && !LowLevel.DataDll.TORDENIA_Is3301();
 
-            if (sitd && site.HasMasterTestRecord)
+            if (siteMenusAllowed && site.HasMasterTestRecord)
             {
                 bool mt = LowLevel.DataDll.TORDENIA_IsEightSeries();
             }
-			bool remt = LowLevel.DataDll.TORDENIA_IsEightSeries();
+			bool showRemote = LowLevel.DataDll.TORDENIA_IsEightSeries();
 			bool tmsn = LowLevel.DataDll.TORDENIA_IsEightSeries();
 			// The test item appears on eight-series devices, or on original PowerMaster devices
 			// when no site or service type is selected.
-			bool tmfr = remt || (LowLevel.DataDll.TORDENIA_IsOriginalPowerMaster() && (site == null || site.ServiceType == null));
-			bool comp = LowLevel.DataDll.TORDENIA_HasWfg();
-            bool dtms = site != null && site.ServiceType != null;
+			bool showTestItem = showRemote || (LowLevel.DataDll.TORDENIA_IsOriginalPowerMaster() && (site == null || site.ServiceType == null));
+			bool hasWfg = LowLevel.DataDll.TORDENIA_HasWfg();
+            bool showDeselectSite = site != null && site.ServiceType != null;
             // On four-series devices, no-site testing is offered only while no site with a service
             // type is selected, so it never appears together with the site-based test items.
-            bool tmns = LowLevel.DataDll.TORDENIA_IsFourSeries () && (site == null || site.ServiceType == null);
-            bool crtt = LowLevel.DataDll.TORDENIA_IsFourSeries();
+            bool showNoSiteTests = LowLevel.DataDll.TORDENIA_IsFourSeries () && (site == null || site.ServiceType == null);
+            bool showCreepTest = LowLevel.DataDll.TORDENIA_IsFourSeries();
 
             if (LowLevel.DataDll.TORDENIA_IsEightSeries()){
                 AddItem(Strings.Measure, null, null, Measure_Choose);
             }
 
-			if (sitT == true) {
+			if (showSiteMeterTests == true) {
                 AddItem(Strings.TestMeter, null, null, TestMeter_Choose);
                 AddItem(Strings.DemandTest, null, null, DemandTest_Choose);
             }
@@ -121,46 +121,46 @@ namespace Product
 			}
 			// Eight-series devices always get the generic test item here. Other devices get it
 			// only as a component test, and only when waveform generator hardware is present.
-			if (tmfr == true) {
+			if (showTestItem == true) {
 				if (LowLevel.DataDll.TORDENIA_IsEightSeries())
 				{
                     AddItem(Strings.Test, null, null, Test_Choose);
 				}
 				else
 				{
-					if (comp == true) {
+					if (hasWfg == true) {
 						AddItem(Strings.ComponentTest, null, null, Test_Choose);
 					}
 				}
 			}
-			if (tmns == true) {
+			if (showNoSiteTests == true) {
                 AddItem(Strings.TestMeterNoSite, null, null, TestMeterNoSite_Choose);
 				// This item reuses the same handler as the site-based demand test. That handler
 				// does not read the site.
 				AddItem(Strings.DemandTestNoSite, null, null, DemandTest_Choose);
 			}
-			if (sitM == true) {
+			if (showIntegratedSiteTest == true) {
 				AddItem(Strings.IntegratedSiteTest, null, null, IntegratedSiteTest_Choose);
 			}
-			if (sitd == true) {
+			if (siteMenusAllowed == true) {
 				AddItem(Strings.MeterTesting, null, null, MeterTesting_Choose);
 			}
-			if (remt == true) {
+			if (showRemote == true) {
 				AddItem(Strings.Remote, null, null, RemoteTesting_Choose);
 			}
 			// The four-series check repeats what is already folded into the flag, because the flag
 			// is false on four-series devices anyway.
-			if (mtrt == true && !LowLevel.DataDll.TORDENIA_IsFourSeries()) {
+			if (showTransformerTesting == true && !LowLevel.DataDll.TORDENIA_IsFourSeries()) {
 				AddItem(Strings.InstrumentTransformerTesting, null, null, TransformerTesting_Choose);
 			}
-			if (sitd == true && !LowLevel.DataDll.TORDENIA_IsFourSeries() && CanDoDataTrending == true) {
+			if (siteMenusAllowed == true && !LowLevel.DataDll.TORDENIA_IsFourSeries() && CanDoDataTrending == true) {
 				AddItem(Strings.DataTrending, null, null, DataTrending_Choose);
 			}
-            if (dtms == true)
+            if (showDeselectSite == true)
             {
                 AddItem(Strings.DeselectSite, null, null, DeselectSite_Choose);
             }
-            if (crtt == true)
+            if (showCreepTest == true)
             {
                 AddItem(Strings.CreepTest, null, null, CreepTest_Choose);
             }
