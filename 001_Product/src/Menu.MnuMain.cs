@@ -92,12 +92,7 @@ namespace Product
 			// are excluded.
 			bool showTransformerTesting = ((LowLevel.DataDll.TORDENIA_HasWfg() && siteMenusAllowed != false) || (siteMenusAllowed && !MnuTransformerTesting.IsEmpty)) && !isSc && !LowLevel.DataDll.TORDENIA_IsEightSeries () && !LowLevel.DataDll.TORDENIA_Is3301();
 
-            if (siteMenusAllowed && site.HasMasterTestRecord)
-            {
-                bool mt = LowLevel.DataDll.TORDENIA_IsEightSeries();
-            }
 			bool showRemote = LowLevel.DataDll.TORDENIA_IsEightSeries();
-			bool tmsn = LowLevel.DataDll.TORDENIA_IsEightSeries();
 			// The test item appears on eight-series devices, or on original PowerMaster devices
 			// when no site or service type is selected.
 			bool showTestItem = showRemote || (LowLevel.DataDll.TORDENIA_IsOriginalPowerMaster() && (site == null || site.ServiceType == null));
