@@ -511,20 +511,20 @@ private void SetActiveVoltagesAndPhases(string newServiceTypeFileName, float vol
                 Program.Current.Component = record;
 
                 Power power = new Power();
-                short highestPage = 1;
-                short[] traps = new short[] { 1 };
-                ushort[] initialValues = new ushort[] { 32000 };
-                ushort[] returnedHistogram = new ushort[1];
+                short numHarmonics = 1;
+                short[] harmonicIndexes = new short[] { 1 };
+                ushort[] amplitudes = new ushort[] { 32000 };
+                ushort[] phases = new ushort[1];
 
                 // WFG should already know the correct frequency
-                for ( short delta = 0; delta < 3; ++delta )
+                for ( short channel = 0; channel < 3; ++channel )
                 {
                     DataDll.TORDENIA_SetWfgWaveform(
-                        delta,
-                        highestPage,
-                        traps,
-                        initialValues,
-                        returnedHistogram
+                        channel,
+                        numHarmonics,
+                        harmonicIndexes,
+                        amplitudes,
+                        phases
                         );
                 }
                 // Config the voltages and phases
