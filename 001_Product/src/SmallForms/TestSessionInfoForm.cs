@@ -198,10 +198,10 @@ namespace Product.SmallForms
 
 			// The same horizontal margin is reused for the top. For example, a 480 wide area and a
 			// 440 wide page give a 20 pixel offset on both axes.
-			int bubbles = ( workingArea.Width - firstPage.Width ) / 2;
+			int margin = ( workingArea.Width - firstPage.Width ) / 2;
 			Rectangle rectMultiPageClientArea = new Rectangle( 
-				workingArea.Left + bubbles,
-				workingArea.Top + bubbles,
+				workingArea.Left + margin,
+				workingArea.Top + margin,
 				firstPage.Width,
 				firstPage.Height );
 			base.SetMultiPageBounds( rectMultiPageClientArea );
