@@ -1562,9 +1562,7 @@ namespace Product.Forms
             { 
                 get
                 {
-                    string connection = "abc";
-                    PhaseCollection current = new PhaseCollection(connection);
-                    return current;
+                    return new PhaseCollection("abc");
                 }
             }
             public void Apply()
