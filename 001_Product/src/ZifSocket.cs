@@ -116,8 +116,7 @@ public class ZifSocket
         if (MeterFormIsZMeterForm(meterform))
         {
             // TrimEnd removes every trailing 'z', so "9sz" becomes "9s" and "2zz" becomes "2".
-            string metform = meterform.TrimEnd(new char[] { 'z' });
-            return metform;
+            return meterform.TrimEnd(new char[] { 'z' });
         }
         else
             return meterform;
