@@ -81,16 +81,16 @@ namespace Product.Forms
             // can fit its buttons.
             string saveLongPrompt = Formatter.ReplaceAndSymbol(sae, Formatter.Spacing.Ample);
             string saveShortPrompt = Formatter.ReplaceAndSymbol(sae, Formatter.Spacing.Shortest);
-            string sake = Formatter.ReplaceAndSymbol(Strings.SaveAndKeepEditing, Formatter.Spacing.Ample);
-            string sake_short = Formatter.ReplaceAndSymbol(Strings.SaveAndKeepEditing, Formatter.Spacing.Shortest);
-            string dae = Formatter.ReplaceAndSymbol(Strings.DiscardAndExit, Formatter.Spacing.Ample);
-            string dae_short = Formatter.ReplaceAndSymbol(Strings.DiscardAndExit, Formatter.Spacing.Shortest);
+            string saveAndKeepEditingLong = Formatter.ReplaceAndSymbol(Strings.SaveAndKeepEditing, Formatter.Spacing.Ample);
+            string saveAndKeepEditingShort = Formatter.ReplaceAndSymbol(Strings.SaveAndKeepEditing, Formatter.Spacing.Shortest);
+            string discardLong = Formatter.ReplaceAndSymbol(Strings.DiscardAndExit, Formatter.Spacing.Ample);
+            string discardShort = Formatter.ReplaceAndSymbol(Strings.DiscardAndExit, Formatter.Spacing.Shortest);
 
             // Small screens move the keys down (F4, F3, F2 instead of F6, F5, F3), so they stay
             // within the smaller keypad. Cancel is always F1.
             PromptOption saveAndExit = new PromptOption(Program.SmallScreen ? Keys.F4 : Keys.F6, saveShortPrompt, saveLongPrompt, PromptResult.SaveAndExit, false);
-            PromptOption saveAndKeepEditing = new PromptOption(Program.SmallScreen ? Keys.F3 : Keys.F5, sake_short, sake, PromptResult.SaveAndKeepEditing, false);
-            PromptOption exitWithoutSaving = new PromptOption(Program.SmallScreen ? Keys.F2 : Keys.F3, dae_short, dae, PromptResult.ExitWithoutSaving, false);
+            PromptOption saveAndKeepEditing = new PromptOption(Program.SmallScreen ? Keys.F3 : Keys.F5, saveAndKeepEditingShort, saveAndKeepEditingLong, PromptResult.SaveAndKeepEditing, false);
+            PromptOption exitWithoutSaving = new PromptOption(Program.SmallScreen ? Keys.F2 : Keys.F3, discardShort, discardLong, PromptResult.ExitWithoutSaving, false);
             PromptOption cancel = new PromptOption(Keys.F1, Strings.Cancel, Strings.Cancel, PromptResult.Cancel, false);
 
             PromptOption[] options;
