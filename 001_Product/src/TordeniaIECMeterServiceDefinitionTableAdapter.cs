@@ -133,5 +133,5 @@ namespace Product
             return ret;
 
         }//GetServiceList
-    }//class Pmxiecmeterservicedefinitiontableadaptert
+    }//class TordeniaIECMeterServiceDefinitionTableAdapter
 }//namespace Product

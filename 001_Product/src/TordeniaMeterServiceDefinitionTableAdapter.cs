@@ -158,5 +158,5 @@ namespace Product
             return ret;
 
         }
-    }//class PMMeterServiceDefinitionTableAdapter
-}//namespace PRoduct
+    }//class TordeniaMeterServiceDefinitionTableAdapter
+}//namespace Product

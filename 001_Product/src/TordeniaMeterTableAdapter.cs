@@ -155,5 +155,5 @@ namespace Product
                 return ret;
             }
         }
-    } //class Pmmetertable adaptert
+    } //class TordeniaMeterTableAdapter
 } //namespace Product

@@ -103,6 +103,6 @@ namespace Product
                 return ret;
             }
         }
-    } //class TordeniaPTtableadapter
+    } //class TordeniaPtTableAdapter
 
 } //namespace Product
