@@ -41,7 +41,7 @@ namespace WinApi
         public const int WM_DESTROY = 0x0002;
         public const int WM_HOTKEY = 0x0312;
         public const int WM_KEYDOWN = 0x0100;
-        public const int WM_KEYPRESS = 0x0102;
+        public const int WM_CHAR = 0x0102;
         public const int WM_KEYUP = 0x0101;
         public const int WM_MOUSEMOVE = 0x0200;
         public const int WM_PAINT = 0x000F;
