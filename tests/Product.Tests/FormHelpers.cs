@@ -15,8 +15,6 @@ namespace Product.Tests
     /// </summary>
     internal static class FormHelpers
     {
-        private const int WM_KEYDOWN = 0x100;
-
         public static readonly FieldInfo DatabaseField = typeof(Program).GetField("m_database", BindingFlags.NonPublic | BindingFlags.Static);
         public static readonly string ConfigFile = (string)typeof(Configuration).GetField("CONFIG_FILE", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
 
@@ -73,7 +71,7 @@ namespace Product.Tests
         /// </summary>
         public static void Press(Form form, Keys key)
         {
-            Message message = Message.Create(form.Handle, WM_KEYDOWN, (IntPtr)(int)key, IntPtr.Zero);
+            Message message = Message.Create(form.Handle, WinApi.WindowsMessages.WM_KEYDOWN, (IntPtr)(int)key, IntPtr.Zero);
             form.PreProcessMessage(ref message);
         }
 

@@ -25,8 +25,6 @@ namespace Product.Tests
 
         #region Keypad
 
-        private const int WM_KEYDOWN = 0x100;
-
         /// <summary>
         /// One step of a user's work: what to do on the form of the given class once it is in
         /// front.
@@ -58,7 +56,7 @@ namespace Product.Tests
             {
                 MethodInvoker press = delegate
                 {
-                    Message message = Message.Create(form.Handle, WM_KEYDOWN, (IntPtr)(int)key, IntPtr.Zero);
+                    Message message = Message.Create(form.Handle, WinApi.WindowsMessages.WM_KEYDOWN, (IntPtr)(int)key, IntPtr.Zero);
                     form.PreProcessMessage(ref message);
                 };
                 form.BeginInvoke(press);

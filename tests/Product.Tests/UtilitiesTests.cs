@@ -398,9 +398,9 @@ namespace Product.Tests
                             {
                                 ComboBox box = Find<ComboBox>(f, name);
                                 box.Focus();
-                                wndProc.Invoke(box, new object[] { Message.Create(box.Handle, 0x100, (IntPtr)Keys.Down, IntPtr.Zero) });
-                                wndProc.Invoke(box, new object[] { Message.Create(box.Handle, 0x100, (IntPtr)Keys.Enter, IntPtr.Zero) });
-                                wndProc.Invoke(box, new object[] { Message.Create(box.Handle, 0x102, (IntPtr)'\r', IntPtr.Zero) });
+                                wndProc.Invoke(box, new object[] { Message.Create(box.Handle, WinApi.WindowsMessages.WM_KEYDOWN, (IntPtr)Keys.Down, IntPtr.Zero) });
+                                wndProc.Invoke(box, new object[] { Message.Create(box.Handle, WinApi.WindowsMessages.WM_KEYDOWN, (IntPtr)Keys.Enter, IntPtr.Zero) });
+                                wndProc.Invoke(box, new object[] { Message.Create(box.Handle, WinApi.WindowsMessages.WM_CHAR, (IntPtr)'\r', IntPtr.Zero) });
                             }
                             Press(f, Keys.F6);
                         }));
