@@ -1575,7 +1575,7 @@ namespace Product
         /// If Mode_1_Output has never been saved, it falls back to the value under
         /// "PulseOutputMode", and only then to Wh. The other modes have no such fallback.
         /// </summary>
-        public static TestConst.EnergyTestMode Mode1Output  { get { return (TestConst.EnergyTestMode)GetInt(MODE_1_OUTPUT, (int)GetInt(PULSE_OUTPUT_MODE, (int)TestConst.EnergyTestMode.Wh)); } set { SetInt(MODE_1_OUTPUT,  (int)value); } }
+        public static TestConst.EnergyTestMode Mode1Output  { get { return (TestConst.EnergyTestMode)GetInt(MODE_1_OUTPUT, GetInt(PULSE_OUTPUT_MODE, (int)TestConst.EnergyTestMode.Wh)); } set { SetInt(MODE_1_OUTPUT,  (int)value); } }
         public static TestConst.EnergyTestMode Mode2Output  { get { return (TestConst.EnergyTestMode)GetInt(MODE_2_OUTPUT,  (int)TestConst.EnergyTestMode.Wh);  } set { SetInt(MODE_2_OUTPUT,  (int)value); } }
         public static TestConst.EnergyTestMode Mode3Output  { get { return (TestConst.EnergyTestMode)GetInt(MODE_3_OUTPUT,  (int)TestConst.EnergyTestMode.Wh);  } set { SetInt(MODE_3_OUTPUT,  (int)value); } }
         public static TestConst.EnergyTestMode Mode1Input   { get { return (TestConst.EnergyTestMode)GetInt(MODE_1_INPUT,   (int)TestConst.EnergyTestMode.Wh);  } set { SetInt(MODE_1_INPUT,   (int)value); } }
@@ -1588,11 +1588,11 @@ namespace Product
         /// truncates out-of-range stored values silently.
         /// </summary>
         public static ushort Kh1Output { get { return (ushort)GetInt(KH_1_OUTPUT, (ushort)GetInt(OUTPUT_KH, BACKLIGHT_HIGH)); } set { SetInt(KH_1_OUTPUT, value); } }
-        public static ushort Kh2Output { get { return (ushort)GetInt(KH_2_OUTPUT, (int)BACKLIGHT_HIGH); } set { SetInt(KH_2_OUTPUT, value); } }
-        public static ushort Kh3Output { get { return (ushort)GetInt(KH_3_OUTPUT, (int)BACKLIGHT_HIGH); } set { SetInt(KH_3_OUTPUT, value); } }
-        public static ushort Kh1Input  { get { return (ushort)GetInt(KH_1_INPUT, (int)BACKLIGHT_HIGH); }  set { SetInt(KH_1_INPUT, value);  } }
-        public static ushort Kh2Input  { get { return (ushort)GetInt(KH_2_INPUT, (int)BACKLIGHT_HIGH); }  set { SetInt(KH_2_INPUT, value);  } }
-        public static ushort Kh3Input  { get { return (ushort)GetInt(KH_3_INPUT, (int)BACKLIGHT_HIGH); }  set { SetInt(KH_3_INPUT, value);  } }
+        public static ushort Kh2Output { get { return (ushort)GetInt(KH_2_OUTPUT, BACKLIGHT_HIGH); } set { SetInt(KH_2_OUTPUT, value); } }
+        public static ushort Kh3Output { get { return (ushort)GetInt(KH_3_OUTPUT, BACKLIGHT_HIGH); } set { SetInt(KH_3_OUTPUT, value); } }
+        public static ushort Kh1Input  { get { return (ushort)GetInt(KH_1_INPUT, BACKLIGHT_HIGH); }  set { SetInt(KH_1_INPUT, value);  } }
+        public static ushort Kh2Input  { get { return (ushort)GetInt(KH_2_INPUT, BACKLIGHT_HIGH); }  set { SetInt(KH_2_INPUT, value);  } }
+        public static ushort Kh3Input  { get { return (ushort)GetInt(KH_3_INPUT, BACKLIGHT_HIGH); }  set { SetInt(KH_3_INPUT, value);  } }
 
         public static int MeasurementIntervalTimeBase 
         { 

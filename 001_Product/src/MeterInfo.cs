@@ -56,13 +56,13 @@ namespace Product {
                     // When no row matches the key, the meter is returned with every field left at
                     // its default, which fails IsValid.
                     if (!reader.Read()) { return meter; }
-                    meter.Manufacturer = (String)SiteInfo.DBstring(reader["Manufacturer"]);
-                    meter.Model = (String)SiteInfo.DBstring(reader["Model"]);
-                    meter.CatalogNumber = (String)SiteInfo.DBstring(reader["CatalogNumber"]);
+                    meter.Manufacturer = SiteInfo.DBstring(reader["Manufacturer"]);
+                    meter.Model = SiteInfo.DBstring(reader["Model"]);
+                    meter.CatalogNumber = SiteInfo.DBstring(reader["CatalogNumber"]);
                     meter.AccuracyClass = SiteInfo.DBfloat(reader["AccuracyClass"]);
-                    // The cast result is upper-cased immediately, so a null coming back from
+                    // The result is upper-cased immediately, so a null coming back from
                     // DBstring would throw here.
-                    meter.Type = ((String)SiteInfo.DBstring(reader["Type"])).ToUpper();
+                    meter.Type = SiteInfo.DBstring(reader["Type"]).ToUpper();
                     meter.Class = SiteInfo.DBint16(reader["Class"]);
                     meter.TestAmpsHi = SiteInfo.DBfloat(reader["TestAmpsHi"]);
                     meter.TestAmpsLo = SiteInfo.DBfloat(reader["TestAmpsLo"]);

@@ -200,7 +200,7 @@ namespace Product {
                     // setup.
                     if (reader.Read()) {
                         si.TestSetupKey = dbk;
-                        si.Name = (String)SiteInfo.DBstring(reader["Name"]);
+                        si.Name = SiteInfo.DBstring(reader["Name"]);
                         si.PhantomLoadSetupKey = SiteInfo.DBkey(reader["PhantomLoadSetup_Key"]);
                         si.TestRevs = SiteInfo.DBint16(reader["TestRevs"]);
                         si.DemandTestMinutes = SiteInfo.DBint16(reader["DemandInterval"]);

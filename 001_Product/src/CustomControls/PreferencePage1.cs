@@ -290,13 +290,13 @@ namespace Product.CustomControls
 			Product.Configuration.SaveHarmonicsAfterMeterTest = chkSaveSignificantHarmonics.Checked;
 
 			Product.Configuration.DemandTestIntervals = SelectedDemandTestIntervals;
-			Product.Configuration.DemandTestView = (int)DemandTestViewDemand;
+			Product.Configuration.DemandTestView = DemandTestViewDemand;
 
-			Product.Configuration.HarmonicsViewMaxCount = (int)SelectedHarmViewMaxCount;
+			Product.Configuration.HarmonicsViewMaxCount = SelectedHarmViewMaxCount;
 			// The save maximum is written only while its controls are shown; otherwise the stored
 			// value is left as it was, and the save list may not exist yet.
 			if (ShouldShowHarmSaveLimits)
-				Product.Configuration.HarmonicsSaveMaxCount = (int)SelectedHarmSaveMaxCount;
+				Product.Configuration.HarmonicsSaveMaxCount = SelectedHarmSaveMaxCount;
 			// Converts the percent back to a ratio, the inverse of the constructor.
 			Product.Configuration.HarmonicsMinThresholdRatio = SelectedHarmMinPercent / 100d;
 		}
@@ -393,7 +393,7 @@ namespace Product.CustomControls
 						// On first build the saved configuration supplies the selection, capped at
 						// the current view maximum; for example, a configured save count of 50
 						// with view maximum 20 selects 20.
-						selectCount = Math.Min((int)Product.Configuration.HarmonicsSaveMaxCount, maxViewCount);
+						selectCount = Math.Min(Product.Configuration.HarmonicsSaveMaxCount, maxViewCount);
 					}
 					else
 					{
@@ -405,7 +405,7 @@ namespace Product.CustomControls
 
 					foreach (Utility.StringAndValueList<int>.Entry entry in m_harmViewMaxCountList.Entries)
 					{
-						int count = (int)entry.InternalValue;
+						int count = entry.InternalValue;
 						// Only counts from 1 up to the view maximum are offered, so saving can
 						// never exceed viewing; with view maximum 30 the save choices are 5, 20
 						// and 30.

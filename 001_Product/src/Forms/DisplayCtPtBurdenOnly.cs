@@ -132,8 +132,7 @@ namespace Product.Forms
 					TransformerInfo transformer;
 					float nominalClass;
 					if (m_showCtMode) {
-						// This cast assumes every CT entry in the site is a CtInfo.
-						CtInfo ctInfo = (CtInfo) site.CT[i];
+						CtInfo ctInfo = site.CT[i];
 						transformer = ctInfo;
 						nominalClass = ctInfo.BurdenClass;
 					} else {

@@ -205,7 +205,7 @@ namespace Product.Forms
 					TransformerInfo transformer;
 					ItTestPoint[,] tests;
 					if (this.m_showCtMode) {
-						transformer = (CtInfo) site.CT[i];
+						transformer = site.CT[i];
 						tests = Program.TestData.CtTests;
 					} else {
 						transformer = site.PT[i];

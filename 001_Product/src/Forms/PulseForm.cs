@@ -642,7 +642,7 @@ namespace Product.Forms
                 // This counts down the warm-up time given in minutes. For example, 2 minutes gives
                 // 120 ticks of 1 s, shown as 2:00, 1:59 and so on down to 0:01. A time of 0 skips
                 // the loop.
-                for (int second = (int)Configuration.CalibrationWarmupTime * 60; second > 0; second--)
+                for (int second = Configuration.CalibrationWarmupTime * 60; second > 0; second--)
                 {
                     int min = second / 60;
                     int sec = second % 60;

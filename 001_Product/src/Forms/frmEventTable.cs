@@ -82,7 +82,7 @@ namespace Product.Forms
             }
             // The loop starts at 1 because record 0 was the reference. It reads m_dataEnd - 1
             // further records, and a file shorter than that throws EndOfStreamException.
-            for (i = 1; i < (long)m_dataEnd; i++)
+            for (i = 1; i < m_dataEnd; i++)
             {
                 record = r.ReadSignalsFromStream(m_signalIds, out time);
                 for (j = 0; j < numSignals; j++)

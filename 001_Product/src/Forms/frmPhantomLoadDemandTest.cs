@@ -550,7 +550,7 @@ namespace Product.Forms
 		    get
 		    {
 			    // Falls back to 30 seconds when the text does not parse.
-			    return ConvertString.ToInt16(this.txtTime.Text, (int)30);
+			    return ConvertString.ToInt16(this.txtTime.Text, 30);
 		    }
 	    }
 
