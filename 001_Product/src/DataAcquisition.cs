@@ -1030,7 +1030,7 @@ namespace Product
 				{
 					prompt.Message = Product.Resources.Strings.Problem + ": " + Product.Resources.Strings.PossiblePolarityReversal;
 					prompt.Options = new PromptForm.PromptOption[] { new PromptForm.PromptOption(System.Windows.Forms.Keys.F1, Product.Resources.Strings.Continue, null, PromptForm.PromptResult.Cancel, false) };
-                    ((System.Windows.Forms.Form)prompt).ShowDialog();
+                    prompt.ShowDialog();
 				}
 			}
 			if (suspectXphConnection)
@@ -1039,7 +1039,7 @@ namespace Product
 				{
 					prompt.Message = Product.Resources.Strings.Problem + ": " + Product.Resources.Strings.PossibleCrossPhaseConnection;
 					prompt.Options = new PromptForm.PromptOption[] { new PromptForm.PromptOption(System.Windows.Forms.Keys.F1, Product.Resources.Strings.Continue, null, PromptForm.PromptResult.Cancel, false) };
-                    ((System.Windows.Forms.Form)prompt).ShowDialog();
+                    prompt.ShowDialog();
 				}
 			}
 			if (lowSecondaryInput)
@@ -1048,7 +1048,7 @@ namespace Product
 				{
 					prompt.Message = Product.Resources.Strings.Problem + ": " + Product.Resources.Strings.LowSecondaryInput;
 					prompt.Options = new PromptForm.PromptOption[] { new PromptForm.PromptOption(System.Windows.Forms.Keys.F1, Product.Resources.Strings.Continue, null, PromptForm.PromptResult.Cancel, false) };
-                    ((System.Windows.Forms.Form)prompt).ShowDialog();
+                    prompt.ShowDialog();
 				}
 			}
 			if (lowPrimaryInput)
@@ -1057,7 +1057,7 @@ namespace Product
 				{
 					prompt.Message = Product.Resources.Strings.Problem + ": " + Product.Resources.Strings.LowPrimaryInput;
 					prompt.Options = new PromptForm.PromptOption[] { new PromptForm.PromptOption(System.Windows.Forms.Keys.F1, Product.Resources.Strings.Continue, null, PromptForm.PromptResult.Cancel, false) };
-                    ((System.Windows.Forms.Form)prompt).ShowDialog();
+                    prompt.ShowDialog();
 				}
 			}
             return validSensorInputFound;

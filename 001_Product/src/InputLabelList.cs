@@ -63,10 +63,10 @@ namespace Product {
 		}
 
 		public IEnumerator<InputLabel> GetEnumerator() {
-			return (IEnumerator<InputLabel>)m_list.GetEnumerator();
+			return m_list.GetEnumerator();
 		}
 		System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() {
-			return (System.Collections.IEnumerator)m_list.GetEnumerator();
+			return m_list.GetEnumerator();
 		}
 	}
 }

@@ -2859,7 +2859,7 @@ namespace Renvaren.Controls.SmartGrid
                 reader = new XmlTextReader(location);
                 reader.XmlResolver = null;
                 reader.WhitespaceHandling = WhitespaceHandling.None;
-                this.LoadXml((XmlReader) reader);
+                this.LoadXml(reader);
             }
             finally
             {
@@ -2883,7 +2883,7 @@ namespace Renvaren.Controls.SmartGrid
                 reader = new XmlTextReader(location);
                 reader.XmlResolver = null;
                 reader.WhitespaceHandling = WhitespaceHandling.None;
-                this.LoadXml((XmlReader) reader);
+                this.LoadXml(reader);
             }
             finally
             {

@@ -83,12 +83,12 @@ namespace Product.CustomControls
             // grdLoadTypes
             //
             this.Controls.Add(grdLoadTypes);
-            ((Control)grdLoadTypes).Bounds = new System.Drawing.Rectangle(3, 27, 620, 380);
-            ((UserControl)grdLoadTypes).BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-            ((Control)grdLoadTypes).Name = "grdLoadTypes";
-            ((Control)grdLoadTypes).TabIndex = 1;
-            ((Control)grdLoadTypes).Resize += new System.EventHandler(this.grdLoadTypes_Resize);
-            ((Control)grdLoadTypes).TabIndex = 0;
+            grdLoadTypes.Bounds = new System.Drawing.Rectangle(3, 27, 620, 380);
+            grdLoadTypes.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+            grdLoadTypes.Name = "grdLoadTypes";
+            grdLoadTypes.TabIndex = 1;
+            grdLoadTypes.Resize += new System.EventHandler(this.grdLoadTypes_Resize);
+            grdLoadTypes.TabIndex = 0;
             //
             // lblLoadBoxCodes
             //

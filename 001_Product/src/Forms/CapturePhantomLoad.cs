@@ -587,7 +587,7 @@ namespace Product.Forms
                 panel.Paint += new PaintEventHandler(panel_Paint);
                 panel.BackColor = NamedColors.FORM_COLORS.BackColor;
             }
-            ConfigurePanels((Control[])m_panelArray);
+            ConfigurePanels(m_panelArray);
             Resize += new EventHandler(Form_Resize);
 
             using (TordeniaPhantomLoadTestTableAdapter phantomLoadTestTA = Program.Database.PhantomLoadTestTableAdapter)

@@ -381,7 +381,7 @@ namespace Product.Forms
                 {
                     // Only new rows are added to the table; an edited row already belongs to it
                     // from FillByPtKey, and Update then writes an update rather than an insert.
-                    table.Rows.Add(row as System.Data.DataRow);
+                    table.Rows.Add(row);
                 }
 
                 using (TordeniaPtTableAdapter tableAdapter = Program.Database.PtTableAdapter)
