@@ -1583,16 +1583,15 @@ namespace Product
         public static TestConst.EnergyTestMode Mode3Input   { get { return (TestConst.EnergyTestMode)GetInt(MODE_3_INPUT,   (int)TestConst.EnergyTestMode.Wh);  } set { SetInt(MODE_3_INPUT,   (int)value); } }
 
         /// <summary>
-        /// If Kh_1_Output is absent it falls back to "OutputKh", then to BACKLIGHT_HIGH, which is
-        /// 10. All the Kh defaults here reuse that constant's value of 10. The ushort cast
-        /// truncates out-of-range stored values silently.
+        /// If Kh_1_Output is absent it falls back to "OutputKh", then to 10. All the Kh defaults
+        /// here are 10. The ushort cast truncates out-of-range stored values silently.
         /// </summary>
-        public static ushort Kh1Output { get { return (ushort)GetInt(KH_1_OUTPUT, (ushort)GetInt(OUTPUT_KH, BACKLIGHT_HIGH)); } set { SetInt(KH_1_OUTPUT, value); } }
-        public static ushort Kh2Output { get { return (ushort)GetInt(KH_2_OUTPUT, BACKLIGHT_HIGH); } set { SetInt(KH_2_OUTPUT, value); } }
-        public static ushort Kh3Output { get { return (ushort)GetInt(KH_3_OUTPUT, BACKLIGHT_HIGH); } set { SetInt(KH_3_OUTPUT, value); } }
-        public static ushort Kh1Input  { get { return (ushort)GetInt(KH_1_INPUT, BACKLIGHT_HIGH); }  set { SetInt(KH_1_INPUT, value);  } }
-        public static ushort Kh2Input  { get { return (ushort)GetInt(KH_2_INPUT, BACKLIGHT_HIGH); }  set { SetInt(KH_2_INPUT, value);  } }
-        public static ushort Kh3Input  { get { return (ushort)GetInt(KH_3_INPUT, BACKLIGHT_HIGH); }  set { SetInt(KH_3_INPUT, value);  } }
+        public static ushort Kh1Output { get { return (ushort)GetInt(KH_1_OUTPUT, (ushort)GetInt(OUTPUT_KH, 10)); } set { SetInt(KH_1_OUTPUT, value); } }
+        public static ushort Kh2Output { get { return (ushort)GetInt(KH_2_OUTPUT, 10); } set { SetInt(KH_2_OUTPUT, value); } }
+        public static ushort Kh3Output { get { return (ushort)GetInt(KH_3_OUTPUT, 10); } set { SetInt(KH_3_OUTPUT, value); } }
+        public static ushort Kh1Input  { get { return (ushort)GetInt(KH_1_INPUT, 10); }  set { SetInt(KH_1_INPUT, value);  } }
+        public static ushort Kh2Input  { get { return (ushort)GetInt(KH_2_INPUT, 10); }  set { SetInt(KH_2_INPUT, value);  } }
+        public static ushort Kh3Input  { get { return (ushort)GetInt(KH_3_INPUT, 10); }  set { SetInt(KH_3_INPUT, value);  } }
 
         public static int MeasurementIntervalTimeBase 
         { 
@@ -1618,12 +1617,11 @@ namespace Product
 
 
         /// <summary>
-        /// The default of 10 comes from the BACKLIGHT_HIGH constant, and the same applies to
-        /// CalibrationWarmupTime below. Changing BACKLIGHT_HIGH would change these defaults too.
+        /// Both this limit and CalibrationWarmupTime below (in minutes) default to 10.
         /// </summary>
-        public static int RegisterTestErrorLimit { get { return GetInt(REGISTER_TEST_ERROR_LIMIT, BACKLIGHT_HIGH); } set { SetInt(REGISTER_TEST_ERROR_LIMIT, value); } }
+        public static int RegisterTestErrorLimit { get { return GetInt(REGISTER_TEST_ERROR_LIMIT, 10); } set { SetInt(REGISTER_TEST_ERROR_LIMIT, value); } }
         public static int ZifPickup              { get { return GetInt(ZIF_PICKUP, 0);           } set { SetInt(ZIF_PICKUP, value); } }
-        public static int CalibrationWarmupTime  { get { return GetInt(CALIBRATION_WARM_UP, BACKLIGHT_HIGH); } set { SetInt(CALIBRATION_WARM_UP, value); } }
+        public static int CalibrationWarmupTime  { get { return GetInt(CALIBRATION_WARM_UP, 10); } set { SetInt(CALIBRATION_WARM_UP, value); } }
 
     #endregion
 
