@@ -1312,8 +1312,7 @@ namespace Product
             }
             else
             {
-                int time = GetInt( DEMAND_TEST_METER_INTERVAL, 5 );
-                return time;
+                return GetInt( DEMAND_TEST_METER_INTERVAL, 5 );
             }
         }
         set 
@@ -1809,8 +1808,7 @@ namespace Product
               else
               {
                  // Convert Constant to Kt for storage 
-                 float kt    = 1000f / value;
-                 return kt;
+                 return 1000f / value;
               }
           }
           else

@@ -148,8 +148,7 @@ namespace Product
 			SqlCeCommand sqlCommand = AdoConnection.CreateCommand( );
 			sqlCommand.CommandText	= sqlStatement;
 
-			DbDataReaderManager result = new DbDataReaderManager( sqlCommand );
-			return result;
+			return new DbDataReaderManager( sqlCommand );
 		}
 
 		/// <summary>

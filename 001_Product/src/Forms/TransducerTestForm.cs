@@ -1073,8 +1073,7 @@ namespace Product.Forms
                 // 0..500 W, output 4..20 mA gives slope 500/16 = 31.25, so a 12 mA reading yields
                 // (12 - 4) * 31.25 = 250 W. The intercept is the output low, so an output-low
                 // reading always maps to the input low.
-                double calculatedValue = (raw - intercept) * slope + inputLow;
-                return calculatedValue;
+                return (raw - intercept) * slope + inputLow;
             }
 
             public double Calculate(double raw)

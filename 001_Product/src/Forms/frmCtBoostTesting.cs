@@ -221,8 +221,7 @@ namespace Product.Forms
             // Always returns BurdenPlusRatio, independent of SelectedCtTestMode.
             get
             {
-                TestConst.TransformerTestMode ctm = TestConst.TransformerTestMode.BurdenPlusRatio;
-                return ctm;
+                return TestConst.TransformerTestMode.BurdenPlusRatio;
             }
         }
 

@@ -51,8 +51,7 @@ namespace Product.Forms
             {
                 try
                 {
-                    var kt = Convert.ToSingle(txtKt.Text);
-                    return kt;
+                    return Convert.ToSingle(txtKt.Text);
                 }
                 catch
                 {

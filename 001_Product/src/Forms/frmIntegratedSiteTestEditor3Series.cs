@@ -222,8 +222,7 @@ namespace Product.Forms
             {
                 try
                 {
-                    Single kt = Convert.ToSingle(txtKt.Text);
-                    return kt;
+                    return Convert.ToSingle(txtKt.Text);
                 }
                 catch
                 {

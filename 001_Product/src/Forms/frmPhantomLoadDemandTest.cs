@@ -538,8 +538,7 @@ namespace Product.Forms
             {
                 if (this.chkPTRatio.Checked == true)
                 {
-                    float ptRatio = ConvertString.ToSingle(this.txtPTRatio.Text, 0);
-                    return ptRatio;
+                    return ConvertString.ToSingle(this.txtPTRatio.Text, 0);
                 }
                 return 0;
             }

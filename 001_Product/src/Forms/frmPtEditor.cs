@@ -33,8 +33,7 @@ namespace Product.Forms
             {
                 const Int16 rcOneMinimumValue = 1;
 
-                float npr = Math.Max(rcOneMinimumValue, ConvertString.ToSingle(txtNameplateRatioEditor.Text, 0));
-                return npr;
+                return Math.Max(rcOneMinimumValue, ConvertString.ToSingle(txtNameplateRatioEditor.Text, 0));
             }
         }
         #endregion
