@@ -53,7 +53,7 @@ namespace Product
 		public PtInfo[] PT = new PtInfo[NUM_MAIN_PHASES];
 		public DatabaseKey WaveformKey;
 		public DatabaseKey HarmonicKey;
-		// (#80, #157) MTR is needed by Harmonic print, also site may have meter in database but no Customer Meter record
+		// MTR is needed by Harmonic print, also site may have meter in database but no Customer Meter record
 		// Thus it is convenient to keep it here since records are managed at higher level
 		private MasterTestRecordInfo m_masterTestRecord;
 
@@ -351,7 +351,7 @@ namespace Product
 		private void LoadSite(DatabaseKey siteKey)
 		{
 			// need to clear out m_masterTestRecord opon load in case we had updated the site that is the being
-			// reloaded (i.e. 4-series) with Search for Site (#155)
+			// reloaded (i.e. 4-series) with Search for Site
 			m_masterTestRecord = null;
 
 			using (var da = Program.Database.SiteDescriptionTableAdapter)

@@ -640,7 +640,6 @@ namespace Product.Forms
             {
                 lblRegLable.Text = Product.Resources.Strings.Error + ":";
                 m_TestValueRegistration = false;
-                // Ref Issue 36.
                 SoftKeys.EnableKey(SK_TEST_REG_VALUE);
             }
             else
