@@ -1,7 +1,7 @@
 /*
  * Stand-in for RenderTest.dll, the analyzer's low-level library (Product.LowLevel.DataDll and
  * Product.LowLevel.Renderer). It is not the analyzer: it answers every imported entry point from
- * a plain settings file of key=value lines, so that each menu and measurement job can be driven
+ * a plain settings file of key=value lines, so that each menu and measurement can be driven
  * by input.
  *
  * Settings file: the path in ANALYZER_DEVICE_SETTINGS, else device.settings beside this library.

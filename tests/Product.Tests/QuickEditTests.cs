@@ -9,7 +9,7 @@ using static Product.Tests.FormHelpers;
 namespace Product.Tests
 {
     /// <summary>
-    /// The Quick Edit jobs through the program's own menu and forms: the meter, CT, PT, AMR and
+    /// The Quick Edit editors through the program's own menu and forms: the meter, CT, PT, AMR and
     /// transducer editors, phantom load setup (large and small screen, and the setup list) and
     /// the integrated site test editor. Each test works on its own database, put in place of
     /// Program.Database, and checks what the forms wrote in it and show again.

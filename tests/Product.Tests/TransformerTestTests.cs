@@ -10,7 +10,7 @@ using static Product.Tests.Keypad;
 namespace Product.Tests
 {
     /// <summary>
-    /// The instrument transformer jobs through the program's own menu and forms, on the device
+    /// The instrument transformer tests through the program's own menu and forms, on the device
     /// stand-in's readings: CT and PT tests at the customer's load, CT and PT burden measurement,
     /// CT boost and bench-top load box tests and CT demagnetization. Each test works on a database
     /// of its own with a transformer-rated site (service type S000F09, 400:5 CTs and 60:1 PTs of
