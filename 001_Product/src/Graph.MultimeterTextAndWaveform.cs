@@ -967,7 +967,7 @@ namespace Product
 			// The corrected peak is rounded up to a whole unit and converted back to raw counts,
 			// so the top tick is a round number. For example, cm=1234 with corrA=0.05 gives 61.7,
 			// then 62, then cm=1240.
-			double d90sdCorrectedLimit = (int)cm * corrA;
+			double d90sdCorrectedLimit = cm * corrA;
 			d90sdCorrectedLimit = Math.Ceiling(d90sdCorrectedLimit);
 			if(d90sdCorrectedLimit < 0.1)
 				d90sdCorrectedLimit = 0.1;

@@ -420,64 +420,64 @@ namespace Product
                 // entries are never shown.
                 if (numberOfOptionsInstalled >= 1)
                 {
-                    myDrawLeftText(g, font, blackBrush, GetInstalledOptionStringFromIndex((int)(installedOptions[0])), x1, y1);
+                    myDrawLeftText(g, font, blackBrush, GetInstalledOptionStringFromIndex(installedOptions[0]), x1, y1);
                 }
 
                 if (numberOfOptionsInstalled >= 2)
                 {
-                    myDrawLeftText(g, font, blackBrush, GetInstalledOptionStringFromIndex((int)(installedOptions[1])), x1, y2);
+                    myDrawLeftText(g, font, blackBrush, GetInstalledOptionStringFromIndex(installedOptions[1]), x1, y2);
                 }
 
                 if (numberOfOptionsInstalled >= 3)
                 {
-                    myDrawLeftText(g, font, blackBrush, GetInstalledOptionStringFromIndex((int)(installedOptions[2])), x1, y3);
+                    myDrawLeftText(g, font, blackBrush, GetInstalledOptionStringFromIndex(installedOptions[2]), x1, y3);
                 }
 
                 if (numberOfOptionsInstalled >= 4)
                 {
-                    myDrawLeftText(g, font, blackBrush, GetInstalledOptionStringFromIndex((int)(installedOptions[3])), x1, y4);
+                    myDrawLeftText(g, font, blackBrush, GetInstalledOptionStringFromIndex(installedOptions[3]), x1, y4);
                 }
 
 
                 if (numberOfOptionsInstalled >= 5)
                 {
-                    myDrawLeftText(g, font, blackBrush, GetInstalledOptionStringFromIndex((int)(installedOptions[4])), x1_1, y1);
+                    myDrawLeftText(g, font, blackBrush, GetInstalledOptionStringFromIndex(installedOptions[4]), x1_1, y1);
                 }
 
                 if (numberOfOptionsInstalled >= 6)
                 {
-                    myDrawLeftText(g, font, blackBrush, GetInstalledOptionStringFromIndex((int)(installedOptions[5])), x1_1, y2);
+                    myDrawLeftText(g, font, blackBrush, GetInstalledOptionStringFromIndex(installedOptions[5]), x1_1, y2);
                 }
 
                 if (numberOfOptionsInstalled >= 7)
                 {
-                    myDrawLeftText(g, font, blackBrush, GetInstalledOptionStringFromIndex((int)(installedOptions[6])), x1_1, y3);
+                    myDrawLeftText(g, font, blackBrush, GetInstalledOptionStringFromIndex(installedOptions[6]), x1_1, y3);
                 }
 
                 if (numberOfOptionsInstalled >= 8)
                 {
-                    myDrawLeftText(g, font, blackBrush, GetInstalledOptionStringFromIndex((int)(installedOptions[7])), x1_1, y4);
+                    myDrawLeftText(g, font, blackBrush, GetInstalledOptionStringFromIndex(installedOptions[7]), x1_1, y4);
                 }
 
 
                 if (numberOfOptionsInstalled >= 9)
                 {
-                    myDrawLeftText(g, font, blackBrush, GetInstalledOptionStringFromIndex((int)(installedOptions[8])), x1_2, y1);
+                    myDrawLeftText(g, font, blackBrush, GetInstalledOptionStringFromIndex(installedOptions[8]), x1_2, y1);
                 }
 
                 if (numberOfOptionsInstalled >= 10)
                 {
-                    myDrawLeftText(g, font, blackBrush, GetInstalledOptionStringFromIndex((int)(installedOptions[9])), x1_2, y2);
+                    myDrawLeftText(g, font, blackBrush, GetInstalledOptionStringFromIndex(installedOptions[9]), x1_2, y2);
                 }
 
                 if (numberOfOptionsInstalled >= 11)
                 {
-                    myDrawLeftText(g, font, blackBrush, GetInstalledOptionStringFromIndex((int)(installedOptions[10])), x1_2, y3);
+                    myDrawLeftText(g, font, blackBrush, GetInstalledOptionStringFromIndex(installedOptions[10]), x1_2, y3);
                 }
 
                 if (numberOfOptionsInstalled >= 12)
                 {
-                    myDrawLeftText(g, font, blackBrush, GetInstalledOptionStringFromIndex((int)(installedOptions[11])), x1_2, y4);
+                    myDrawLeftText(g, font, blackBrush, GetInstalledOptionStringFromIndex(installedOptions[11]), x1_2, y4);
                 }
 
                 return;

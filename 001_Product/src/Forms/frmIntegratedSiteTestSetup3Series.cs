@@ -418,7 +418,7 @@ namespace Product.Forms
                 this.txtTestRevs.Text = row.TestRevs.ToString();
                 // Stored energy modes are read through TestConst.Interpret with Wh given as the
                 // fallback.
-                this.SelectedEnergyTestMode = (TestConst.EnergyTestMode)TestConst.Interpret((int)row.EnergyTestMode, TestConst.EnergyTestMode.Wh);
+                this.SelectedEnergyTestMode = TestConst.Interpret((int)row.EnergyTestMode, TestConst.EnergyTestMode.Wh);
                 this.SelectedDemandTestMinutes = row.DemandInterval;
                 this.txtTestTime.Text = row.TestTime.ToString();
             }
