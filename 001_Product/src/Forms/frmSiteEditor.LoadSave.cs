@@ -157,8 +157,7 @@ namespace Product.Forms {
       private DateTime FutureDate(DateTime date, double yearsLater) {
          if (yearsLater == (int)yearsLater) {
             try {
-               DateTime result = new DateTime((int)(date.Year + yearsLater), date.Month, date.Day);
-               return result;
+               return new DateTime((int)(date.Year + yearsLater), date.Month, date.Day);
             } catch {
                // Use API below.
             }
