@@ -122,7 +122,7 @@ namespace Product.Tests
         public static void InstallServiceTypes()
         {
             Directory.CreateDirectory(ServiceType.SERVICE_TYPE_DIRECTORY);
-            foreach (string file in Directory.GetFiles(RepositoryFile(Path.Combine("001_Product", "ServiceTypes"))))
+            foreach (string file in Directory.GetFiles(RepositoryFile(Path.Combine("Product", "ServiceTypes"))))
             {
                 File.Copy(file, Path.Combine(ServiceType.SERVICE_TYPE_DIRECTORY, Path.GetFileName(file)), true);
             }

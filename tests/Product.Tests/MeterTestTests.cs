@@ -16,7 +16,7 @@ namespace Product.Tests
     /// multiple meter tests, and the event table. The analyzer is the device stand-in, on
     /// settings each test writes: its meter under test gives a pulse per MeterKt Wh, MeterErrorPercent
     /// fast. Each test works on its own database, put in place of Program.Database, with the
-    /// service type files of 001_Product/ServiceTypes where the program reads them.
+    /// service type files of Product/ServiceTypes where the program reads them.
     /// </summary>
     public class MeterTestTests : ProgramFixture
     {

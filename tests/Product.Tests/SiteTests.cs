@@ -12,7 +12,7 @@ namespace Product.Tests
     /// The site screens through the program's own forms and menus: a new site and its edit (service
     /// type, meter, CTs, PTs) in the site editor, selecting and deselecting it, the test session
     /// notes and recalling stored test data. Each test works on its own database, put in place of
-    /// Program.Database, with the service type files of 001_Product/ServiceTypes in the folder the
+    /// Program.Database, with the service type files of Product/ServiceTypes in the folder the
     /// program reads them from.
     /// </summary>
     public class SiteTests : ProgramFixture
