@@ -475,6 +475,12 @@ namespace Product.Tests
                     const string name = "frmSiteEditor";
                     Func<bool> saved;
 
+                    // A site that is not there is reported, and the editor closes.
+                    using (Form editor = SiteEditor(small, "SITE-GONE", out saved))
+                    {
+                        Run(() => editor.ShowDialog(), Key("PromptForm", RightKey));
+                    }
+
                     // An edit left with "discard and exit" is dropped.
                     using (Form editor = SiteEditor(small, "SITE-C", out saved))
                     {

@@ -115,6 +115,7 @@ namespace Product.Forms {
                   const bool askUser = true;
                   PromptFormEx.ExecuteMessagePrompt(Resources.Strings.CannotFindSite, string.Format(Resources.Strings.CannotFindSite, m_siteToEdit), askUser);
                   this.Close();
+                  return;
                } // if
             } // using
          } // if

@@ -505,11 +505,12 @@ namespace Product.SmallForms {
                     tbl.FillBySiteId(m_siteTable, m_siteToEdit, false);
                 }
 
-                // Close() here does not stop this method. LoadFieldData still runs next and reads
-                // Rows[0] from the empty table.
+                // Close() does not stop this method, so it returns here instead of loading the
+                // fields from the empty table.
                 if (m_siteTable.Rows.Count < 1) {
                     Forms.PromptFormEx.ExecuteMessagePrompt(Product.Resources.Strings.CannotFindSite, String.Format(Product.Resources.Strings.CannotFindSite, m_siteToEdit), true);
                     Close();
+                    return;
                 }
 
             }
