@@ -460,6 +460,7 @@ namespace Product.Tests
         public void ClosingEitherEditorWithEditsSavesOnlyWhenAskedTo()
         {
             CreateSite("SITE-C", "Closing Ltd");
+            CreateSite("SITE-U", "Undated");
             string settings = Path.Combine(m_folder, "small.settings");
             File.WriteAllText(settings, "IsSmallScreen=1\n");
             string savedSettings = Environment.GetEnvironmentVariable("ANALYZER_DEVICE_SETTINGS");
@@ -479,6 +480,15 @@ namespace Product.Tests
                     using (Form editor = SiteEditor(small, "SITE-GONE", out saved))
                     {
                         Run(() => editor.ShowDialog(), Key("PromptForm", RightKey));
+                    }
+                    // A site stored without a next test date is saved on opening; that save is
+                    // refused (the small editor wants a Kt, the large one a service type, which
+                    // meter form 99Z has none of) and reported, and the editor opens all the same.
+                    NonQuery("UPDATE SiteDescription SET NextTest = NULL, MeterForm = '" + (small ? "9" : "99Z") + "' WHERE SiteID = 'SITE-U'");
+                    using (Form editor = SiteEditor(small, "SITE-U", out saved))
+                    {
+                        Run(() => editor.ShowDialog(), Key("PromptForm", RightKey), Key(name, Keys.Escape));
+                        Assert.False(saved());
                     }
 
                     // An edit left with "discard and exit" is dropped.

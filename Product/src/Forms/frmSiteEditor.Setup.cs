@@ -757,8 +757,8 @@ namespace Product.Forms
                 this.SelectedSiteTestSetup = row.TestSetupKey;
 
                 // If NextTest cannot be read, the date list is filled from the current local time
-                // and the site is saved at once, so the stored row gets a readable date; a failure
-                // inside that save is not caught here.
+                // and the site is saved at once, so the stored row gets a readable date; a failed
+                // save has already shown its error, and the form still opens for correction.
                 try
                 {
                     FillNextTestDateComboBox(row.NextTest);
@@ -768,7 +768,8 @@ namespace Product.Forms
                     FillNextTestDateComboBox(WinApi.SystemTime.GetLocalTime());
                     // This save runs while the form is still loading, before the user has changed
                     // anything.
-                    SaveSite();
+                    try { SaveSite(); }
+                    catch { }
                 }
 
                 txtSiteID.Enabled = false;

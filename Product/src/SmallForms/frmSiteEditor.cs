@@ -456,13 +456,13 @@ namespace Product.SmallForms {
                 SelectedServiceType = row.ServiceTypeFileName;
                 SelectedMeter = row.MeterKey;
                 // If NextTest cannot be read, for example because the column is null, the list is
-                // rebuilt around today's date and the site is saved at once. That save throws on
-                // validation failure, and nothing here catches it.
+                // rebuilt around today's date and the site is saved at once. A failed save has
+                // already shown its error, so the form still opens for the fields to be corrected.
                 try {
                     FillNextTestDateComboBox(row.NextTest);
                 } catch {
                     FillNextTestDateComboBox(SystemTime.GetLocalTime());
-                    SaveSite();
+                    try { SaveSite(); } catch { }
                 }
                 
             }
