@@ -746,7 +746,7 @@ namespace Product.Forms
         #endregion
 		#region Edit Monitors
         /// <summary>
-        /// Cancel or No from the prompt keeps the form open.
+        /// Cancel or save and keep editing from the prompt keeps the form open.
         /// </summary>
         private void EditorClosing(object sender, CancelEventArgs e)
         {

@@ -673,7 +673,7 @@ namespace Product.Forms
         #region Other Private Methods
         private void EditorClosing(object sender, System.ComponentModel.CancelEventArgs e)
         {
-            // Only unsaved field changes prompt; a No or Cancel answer keeps the form open.
+            // Only unsaved field changes prompt; a keep-editing or Cancel answer keeps the form open.
             if (this.FieldDataChanged)
             {
                 Ui.PromptForm.PromptResult res = this.PromptToSave();

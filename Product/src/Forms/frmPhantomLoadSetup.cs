@@ -1140,7 +1140,7 @@ namespace Product.Forms
                                 e.Cancel = true;
                             }
                             break;
-                        // Answering No still saves and then keeps the form open.
+                        // Save and keep editing saves and then keeps the form open.
                         case PromptForm.PromptResult.SaveAndKeepEditing:
                             SaveSetup();
                             e.Cancel = true;
