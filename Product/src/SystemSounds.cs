@@ -140,9 +140,9 @@ namespace Product
 			{
 				if (LowLevel.DataDll.TORDENIA_IsThreeSeries())
 				{
-					// 3-series units get only the raw volume setting. Frequency and duration are
-					// not passed, and no table lookup is applied here.
-					LowLevel.ObraTecApiDll.Play3SeriesMeterBeep( volumeSetting );
+					// 3-series units get only the level from the 3-series table. Frequency and
+					// duration are not passed.
+					LowLevel.ObraTecApiDll.Play3SeriesMeterBeep( GetVolume( HARDWARE_BEEP_VOLUME_SETTINGS_FOR_3_SERIES, volumeSetting ) );
 				}
 				else
 				{

@@ -73,5 +73,26 @@ namespace Product.Tests
 
             Assert.False(DataAcquisition.DetectProbe(4, out vi, out maxRms, out probeId));
         }
+
+        [Fact]
+        public void MeterBeepOnA3SeriesPlaysAtTheLevelOfItsVolumeSetting()
+        {
+            Analyzer("IsThreeSeries=true");
+            string log = Path.Combine(Path.GetTempPath(), "DeviceTests." + Guid.NewGuid().ToString("N") + ".log");
+            m_files.Add(log);
+            string savedLog = Environment.GetEnvironmentVariable("ANALYZER_DEVICE_LOG");
+            Environment.SetEnvironmentVariable("ANALYZER_DEVICE_LOG", log);
+            try
+            {
+                SystemSounds.PlayHardwareBeepVolumeTest(3);
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("ANALYZER_DEVICE_LOG", savedLog);
+            }
+
+            // Setting 3 is level 27 of the 3-series' 24 to 31.
+            Assert.Equal(new[] { "ObraTecAPI Play3SeriesMeterBeep 27 0 0 " }, File.ReadAllLines(log));
+        }
     }
 }
