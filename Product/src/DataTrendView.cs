@@ -214,12 +214,13 @@ namespace Product {
                 var requestedIndex = recordIndices[requestIndex2];
                 var dataPointIndex = point.RepresentedPointIndex;
                 var thisPixelIndex = point.PixelOffset;
-                if (dataPointIndex >= requestedIndex) {
+                while (dataPointIndex >= requestedIndex) {
                     // A request that falls between two data points maps to the pixel of the lower
                     // point.
                     var pixelIndex = dataPointIndex == requestedIndex ? thisPixelIndex : lowerPixelIndex;
                     pixelOffsets[requestIndex2] = pixelIndex;
-                    if (++requestIndex2 == numRequests) break;
+                    if (++requestIndex2 == numRequests) return pixelOffsets;
+                    requestedIndex = recordIndices[requestIndex2];
                 }
                 lowerPixelIndex = thisPixelIndex;
             }

@@ -195,6 +195,8 @@ namespace Product.Tests
             Assert.Equal(100f, y[4], 3);
             Assert.Equal(100f, y[5], 3);
             Assert.Equal(200f, y[8], 3);
+            // Records 12 and 15 both fall in pixel 1, which starts at record 10.
+            Assert.Equal(new[] { 1, 1 }, view.GetPixelOffsets(new long[] { 12, 15 }));
         }
 
         [Fact]
