@@ -825,8 +825,9 @@ namespace Product
 			// Calculate appropriate top y-axis offset and height depending on number of graphs needing to draw
 			int bitmapWidth = viewport.Width - 10;
 			// The height is split evenly among the graphs, with 10 pixels of gap each and 30
-			// pixels kept for the footer. A numGraphs of 0 would make this divide by zero.
-			int harmonicsHeight = (viewport.Height - numGraphs * 10 - 30) / numGraphs;
+			// pixels kept for the footer. A numGraphs of 0 divides as one, so no graph is drawn
+			// but the footer still is.
+			int harmonicsHeight = (viewport.Height - numGraphs * 10 - 30) / Math.Max(numGraphs, 1);
 			int harmonicsOffsetTop = 10;
 
 			// Query Labels for Harmonics voltage and current
