@@ -316,8 +316,13 @@ namespace Product.Tests
                 DialogResult chosen = Run(() => form.ShowDialog(),
                     On("frmTestMeter", delegate(Form f) { shownModel = Find<TextBox>(f, "txtMeterModel").Text; }),
                     On("frmTestMeter", Write("txtKt", "0.12")),
-                    Key("frmTestMeter", Keys.F4));
+                    On("frmTestMeter", delegate(Form f) { Find<CheckBox>(f, "chkUseAdapter").CheckState = CheckState.Checked; }),
+                    Key("frmTestMeter", Keys.F4),
+                    Key("PromptForm", Keys.F6));
                 Assert.Equal(DialogResult.OK, chosen);
+                // The site's meter is transformer rated: on the socket adapter its test current
+                // is at most 5 A.
+                Assert.Equal(5f, form.m_meterCurrent);
             }
             Assert.Equal("A1", shownModel);
             Assert.Equal("SITE-4S", Program.Current.Site.SiteId);

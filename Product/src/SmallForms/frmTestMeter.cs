@@ -562,8 +562,8 @@ namespace Product.SmallForms
         }
 
         /// <summary>
-        /// In read-only mode only the displayed form text gets "z" added or removed. In editable
-        /// mode the form list is rebuilt.
+        /// In read-only mode the displayed form text gets "z" added or removed and the test
+        /// current limit is worked out again. In editable mode the form list is rebuilt.
         /// </summary>
         private void chkUseAdapter_CheckStateChanged(object sender, EventArgs e)
         {
@@ -584,6 +584,7 @@ namespace Product.SmallForms
                     meterform = meterform.Substring(0, meterform.Length - 1);
                 }
                 txtForm.Text = meterform;
+                OnMeterChange(null, null);
             }
             else
             {
