@@ -877,7 +877,7 @@ namespace Product
             SiteTestSetupInfo ts = Program.EditedSiteTestSetup;
 			DataDll.TORDENIA_SetMeterTestConfiguration(
                 ts.TestRevs,
-                ts.TestRevs,
+                ts.TestSeconds,
 				false, 0, false,
 				5 );
             DataDll.TORDENIA_StartRadianCalibration();
