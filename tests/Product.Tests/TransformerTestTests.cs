@@ -530,9 +530,11 @@ namespace Product.Tests
         public void CtBoostTestDrivesEachPhaseFromTheLoadBox()
         {
             // Each phase's CT carries the load box's Ia drive in turn: 5 A from a ratio of 80 less
-            // 0.2 % is 400 A over 4.99 A, 400.80:5 against 400:5.
-            Device(LoadBox);
+            // 0.4 % is 400 A over 4.98 A, 401.61:5 against 400:5. Each phase is judged by its own
+            // CT: 0.40 % is outside phase A's class 0.3 and inside the class 0.6 of B's and C's.
+            Device(LoadBox + "TransformerRatioErrorPercent=0.4\n");
             SiteInfo site = SelectSite(TestConst.TransformerTestMode.BurdenPlusRatio);
+            site.CT[1].AccuracyClass = site.CT[2].AccuracyClass = CtPtAccuracyClassInfo.Load("0.6");
             string[][] phases = null;
 
             Choose("CTBoostTestingLoadBox",
@@ -546,12 +548,13 @@ namespace Product.Tests
                 }),
                 Key("CaptureCtPtWithRatio", Keys.F6));
 
-            string[] expected = { "400.80", "400 : 5", "0.20%", "0.100°", "400.00", "4.990", Text("Pass") };
-            Assert.Equal(new[] { expected, expected, expected }, phases);
+            string[] failed = { "401.61", "400 : 5", "0.40%", "0.100°", "400.00", "4.980", Text("Fail") };
+            string[] passed = { "401.61", "400 : 5", "0.40%", "0.100°", "400.00", "4.980", Text("Pass") };
+            Assert.Equal(new[] { failed, passed, passed }, phases);
             List<string> stored = StoredCtTests(site.MasterTestRecord.Key);
-            Assert.Contains("A 0.0 400.000 4.990 0.100", stored);
-            Assert.Contains("B 0.0 400.000 4.990 0.100", stored);
-            Assert.Contains("C 0.0 400.000 4.990 0.100", stored);
+            Assert.Contains("A 0.0 400.000 4.980 0.100", stored);
+            Assert.Contains("B 0.0 400.000 4.980 0.100", stored);
+            Assert.Contains("C 0.0 400.000 4.980 0.100", stored);
         }
 
         [Fact]

@@ -447,10 +447,10 @@ namespace Product.Forms
 
                         if (panel.NeedTest)
                         {
-                            // With a waveform starter every pass reads transformer 0, the single
-                            // unit on the bench; otherwise the panel index picks the phase's own
-                            // transformer.
-                            if (m_wfgStarter != null) //do automatic load/boost calibration
+                            // With a waveform starter and no load/boost every pass reads
+                            // transformer 0, the single unit on the bench; otherwise the panel
+                            // index picks the phase's own transformer.
+                            if (m_wfgStarter != null && !m_isLoadBoost) //do automatic load/boost calibration
                             {
                                 transformNumber = 0;
                             }
