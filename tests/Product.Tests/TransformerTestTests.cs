@@ -532,7 +532,8 @@ namespace Product.Tests
             // Each phase's CT carries the load box's Ia drive in turn: 5 A from a ratio of 80 less
             // 0.4 % is 400 A over 4.98 A, 401.61:5 against 400:5. Each phase is judged by its own
             // CT: 0.40 % is outside phase A's class 0.3 and inside the class 0.6 of B's and C's.
-            Device(LoadBox + "TransformerRatioErrorPercent=0.4\n");
+            string loadBox = LoadBox + "TransformerRatioErrorPercent=0.4\n";
+            Device(loadBox);
             SiteInfo site = SelectSite(TestConst.TransformerTestMode.BurdenPlusRatio);
             site.CT[1].AccuracyClass = site.CT[2].AccuracyClass = CtPtAccuracyClassInfo.Load("0.6");
             string[][] phases = null;
@@ -540,7 +541,10 @@ namespace Product.Tests
             Choose("CTBoostTestingLoadBox",
                 Key("frmCtBoostTesting", Keys.F6),
                 Key("CaptureCtPtWithRatio", Keys.F6),
-                When("CaptureCtPtWithRatio", Tested("cprPanel1"), PressKey(Keys.F6)),
+                // Phase B's check finds no voltage on phase A and is cancelled: B can be started again.
+                When("CaptureCtPtWithRatio", Tested("cprPanel1"), delegate(Form form) { Device(loadBox + "VoltageA=0\n"); Press(form, Keys.F6); }),
+                Key("PromptForm", Keys.F1),
+                On("CaptureCtPtWithRatio", delegate(Form form) { Device(loadBox); Press(form, Keys.F6); }),
                 When("CaptureCtPtWithRatio", Tested("cprPanel2"), PressKey(Keys.F6)),
                 When("CaptureCtPtWithRatio", Tested("cprPanel3"), delegate(Form form)
                 {

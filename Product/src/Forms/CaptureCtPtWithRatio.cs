@@ -495,9 +495,9 @@ namespace Product.Forms
                                             {
                                                 m_wfgStarter.StopWfg();
                                                 // Cancelling the pulse check stops the generator and
-                                                // leaves the state TestInProgress with soft keys
-                                                // disabled. Nothing in this method restores them on
-                                                // that path.
+                                                // goes back to pending, or to complete in auto mode
+                                                // so the check is not shown again at once.
+                                                WaitState = AutoAdvance ? State.TestComplete : State.TestPending;
                                                 return;
                                             }
                                         }
@@ -510,6 +510,7 @@ namespace Product.Forms
                                             if (result != DialogResult.OK)
                                             {
                                                 m_wfgStarter.StopWfg();
+                                                WaitState = AutoAdvance ? State.TestComplete : State.TestPending;
                                                 return;
                                             }
                                         }
