@@ -925,7 +925,7 @@ namespace Product
 									"Enabled BIT DEFAULT 1,",
 									"PRIMARY KEY (Transducer_Key)",
 									")" );
-						TordeniaDatabase.PerformNonQuery( connection, sb.ToString() );
+						PerformStepNonQuery( connection, sb.ToString() );
 
 						string insert = "VALUES (1,'None', 'S000F09.SRV', 'Default', 'I','V',0, 5,0,120,120,'" + DateTime.Now.ToString() + "',1)";
 
@@ -961,28 +961,28 @@ namespace Product
 										"Error REAL,",
 										"PRIMARY KEY (TransducerTestMaster_Key)",
 										")" );
-						TordeniaDatabase.PerformNonQuery( connection, sb.ToString() );
+						PerformStepNonQuery( connection, sb.ToString() );
 
 						//Add the tolerance column in the phantomLoad test
 						sb = new QueryStringBuilder(
 									"ALTER TABLE PhantomLoadTest ADD",
 									"MeterTestErrorLimits FLOAT"
 									);
-						TordeniaDatabase.PerformNonQuery( connection, sb.ToString() );
+						PerformStepNonQuery( connection, sb.ToString() );
 
 						//Add a column for marking failure for meter test
 						sb = new QueryStringBuilder(
 									"ALTER TABLE MeterTestIntervalDetail ADD",
 									"Passed SMALLINT"
 									);
-						TordeniaDatabase.PerformNonQuery( connection, sb.ToString() );
+						PerformStepNonQuery( connection, sb.ToString() );
 
 						//Add a column for result of adding Ohms on the CTTest
 						sb = new QueryStringBuilder(
 									"ALTER TABLE CTTestDetail ADD",
 									"Ohms FLOAT"
 									);
-						TordeniaDatabase.PerformNonQuery( connection, sb.ToString() );
+						PerformStepNonQuery( connection, sb.ToString() );
 						// Create the RegisterTestMaster table.
 						sb = new QueryStringBuilder(
 								"CREATE TABLE RegisterTestMaster (",
@@ -998,7 +998,7 @@ namespace Product
 								"RegisterTestErrorLimits REAL NOT NULL,",
 								"PRIMARY KEY (RegisterTestMaster_Key)",
 								")" );
-						TordeniaDatabase.PerformNonQuery( connection, sb.ToString() );
+						PerformStepNonQuery( connection, sb.ToString() );
 
 						//Create table for the Service Definition File
 						CreateIECMeterServiceDefinitionTable( connection );
@@ -1016,88 +1016,88 @@ namespace Product
 									"ALTER TABLE RegisterTestMaster ADD",
 									"MeterAccumulation FLOAT"
 								);
-						TordeniaDatabase.PerformNonQuery( connection, sb.ToString() );
+						PerformStepNonQuery( connection, sb.ToString() );
 						sb = new QueryStringBuilder(
 									"ALTER TABLE RegisterTestMaster ADD",
 									"CTRatio FLOAT"
 								);
-						TordeniaDatabase.PerformNonQuery( connection, sb.ToString() );
+						PerformStepNonQuery( connection, sb.ToString() );
 						sb = new QueryStringBuilder(
 									"ALTER TABLE RegisterTestMaster ADD",
 									"PTRatio FLOAT"
 								);
-						TordeniaDatabase.PerformNonQuery( connection, sb.ToString() );
+						PerformStepNonQuery( connection, sb.ToString() );
 						sb = new QueryStringBuilder(
 									"ALTER TABLE BasicTestData ADD",
 									"VRMS_AB FLOAT"
 									);
-						TordeniaDatabase.PerformNonQuery( connection, sb.ToString() );
+						PerformStepNonQuery( connection, sb.ToString() );
 
 						sb = new QueryStringBuilder(
 									"ALTER TABLE BasicTestData ADD",
 									"VRMS_BC FLOAT"
 									);
-						TordeniaDatabase.PerformNonQuery( connection, sb.ToString() );
+						PerformStepNonQuery( connection, sb.ToString() );
 
 						sb = new QueryStringBuilder(
 									"ALTER TABLE BasicTestData ADD",
 									"VRMS_CA FLOAT"
 									);
-						TordeniaDatabase.PerformNonQuery( connection, sb.ToString() );
+						PerformStepNonQuery( connection, sb.ToString() );
 
 						sb = new QueryStringBuilder(
 									"ALTER TABLE BasicTestData ADD",
 									"VPhase_AB FLOAT"
 									);
-						TordeniaDatabase.PerformNonQuery( connection, sb.ToString() );
+						PerformStepNonQuery( connection, sb.ToString() );
 
 						sb = new QueryStringBuilder(
 									"ALTER TABLE BasicTestData ADD",
 									"VPhase_BC FLOAT"
 									);
-						TordeniaDatabase.PerformNonQuery( connection, sb.ToString() );
+						PerformStepNonQuery( connection, sb.ToString() );
 
 						sb = new QueryStringBuilder(
 									"ALTER TABLE BasicTestData ADD",
 									"VPhase_CA FLOAT"
 									);
-						TordeniaDatabase.PerformNonQuery( connection, sb.ToString() );
+						PerformStepNonQuery( connection, sb.ToString() );
 
 						sb = new QueryStringBuilder(
 									"ALTER TABLE BasicTestData ADD",
 									"IPhase_AB FLOAT"
 									);
-						TordeniaDatabase.PerformNonQuery( connection, sb.ToString() );
+						PerformStepNonQuery( connection, sb.ToString() );
 
 						sb = new QueryStringBuilder(
 									"ALTER TABLE BasicTestData ADD",
 									"IPhase_BC FLOAT"
 									);
-						TordeniaDatabase.PerformNonQuery( connection, sb.ToString() );
+						PerformStepNonQuery( connection, sb.ToString() );
 
 						sb = new QueryStringBuilder(
 									"ALTER TABLE BasicTestData ADD",
 									"IPhase_CA FLOAT"
 									);
-						TordeniaDatabase.PerformNonQuery( connection, sb.ToString() );
+						PerformStepNonQuery( connection, sb.ToString() );
 
 						sb = new QueryStringBuilder(
 									"ALTER TABLE TestSetup ADD",
 									"HasRegisterTest BIT"
 									);
-						TordeniaDatabase.PerformNonQuery( connection, sb.ToString() );
+						PerformStepNonQuery( connection, sb.ToString() );
 
 						sb = new QueryStringBuilder(
 									"ALTER TABLE TestSetup ADD",
 									"HasCTBurdenMeasure BIT"
 									);
-						TordeniaDatabase.PerformNonQuery( connection, sb.ToString() );
+						PerformStepNonQuery( connection, sb.ToString() );
 
 						sb = new QueryStringBuilder(
 									"ALTER TABLE TestSetup ADD",
 									"HasPTBurdenMeasure BIT"
 									);
-						TordeniaDatabase.PerformNonQuery( connection, sb.ToString() );
+						PerformStepNonQuery( connection, sb.ToString() );
 
 						// Create CTBurden table.
 						sb = new QueryStringBuilder(
@@ -1116,7 +1116,7 @@ namespace Product
 								"DateTime DATETIME,",
 								"PRIMARY KEY (CTBurdenMeasureMaster_Key)",
 								")" );
-						TordeniaDatabase.PerformNonQuery( connection, sb.ToString() );
+						PerformStepNonQuery( connection, sb.ToString() );
 
 						// Create PTBurden table.
 						sb = new QueryStringBuilder(
@@ -1135,41 +1135,41 @@ namespace Product
 								"DateTime DATETIME,",
 								"PRIMARY KEY (PTBurdenMeasureMaster_Key)",
 								")" );
-						TordeniaDatabase.PerformNonQuery( connection, sb.ToString() );
+						PerformStepNonQuery( connection, sb.ToString() );
 
 						// Indexes
 						sb = new QueryStringBuilder( "CREATE INDEX SiteIDOnSiteDescription ON SiteDescription (SiteID)" );
-						TordeniaDatabase.PerformNonQuery( connection, sb.ToString() );
+						PerformStepNonQuery( connection, sb.ToString() );
 
 						sb = new QueryStringBuilder( "CREATE INDEX LastModifiedOnSiteDescription ON SiteDescription (LastModified)" );
-						TordeniaDatabase.PerformNonQuery( connection, sb.ToString() );
+						PerformStepNonQuery( connection, sb.ToString() );
 
 						sb = new QueryStringBuilder( "CREATE INDEX SiteDescriptionKeyOnMTR ON MasterTestRecord (SiteDescription_Key)" );
-						TordeniaDatabase.PerformNonQuery( connection, sb.ToString() );
+						PerformStepNonQuery( connection, sb.ToString() );
 
 						sb = new QueryStringBuilder( "CREATE INDEX CompSN ON ComponentTestRecord (CompSN)" );
-						TordeniaDatabase.PerformNonQuery( connection, sb.ToString() );
+						PerformStepNonQuery( connection, sb.ToString() );
 
 						sb = new QueryStringBuilder( "CREATE INDEX ComponentTyepOnCTR ON ComponentTestRecord (ComponentType)" );
-						TordeniaDatabase.PerformNonQuery( connection, sb.ToString() );
+						PerformStepNonQuery( connection, sb.ToString() );
 
 						sb = new QueryStringBuilder( "CREATE INDEX MTRonMeterTestMaster ON MeterTestMaster(MasterTestRecord_Key)" );
-						TordeniaDatabase.PerformNonQuery( connection, sb.ToString() );
+						PerformStepNonQuery( connection, sb.ToString() );
 
 						sb = new QueryStringBuilder( "CREATE INDEX MTGonMeterTestMaster ON MeterTestMaster (MeterTestGroup_Key)" );
-						TordeniaDatabase.PerformNonQuery( connection, sb.ToString() );
+						PerformStepNonQuery( connection, sb.ToString() );
 
 						sb = new QueryStringBuilder( "CREATE INDEX SiteIDonMTR ON MasterTestRecord (SiteID)" );
-						TordeniaDatabase.PerformNonQuery( connection, sb.ToString() );
+						PerformStepNonQuery( connection, sb.ToString() );
 
 						sb = new QueryStringBuilder( "CREATE INDEX MTRonCTTestMaster ON CTTestMaster (MasterTestRecord_Key)" );
-						TordeniaDatabase.PerformNonQuery( connection, sb.ToString() );
+						PerformStepNonQuery( connection, sb.ToString() );
 
 						sb = new QueryStringBuilder( "CREATE INDEX MTRonBasicTestData ON BasicTestData (MasterTestRecord_Key)" );
-						TordeniaDatabase.PerformNonQuery( connection, sb.ToString() );
+						PerformStepNonQuery( connection, sb.ToString() );
 
 						sb = new QueryStringBuilder( "CREATE INDEX MTMonBasicTestData ON BasicTestData (MeterTestMaster_Key)" );
-						TordeniaDatabase.PerformNonQuery( connection, sb.ToString() );
+						PerformStepNonQuery( connection, sb.ToString() );
 					}
 					catch
 					{ /*ignored*/ }
@@ -1190,94 +1190,94 @@ namespace Product
 									"ALTER TABLE CTBurdenMeasureMaster ADD",
 									"WireLengthA FLOAT DEFAULT 0"
 								);
-						TordeniaDatabase.PerformNonQuery( connection, sb.ToString() );
+						PerformStepNonQuery( connection, sb.ToString() );
 						sb = new QueryStringBuilder(
 									"ALTER TABLE CTBurdenMeasureMaster ADD",
 									"WireLengthB FLOAT DEFAULT 0"
 								);
-						TordeniaDatabase.PerformNonQuery( connection, sb.ToString() );
+						PerformStepNonQuery( connection, sb.ToString() );
 						sb = new QueryStringBuilder(
 									"ALTER TABLE CTBurdenMeasureMaster ADD",
 									"WireLengthC FLOAT DEFAULT 0"
 								);
-						TordeniaDatabase.PerformNonQuery( connection, sb.ToString() );
+						PerformStepNonQuery( connection, sb.ToString() );
 						sb = new QueryStringBuilder(
 									"ALTER TABLE CTBurdenMeasureMaster ADD",
 									"WireDiameterA SMALLINT"
 								);
-						TordeniaDatabase.PerformNonQuery( connection, sb.ToString() );
+						PerformStepNonQuery( connection, sb.ToString() );
 						sb = new QueryStringBuilder(
 									"ALTER TABLE CTBurdenMeasureMaster ADD",
 									"WireDiameterB SMALLINT"
 								);
-						TordeniaDatabase.PerformNonQuery( connection, sb.ToString() );
+						PerformStepNonQuery( connection, sb.ToString() );
 						sb = new QueryStringBuilder(
 									"ALTER TABLE CTBurdenMeasureMaster ADD",
 									"WireDiameterC SMALLINT"
 								);
-						TordeniaDatabase.PerformNonQuery( connection, sb.ToString() );
+						PerformStepNonQuery( connection, sb.ToString() );
 						sb = new QueryStringBuilder(
 									"ALTER TABLE CTBurdenMeasureMaster ADD",
 									"WireResistanceA FLOAT"
 								);
-						TordeniaDatabase.PerformNonQuery( connection, sb.ToString() );
+						PerformStepNonQuery( connection, sb.ToString() );
 						sb = new QueryStringBuilder(
 									"ALTER TABLE CTBurdenMeasureMaster ADD",
 									"WireResistanceB FLOAT"
 								);
-						TordeniaDatabase.PerformNonQuery( connection, sb.ToString() );
+						PerformStepNonQuery( connection, sb.ToString() );
 						sb = new QueryStringBuilder(
 									"ALTER TABLE CTBurdenMeasureMaster ADD",
 									"WireResistanceC FLOAT"
 								);
-						TordeniaDatabase.PerformNonQuery( connection, sb.ToString() );
+						PerformStepNonQuery( connection, sb.ToString() );
 
 						//Add Wire LEngth, Wire Diameter and Wire Resistance columns for PT burden
 						sb = new QueryStringBuilder(
 									"ALTER TABLE PTBurdenMeasureMaster ADD",
 									"WireLengthA FLOAT DEFAULT 0"
 								);
-						TordeniaDatabase.PerformNonQuery( connection, sb.ToString() );
+						PerformStepNonQuery( connection, sb.ToString() );
 						sb = new QueryStringBuilder(
 									"ALTER TABLE PTBurdenMeasureMaster ADD",
 									"WireLengthB FLOAT DEFAULT 0"
 								);
-						TordeniaDatabase.PerformNonQuery( connection, sb.ToString() );
+						PerformStepNonQuery( connection, sb.ToString() );
 						sb = new QueryStringBuilder(
 									"ALTER TABLE PTBurdenMeasureMaster ADD",
 									"WireLengthC FLOAT DEFAULT 0"
 								);
-						TordeniaDatabase.PerformNonQuery( connection, sb.ToString() );
+						PerformStepNonQuery( connection, sb.ToString() );
 						sb = new QueryStringBuilder(
 									"ALTER TABLE PTBurdenMeasureMaster ADD",
 									"WireDiameterA SMALLINT"
 								);
-						TordeniaDatabase.PerformNonQuery( connection, sb.ToString() );
+						PerformStepNonQuery( connection, sb.ToString() );
 						sb = new QueryStringBuilder(
 									"ALTER TABLE PTBurdenMeasureMaster ADD",
 									"WireDiameterB SMALLINT"
 								);
-						TordeniaDatabase.PerformNonQuery( connection, sb.ToString() );
+						PerformStepNonQuery( connection, sb.ToString() );
 						sb = new QueryStringBuilder(
 									"ALTER TABLE PTBurdenMeasureMaster ADD",
 									"WireDiameterC SMALLINT"
 								);
-						TordeniaDatabase.PerformNonQuery( connection, sb.ToString() );
+						PerformStepNonQuery( connection, sb.ToString() );
 						sb = new QueryStringBuilder(
 									"ALTER TABLE PTBurdenMeasureMaster ADD",
 									"WireResistanceA FLOAT"
 								);
-						TordeniaDatabase.PerformNonQuery( connection, sb.ToString() );
+						PerformStepNonQuery( connection, sb.ToString() );
 						sb = new QueryStringBuilder(
 									"ALTER TABLE PTBurdenMeasureMaster ADD",
 									"WireResistanceB FLOAT"
 								);
-						TordeniaDatabase.PerformNonQuery( connection, sb.ToString() );
+						PerformStepNonQuery( connection, sb.ToString() );
 						sb = new QueryStringBuilder(
 									"ALTER TABLE PTBurdenMeasureMaster ADD",
 									"WireResistanceC FLOAT"
 								);
-						TordeniaDatabase.PerformNonQuery( connection, sb.ToString() );
+						PerformStepNonQuery( connection, sb.ToString() );
 
 						//Add Ints for the ferro products
 
@@ -1286,24 +1286,24 @@ namespace Product
 									"ALTER TABLE CTBurdenMeasureMaster ADD",
 									"WireLengthUnits INT DEFAULT 0"
 								);
-						TordeniaDatabase.PerformNonQuery( connection, sb.ToString() );
+						PerformStepNonQuery( connection, sb.ToString() );
 						sb = new QueryStringBuilder(
 									"ALTER TABLE CTBurdenMeasureMaster ADD",
 									"WireDiameterUnits INT DEFAULT 0"
 								);
-						TordeniaDatabase.PerformNonQuery( connection, sb.ToString() );
+						PerformStepNonQuery( connection, sb.ToString() );
 
 						//Add Wire LEngth, Wire Diameter columns for PT burden
 						sb = new QueryStringBuilder(
 									"ALTER TABLE PTBurdenMeasureMaster ADD",
 									"WireLengthUnits INT DEFAULT 0"
 								);
-						TordeniaDatabase.PerformNonQuery( connection, sb.ToString() );
+						PerformStepNonQuery( connection, sb.ToString() );
 						sb = new QueryStringBuilder(
 									"ALTER TABLE PTBurdenMeasureMaster ADD",
 									"WireDiameterUnits INT DEFAULT 0"
 								);
-						TordeniaDatabase.PerformNonQuery( connection, sb.ToString() );
+						PerformStepNonQuery( connection, sb.ToString() );
 					}
 					catch { /*ignored*/ }
 
@@ -1422,6 +1422,22 @@ namespace Product
 		{
 			// A null stays null, and the caller's formatting then places it as an empty value.
 			return value == null ? null : value.Replace( "'", "''" );
+		}
+
+		/// <summary>
+		/// Runs one statement of a step that can run again after an interrupted upgrade. A statement
+		/// that fails, such as one whose table or column is already there, is passed over, so the
+		/// statements after it in the step still run
+		/// </summary>
+		/// <param name="conn">The connection</param>
+		/// <param name="statement">The statement</param>
+		private static void PerformStepNonQuery( SqlCeConnection conn, string statement )
+		{
+			try
+			{
+				TordeniaDatabase.PerformNonQuery( conn, statement );
+			}
+			catch( SqlCeException ) { /*ignored*/ }
 		}
 
 		#region Meter Service Definitions

@@ -63,6 +63,24 @@ namespace Product.Tests
         }
 
         [Fact]
+        public void UpgradeCutOffAfterTheFirstTableOfStep21FinishesTheSchemaOnTheNextStart()
+        {
+            m_database.UpgradeSqlCeDatabaseFormatIfNecessary();
+            // Left by a start that stopped right after step 2.1 made its first table.
+            NonQuery("CREATE TABLE Transducer (Transducer_Key BIGINT NOT NULL UNIQUE, Manufacturer NVARCHAR(32), ServiceTypeFileName NVARCHAR(32), Model NVARCHAR(16), " +
+                "InputType NVARCHAR(5), OutputType NVARCHAR(5), InputMin REAL, InputMax REAL, OutputMin REAL, OutputMax REAL, TestVoltage REAL, LastModified DATETIME, " +
+                "Enabled BIT DEFAULT 1, PRIMARY KEY (Transducer_Key))");
+
+            Assert.Equal("2.4", TordeniaDatabaseUpgrader.EnsureDatabaseIsCurrentVersion(m_database, 300, "SN0001"));
+
+            // The rest of step 2.1, and steps 2.2 and 2.3 that build on it, are there.
+            Assert.Equal(1, Fill("SELECT Ohms FROM CTTestDetail").Columns.Count);
+            Assert.Equal(4, Fill("SELECT * FROM IECMeterServiceDefinition").Columns.Count);
+            Assert.Equal(1, Fill("SELECT HasRegisterTest FROM TestSetup").Columns.Count);
+            Assert.Equal(1, Fill("SELECT WireLengthUnits FROM PTBurdenMeasureMaster").Columns.Count);
+        }
+
+        [Fact]
         public void UpgradeLinksEachTestRecordToItsSiteRevisionAndFillsMissingAnalyzerSerialNumbers()
         {
             m_database.UpgradeSqlCeDatabaseFormatIfNecessary();
