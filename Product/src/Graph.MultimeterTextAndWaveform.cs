@@ -835,9 +835,9 @@ namespace Product
 			pAX = pBX = pCX = x + iXDefaultOffset;
 			pAY = pBY = pCY = y + iYWidthExtra;
 			pAWidth = pBWidth = pCWidth = Width - iXWidthOffset - pAX;     
-			// numGraphs must be at least 1, or this divides by zero. For example, Height=270 with
+			// A numGraphs of 0 divides as one, so no panel is drawn. For example, Height=270 with
 			// three large panels gives (270-0-30-30)/3 = 70.
-			pAHeight = pBHeight = pCHeight = (Height - iYWidthExtra - iYHeightOffset - numGraphs * iYBetween) / numGraphs;
+			pAHeight = pBHeight = pCHeight = (Height - iYWidthExtra - iYHeightOffset - numGraphs * iYBetween) / Math.Max(numGraphs, 1);
 			if(numGraphs < 2)
 				return;
 
