@@ -602,6 +602,16 @@ namespace Product.Tests
                         On(name, Write("txtCustomer", "Small edit")),
                         Key(name, Keys.F4));
                 }
+
+                // A site whose meter form the small editor does not list has no service types to
+                // choose from: the editor opens all the same, with none chosen.
+                NonQuery("UPDATE SiteDescription SET MeterForm = '99Z' WHERE SiteID = 'SITE-S'");
+                using (SmallForms.frmSiteEditor editor = new SmallForms.frmSiteEditor("SITE-S", true))
+                {
+                    Run(() => editor.ShowDialog(),
+                        On(name, form => Assert.Equal(-1, Find<ComboBox>(form, "cboServiceType").SelectedIndex)),
+                        Key(name, Keys.Escape));
+                }
             }
             finally
             {

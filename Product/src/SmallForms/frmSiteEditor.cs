@@ -109,7 +109,7 @@ namespace Product.SmallForms {
         /// Gets the file name of the selected service type.
         /// </summary>
         /// <value>The file name.</value>
-        private String SelectedServiceType { get { return m_serviceTypeList[cboServiceType.SelectedIndex]; } set { int newIndex = 0; foreach (var type in m_serviceTypeList) { var hackFileName = type + ".SRV"; if (hackFileName == value) break; newIndex++; } if (newIndex < m_serviceTypeList.Count) cboServiceType.SelectedIndex = newIndex; else cboServiceType.SelectedIndex = 0; } }
+        private String SelectedServiceType { get { return m_serviceTypeList[cboServiceType.SelectedIndex]; } set { int newIndex = 0; foreach (var type in m_serviceTypeList) { var hackFileName = type + ".SRV"; if (hackFileName == value) break; newIndex++; } if (newIndex < m_serviceTypeList.Count) cboServiceType.SelectedIndex = newIndex; else if (m_serviceTypeList.Count > 0) cboServiceType.SelectedIndex = 0; } }
 
         /// <summary>
         /// The Kt is invalid only when no meter is chosen and the typed Kt is not a positive
