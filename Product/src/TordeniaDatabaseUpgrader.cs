@@ -1427,7 +1427,7 @@ namespace Product
 		/// <summary>
 		/// Runs one statement of a step that can run again after an interrupted upgrade. A statement
 		/// that fails, such as one whose table or column is already there, is passed over, so the
-		/// statements after it in the step still run
+		/// statements after it in the step still run.
 		/// </summary>
 		/// <param name="conn">The connection</param>
 		/// <param name="statement">The statement</param>

@@ -450,7 +450,7 @@ namespace Product.Forms
                             // With a waveform starter and no load/boost every pass reads
                             // transformer 0, the single unit on the bench; otherwise the panel
                             // index picks the phase's own transformer.
-                            if (m_wfgStarter != null && !m_isLoadBoost) //do automatic load/boost calibration
+                            if (m_wfgStarter != null && !m_isLoadBoost)
                             {
                                 transformNumber = 0;
                             }
